@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class LoadLevel : MonoBehaviour {
+    public virtual void Start() {
+		// Immediately loads the first map as soon as this object starts.
+		Application.LoadLevel("Mapa 1 - Sol");
+	}
+    
+    public virtual void Update() {
+    
+    }
+    
+    public virtual void Main() {
+    }
+}
