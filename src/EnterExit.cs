@@ -180,6 +180,17 @@ public class EnterExit : MonoBehaviour{
 	}
 
 
+	/// <summary>
+	/// Interiors were turned off while driving: the exterior camera takes over from the interior
+	/// and rear cameras.
+	/// </summary>
+	public void ForcaCameraExterna(){
+		interiorCamera.camera.enabled = false;
+		interiorCamera2.camera.enabled = false;
+		rearCamera.camera.enabled = false;
+		vehicleCam.camera.enabled = true;
+	}
+
 	public void ForceOutCar(){
 		GameObject script;
 		script = GameObject.Find("GerenciadorDeViews");

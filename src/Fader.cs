@@ -45,13 +45,13 @@ public class Fader : MonoBehaviour
 		{
 			Invoke("CarregarMenu", 1.3f);
 			carregando = true;
-			if (Input.touchCount > 0)
-				if (Input.GetTouch(0).phase == TouchPhase.Began)
-				{
-					fade = true;
-					Invoke("CarregarMenu", 1.3f);
-				}
 		}
+		if (Input.touchCount > 0)
+			if (Input.GetTouch(0).phase == TouchPhase.Began)
+			{
+				fade = true;
+				Invoke("CarregarMenu", 1.3f);
+			}
 	}
 
 	public virtual void FadeOutLogo()

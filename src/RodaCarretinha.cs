@@ -1,39 +1,9 @@
 using UnityEngine;
 
-[AddComponentMenu("Vehicle/WheelAlignment")]
+/// <summary>
+/// The trailer's wheel: the same alignment as every car wheel.
+/// </summary>
 [System.Serializable]
-public class RodaCarretinha : MonoBehaviour
+public class RodaCarretinha : WheelAlignment
 {
-    public WheelCollider CorrespondingCollider;
-    private float RotationValue;
-
-
-    // Use this for initialization
-    public virtual void  Start (){}
-
-    // Update is called once per frame
-    public virtual void  Update ()
-    {
-        RaycastHit hit = new RaycastHit();
-
-        Vector3 p = CorrespondingCollider.transform.TransformPoint(CorrespondingCollider.center);
-
-        // The ray reaches suspension travel plus radius, the farthest the wheel centre can drop
-        // below the collider's own centre.
-        if(Physics.Raycast(p, -CorrespondingCollider.transform.up, out hit, CorrespondingCollider.suspensionDistance + CorrespondingCollider.radius))
-            transform.position = hit.point + CorrespondingCollider.transform.up * CorrespondingCollider.radius;
-        else
-            transform.position = p - CorrespondingCollider.transform.up * (CorrespondingCollider.suspensionDistance);
-
-        if(CorrespondingCollider)
-            {
-                // rpm times 6 converts turns per minute to degrees per second, since 360 / 60 = 6;
-                // e.g. 100 rpm is 600 degrees each second.
-                RotationValue += CorrespondingCollider.rpm * 6 * Time.deltaTime;
-                transform.rotation = CorrespondingCollider.transform.rotation * Quaternion.Euler(RotationValue,CorrespondingCollider.steerAngle,0);
-
-            }
-    }
-
-    public virtual void  Main (){}
 }

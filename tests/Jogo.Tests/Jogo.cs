@@ -1,0 +1,33 @@
+// Drives the game through the example's host, as a player types commands.
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class Jogo
+{
+	readonly StringWriter saida = new StringWriter();
+
+	protected Jogo()
+	{
+		Hospedeiro.Saida = saida;
+		Hospedeiro.Iniciar();
+	}
+
+	/// <summary>Runs the commands, one a line; returns what they printed.</summary>
+	protected string Comandos(params string[] linhas)
+	{
+		saida.GetStringBuilder().Clear();
+		foreach (string l in linhas) Hospedeiro.Executar(l);
+		return saida.ToString();
+	}
+
+	protected static GameObject Obj(string nome) { return Hospedeiro.Objeto(nome); }
+	protected static T Comp<T>(string nome) { return Obj(nome).GetComponent<T>(); }
+	protected static bool Ativo(string nome) { return GameObject.Find(nome) != null; }
+
+	/// <summary>From the intro to the menu.</summary>
+	protected void NoMenu() { Comandos("wait 8"); Assert.Equal("Cena Inicial", Application.loadedLevelName); }
+}
