@@ -3,9 +3,9 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public static class Modelos
+public static partial class Modelos
 {
-	static GameObject Prefab(string nome, GameObject g)
+	public static GameObject Prefab(string nome, GameObject g)
 	{
 		Hospedeiro.Prefabs[nome] = g;
 		return Motor.Prefab(g);
@@ -22,5 +22,9 @@ public static class Modelos
 
 		GameObject player = Cenas.Novo("Player", null, typeof(NetworkView), typeof(UserInterface));
 		Prefab("Player", player);
+		Carros();
 	}
+
+	/// <summary>One prefab per car model (Gg1, Palio, Opala, Gg4, Uno, Fusca, Pajero), in Carros.cs.</summary>
+	static partial void Carros();
 }
