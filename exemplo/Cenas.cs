@@ -57,7 +57,7 @@ public static class Cenas
 		GameObject gerente = Novo("NetworkManager", null, typeof(MP_Menu));
 		MP_Menu menu = gerente.GetComponent<MP_Menu>();
 		menu.clientspawn = Novo("SpawnPoint", null);
-		menu.clientspawn.transform.position = new Vector3(0, 1, 0);
+		menu.clientspawn.transform.position = new Vector3(64.07f, 2.9f, -83.63f);
 		menu.playerPref = Hospedeiro.Prefabs["Player"];
 		menu.botaoUI = Hospedeiro.Prefabs["BotaoServidor"];
 		Novo("SeguraErro", null, typeof(SeguraErroServidor));
@@ -69,6 +69,7 @@ public static class Cenas
 		menu.uiConectar = Tela("UIConectar", null, false);
 		menu.uiConectarPorIp = Tela("UIConectarPorIP", null, false);
 		menu.inputIP = Campo("InputIPServidor", menu.uiConectarPorIp, t => menu.ReceberIP());
+		Campo("InputSenha", menu.uiConectarPorIp, t => menu.RecebeSenhaParaEntrar());
 		menu.uiConectarPorNome = Tela("UIConectarPorNome", null, false);
 		menu.inputBuscaNomeServidor = Campo("InputBuscaNomeServidor", menu.uiConectarPorNome, t => menu.ReceberNomeBusca());
 		menu.uiCriarServidor = Tela("UICriarServidor", null, false);

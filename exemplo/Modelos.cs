@@ -20,9 +20,46 @@ public static partial class Modelos
 		Cenas.Novo("Text3", linha, typeof(Text));
 		Prefab("BotaoServidor", linha);
 
-		GameObject player = Cenas.Novo("Player", null, typeof(NetworkView), typeof(UserInterface));
-		Prefab("Player", player);
+		GameObject linhaPlayer = Cenas.Novo("LinhaPlayer", null);
+		Cenas.Novo("Text", linhaPlayer, typeof(Text));
+		Prefab("LinhaPlayer", linhaPlayer);
+
+		Prefab("Player", Player());
 		Carros();
+	}
+
+	/// <summary>The player: its own scripts, its camera, its name tag and its touch controls.</summary>
+	static GameObject Player()
+	{
+		GameObject player = Cenas.Novo("Player", null, typeof(NetworkView), typeof(Rigidbody), typeof(CapsuleCollider), typeof(UserInterface),
+			typeof(GerenciadorDeStunt), typeof(RestrictCharacterController), typeof(Portoes), typeof(DistanciaObjetos), typeof(Ragdolly), typeof(NetworkRestrict));
+		player.tag = "Player";
+		GameObject camera = Cenas.Novo("First Person Camera", player, typeof(Camera), typeof(NetworkView), typeof(CameraControl), typeof(AntiChao));
+		camera.transform.localPosition = new Vector3(0, 1.6f, 0);
+		CameraControl olhar = camera.GetComponent<CameraControl>();
+		olhar.Player = player;
+		olhar.layerMask = -1;
+		olhar.BotaoEntrar = Cenas.Novo("BotaoEntrar", player, typeof(GUITexture));
+		olhar.EntrarText = Cenas.Novo("EntrarText", player, typeof(GUIText));
+		olhar.EntrarText.GetComponent<GUIText>().text = "Entrar";
+		olhar.veiculoOcupado = Cenas.Novo("VeiculoOcupado", player, typeof(GUIText));
+		olhar.veiculoOcupado.GetComponent<GUIText>().text = "Veículo ocupado";
+		olhar.veiculoOcupado.GetComponent<GUIText>().enabled = false;
+		GameObject tag = Cenas.Novo("TagName", player, typeof(TextMesh), typeof(NetworkView), typeof(PlayerNames));
+		tag.tag = "TagName";
+		tag.transform.localPosition = new Vector3(0, 2.2f, 0);
+		Ragdolly ragdolly = player.GetComponent<Ragdolly>();
+		ragdolly.FirstPersonCamera = camera;
+		ragdolly.playerTagName = tag;
+		RestrictCharacterController restrito = player.GetComponent<RestrictCharacterController>();
+		restrito.FirstPersonCamera = camera;
+		NetworkRestrict controles = player.GetComponent<NetworkRestrict>();
+		controles.turnSwipe = Cenas.Novo("Turn Swipe Touchpad", player);
+		controles.lookUpDown = Cenas.Novo("UpDown", player);
+		controles.tiltSteer = Cenas.Novo("TiltSteerInput", player);
+		controles.carAccelerator = Cenas.Novo("CarAccelerator", player);
+		controles.carBrakePedal = Cenas.Novo("CarBrakePedal", player);
+		return player;
 	}
 
 	/// <summary>One prefab per car model (Gg1, Palio, Opala, Gg4, Uno, Fusca, Pajero), in Carros.cs.</summary>

@@ -36,6 +36,33 @@ public class CameraControl : MonoBehaviour
 		public GameObject BotaoEntrar;
 		public GameObject EntrarText;
 		public GameObject gerenciadorDeViews;
+
+	/// <summary>
+	/// On the owner's camera only: a car's enter trigger within maxRayDistance ahead shows the enter
+	/// button, and pressing it sends TargetPass to every peer; a car already driven shows
+	/// veiculoOcupado instead.
+	/// </summary>
+	void Update ()
+	{
+		if (!transform.root.networkView.isMine)
+			return;
+		RaycastHit hit;
+		vehicle = null;
+		if (Physics.Raycast(transform.position, transform.forward, out hit, maxRayDistance, layerMask.value) && hit.collider.GetComponent<EnterExit>())
+			vehicle = hit.collider.gameObject;
+		BotaoEntrar.guiTexture.enabled = vehicle != null;
+		EntrarText.guiText.enabled = vehicle != null;
+		if (vehicle && CrossPlatformInput.GetButtonDown("BotaoEntrar"))
+		{
+			if (((CarDrivetrain)vehicle.transform.root.GetComponent(typeof(CarDrivetrain))).controlsEnabled)
+			{
+				veiculoOcupado.guiText.enabled = true;
+				Invoke("SumirMensagem", 2);
+			}
+			else
+				networkView.RPC("TargetPass", RPCMode.All, vehicle.networkView.viewID, Player.networkView.viewID);
+		}
+	}
 		
 	/// <summary>
 	/// Runs on each receiver; TargetID picks the object, ID is the player id stored on its

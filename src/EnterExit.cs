@@ -107,10 +107,35 @@ public class EnterExit : MonoBehaviour{
 	}
 	
 	/// <summary>
-	/// As a coroutine this finishes on its first step without yielding a frame.
+	/// Started on the entering player's machine (CameraControl.TargetPass): the player NetID rides
+	/// in this car until the exit button sets SaiaDoVeiculo, then steps out at GetOutPosition.
 	/// </summary>
 	public IEnumerator Action() {
-		yield break;
+		Player = NetworkView.Find(NetID).transform;
+		UserInterface ui = Player.GetComponent<UserInterface>();
+		GerenciadorDeStunt stunt = Player.GetComponent<GerenciadorDeStunt>();
+		ui.VeiculoQueEntrei = transform.root.gameObject;
+		ui.EmVeiculo = true;
+		stunt.VeiculoQueEntrei = transform.root.gameObject;
+		Player.parent = transform.root;
+		networkView.RPC("FuckIn", RPCMode.All);
+		networkView.RPC("ControlsEnable", RPCMode.All);
+		SaiaDoVeiculo = false;
+		while (!SaiaDoVeiculo) {
+			if (CrossPlatformInput.GetButtonDown("SaiCarro"))
+				SaiaDoVeiculo = true;
+			yield return null;
+		}
+		SaiaDoVeiculo = false;
+		Player.parent = null;
+		Player.position = GetOutPosition.position;
+		ui.VeiculoQueEntrei = null;
+		ui.EmVeiculo = false;
+		stunt.VeiculoQueEntrei = null;
+		stunt.cancelarInvoke = true;
+		networkView.RPC("FuckOut", RPCMode.All);
+		networkView.RPC("ControlsDisable", RPCMode.All);
+		Player = null;
 	}
 	
 	[RPC]

@@ -98,6 +98,8 @@ public class MP_Menu : MonoBehaviour {
 	
 	public virtual void  joinIP ()  {
 		if (nickname!=string.Empty && ip!=string.Empty) {
+			// The map is loaded first; OnLevelWasLoaded comes back here to connect.
+			if(!cenaCarregada){ HideTodasUI(); dirrectcon = true; Application.LoadLevel("Mapa 1 - Sol"); return; }
 			// Port is fixed at 25001; the port field is not used here.
 			Network.Connect (ip , 25001, senhaServidor);
 		}
@@ -193,9 +195,8 @@ public class MP_Menu : MonoBehaviour {
     }
 
     public virtual void Desconectar(){
-        Network.Disconnect();
-        // Network.Disconnect runs first, so Network.isServer may already be false here.
         if (Network.isServer) MasterServer.UnregisterHost();
+        Network.Disconnect();
         GameObject[] obj = FindObjectsOfType(typeof(GameObject)) as GameObject[];
         for (int i = 0; i < obj.Length; i++) {
             // Destroys every object, including this one, before returning to the start scene.
@@ -538,8 +539,7 @@ public class MP_Menu : MonoBehaviour {
 							numeroServidor = i; ConectarServidor();
 						}
 						else{
-							// numeroServidor is not set on this path, so the password screen uses
-							// whatever index was chosen last.
+							numeroServidor = i;
 							MostraUIDigiteASenha();
 						};
 						break;
@@ -557,6 +557,7 @@ public class MP_Menu : MonoBehaviour {
 			cenaCarregada = true;
 			// aguardandoPraConectar is not cleared, so reloading this scene would connect again.
 			if(aguardandoPraConectar == isTrue){ FinalizarConexao(servidorEscolhido); }
+			if(dirrectcon == isTrue){ joinIP(); }
 			if(aguardandoPraCriar == isTrue){
 				FinalizarCriacaoServidor();
 				aguardandoPraCriar = false;

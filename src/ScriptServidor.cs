@@ -223,7 +223,7 @@ public class ScriptServidor : MonoBehaviour
     public virtual void LimparPlayer ( int player )
     {
         int i;
-        int index = 0;
+        int index = -1;
         for(i = 0; i < listaDono.Count ; i++)
         {
             if(listaDono[i] == player)
@@ -238,7 +238,8 @@ public class ScriptServidor : MonoBehaviour
             }
         }
 
-        // index starts at 0, so when the ID is not in listaDono the cleanup below acts on entry 0.
+        // A player who was never listed (kicked at connect) leaves nothing to clean.
+        if(index == -1) return;
         if(((UserInterface)playerPrefabs[index].GetComponent(typeof(UserInterface))).VeiculoQueEntrei != null)
         {
             ((EnterExit)((UserInterface)playerPrefabs[index].GetComponent(typeof(UserInterface))).VeiculoQueEntrei.GetComponentInChildren(typeof(EnterExit))).ForceOutCar();

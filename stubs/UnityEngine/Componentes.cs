@@ -246,7 +246,8 @@ namespace UnityEngine
 	{
 		public const int DefaultRaycastLayers = -5;
 
-		/// <summary>Tests the ray against the bounds of active, enabled colliders (wheel colliders left out).</summary>
+		/// <summary>Tests the ray against the bounds of active, enabled colliders (wheel colliders left out); as in Unity,
+		/// a collider the ray starts inside is not hit.</summary>
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
 		{
 			hitInfo = new RaycastHit();
@@ -273,6 +274,7 @@ namespace UnityEngine
 		static bool Cruza(Bounds b, Vector3 o, Vector3 d, out float dist)
 		{
 			float tmin = 0, tmax = float.MaxValue;
+			if (o.x > b.min.x && o.x < b.max.x && o.y > b.min.y && o.y < b.max.y && o.z > b.min.z && o.z < b.max.z) { dist = 0; return false; }
 			float[] os = { o.x, o.y, o.z }, ds = { d.x, d.y, d.z }, mins = { b.min.x, b.min.y, b.min.z }, maxs = { b.max.x, b.max.y, b.max.z };
 			for (int i = 0; i < 3; i++)
 			{

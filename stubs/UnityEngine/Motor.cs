@@ -29,6 +29,8 @@ namespace UnityEngine
 		/// <summary>Called when everything is reset, so that other stand-ins clear their state too.</summary>
 		public static event Action AoReiniciar;
 		public static bool Encerrado { get; internal set; }
+		/// <summary>Exceptions the scripts threw in this run; as in Unity, each is logged and the frame goes on.</summary>
+		public static readonly List<string> Erros = new List<string>();
 
 		// ---- the host's side ----
 		public static void RegistrarCena(int indice, string nome, Action construir)
@@ -56,7 +58,7 @@ namespace UnityEngine
 
 		public static void Reiniciar()
 		{
-			todos.Clear(); invokes.Clear(); coroutines.Clear(); aDestruir.Clear(); cenas.Clear();
+			todos.Clear(); Erros.Clear(); invokes.Clear(); coroutines.Clear(); aDestruir.Clear(); cenas.Clear();
 			cenaPedida = null; construindo = 0; Encerrado = false;
 			Time.time = 0; Time.frameCount = 0;
 			Application.nivel = -1; Application.nomeNivel = "";
@@ -169,11 +171,22 @@ namespace UnityEngine
 
 		internal static bool Tem(MonoBehaviour mb, string nome) { return Metodos(mb.GetType(), nome).Length > 0; }
 
-		/// <summary>A message: the method by name; a coroutine method is started.</summary>
+		/// <summary>A message: the method by name; a coroutine method is started. What it throws is logged, as Unity does.</summary>
 		public static void Mensagem(MonoBehaviour mb, string nome, object[] args)
 		{
-			object r = Chamar(mb, nome, args);
-			if (r is IEnumerator) IniciarCoroutine(mb, (IEnumerator)r);
+			try
+			{
+				object r = Chamar(mb, nome, args);
+				if (r is IEnumerator) IniciarCoroutine(mb, (IEnumerator)r);
+			}
+			catch (Exception e) { Registrar(e, mb.GetType().Name + "." + nome); }
+		}
+
+		internal static void Registrar(Exception e, string onde)
+		{
+			string texto = e.GetType().Name + ": " + e.Message + " (" + onde + ")";
+			Erros.Add(texto);
+			Debug.LogError(texto);
 		}
 
 		/// <summary>Sends a message to every behaviour of every active object (network events, level loads).</summary>
@@ -205,7 +218,10 @@ namespace UnityEngine
 			while (co.pilha.Count > 0)
 			{
 				IEnumerator topo = co.pilha.Peek();
-				if (!topo.MoveNext()) { co.pilha.Pop(); continue; }
+				bool seguiu;
+				try { seguiu = topo.MoveNext(); }
+				catch (Exception e) { Registrar(e, co.dono.GetType().Name + " coroutine"); co.terminou = true; return; }
+				if (!seguiu) { co.pilha.Pop(); continue; }
 				object atual = topo.Current;
 				if (atual is WaitForSeconds) { co.esperarAte = Time.time + ((WaitForSeconds)atual).segundos; return; }
 				if (atual is IEnumerator) { co.pilha.Push((IEnumerator)atual); continue; }

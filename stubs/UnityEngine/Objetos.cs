@@ -9,7 +9,6 @@ using System.Linq;
 namespace UnityEngine
 {
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum HideFlags { None }
 
 	[AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
@@ -25,7 +24,6 @@ namespace UnityEngine
 		readonly int id = proximoId++;
 		internal bool destruido;
 		string nome = "";
-		public HideFlags hideFlags;
 
 		public virtual string name { get { return nome; } set { nome = value; } }
 		public int GetInstanceID() { return id; }
@@ -244,7 +242,6 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool despertado, iniciado;
-		public bool useGUILayout = true;
 
 		public void Invoke(string methodName, float time) { Motor.AgendarInvoke(this, methodName, time, -1); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Motor.AgendarInvoke(this, methodName, time, repeatRate); }

@@ -98,8 +98,12 @@ namespace UnityEngine
 						valores[i] = ps[i].ParameterType == typeof(NetworkMessageInfo) && i >= args.Length
 							? new NetworkMessageInfo { sender = remetente, networkView = this, timestamp = Time.time }
 							: Convert.ChangeType(args[i], ps[i].ParameterType);
-					object r = m.Invoke(mb, valores);
-					if (r is System.Collections.IEnumerator) mb.StartCoroutine((System.Collections.IEnumerator)r);
+					try
+					{
+						object r = m.Invoke(mb, valores);
+						if (r is System.Collections.IEnumerator) mb.StartCoroutine((System.Collections.IEnumerator)r);
+					}
+					catch (TargetInvocationException e) { Motor.Registrar(e.InnerException, "RPC " + name); }
 					break;
 				}
 			if (!achou) Debug.LogError("RPC call failed because the function '" + name + "' does not exist in any script attached to'" + gameObject.name + "'");
