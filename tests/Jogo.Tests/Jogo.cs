@@ -30,4 +30,18 @@ public abstract class Jogo
 
 	/// <summary>From the intro to the menu.</summary>
 	protected void NoMenu() { Comandos("wait 8"); Assert.Equal("Cena Inicial", Application.loadedLevelName); }
+
+	/// <summary>From the intro to a hosted map, through the create-server screen; the player is returned.</summary>
+	protected GameObject Hospedar(string senha = "", bool listado = true, string veiculos = "1")
+	{
+		NoMenu();
+		Comandos("type InputNome Ana", "click NetworkManager ShowHosts", "click NetworkManager MostrarCriacaoServidor",
+			"type InputNomeServidor Sala", "type InputMaxVehicles " + veiculos, "type InputSenhaServidor " + senha,
+			"toggle OpcaoLista " + (listado ? "on" : "off"), "click NetworkManager CriarServidor", "frames 2");
+		Assert.Equal("Mapa 1 - Sol", Application.loadedLevelName);
+		return Comp<MP_Menu>("NetworkManager").myChar;
+	}
+
+	/// <summary>No script threw since the host started.</summary>
+	protected static void SemErros() { Assert.Empty(Motor.Erros); }
 }
