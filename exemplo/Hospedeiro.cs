@@ -126,11 +126,17 @@ public static class Hospedeiro
 		return i < linha.Length ? linha.Substring(i + 1) : "";
 	}
 
-	/// <summary>An active object by name (or path), `#N` for the object with network view N; else an inactive one.</summary>
+	/// <summary>An active object by name (or path), `#N` for the object with network view N, `NAME[K]` for the K-th
+	/// active object of that name; else an inactive one.</summary>
 	public static GameObject Objeto(string nome)
 	{
 		GameObject g;
 		if (nome.StartsWith("#")) { NetworkView v = NetworkView.Find(Id(nome)); g = v == null ? null : v.gameObject; }
+		else if (nome.EndsWith("]"))
+		{
+			int k = int.Parse(nome.Substring(nome.LastIndexOf('[') + 1).TrimEnd(']'));
+			g = Motor.Objetos.Where(o => o.activeInHierarchy && o.name == nome.Substring(0, nome.LastIndexOf('['))).ElementAtOrDefault(k - 1);
+		}
 		else g = GameObject.Find(nome) ?? Motor.Objetos.FirstOrDefault(o => o.name == nome);
 		if (g == null) throw new ArgumentException("no object " + nome);
 		return g;

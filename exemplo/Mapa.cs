@@ -10,6 +10,7 @@ public static partial class Mapa
 		Cenas.Novo("Servidor", null, typeof(NetworkView), typeof(ScriptServidor));
 		Cenas.Novo("GerenciadorDeViews", null, typeof(NetworkView), typeof(GerenciadorDeNetworkView));
 		Cenas.Novo("MyNameHolder", null, typeof(NameHolder));
+		Cenas.Novo("SeguraErro", null, typeof(SeguraErroServidor));
 		Cenas.Opcoes(Cenas.Novo("GerenciadorDeOpcoes", null, typeof(Opcoes)).GetComponent<Opcoes>());
 		Cenas.Novo("Grana", null, typeof(GUIText));
 		Cenas.Novo("BotaoTuning", null, typeof(GUITexture));

@@ -42,6 +42,8 @@ public static partial class Modelos
 		olhar.BotaoEntrar = Cenas.Novo("BotaoEntrar", player, typeof(GUITexture));
 		olhar.EntrarText = Cenas.Novo("EntrarText", player, typeof(GUIText));
 		olhar.EntrarText.GetComponent<GUIText>().text = "Entrar";
+		olhar.BotaoEntrar.GetComponent<GUITexture>().enabled = false;
+		olhar.EntrarText.GetComponent<GUIText>().enabled = false;
 		olhar.veiculoOcupado = Cenas.Novo("VeiculoOcupado", player, typeof(GUIText));
 		olhar.veiculoOcupado.GetComponent<GUIText>().text = "Veículo ocupado";
 		olhar.veiculoOcupado.GetComponent<GUIText>().enabled = false;

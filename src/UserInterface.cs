@@ -66,9 +66,6 @@ public class UserInterface : MonoBehaviour {
 	/// </summary>
 	[RPC]
 	public void MeDestrua () {
-		if (Network.isServer) {
-			Network.RemoveRPCs(networkView.viewID);
-			Network.Destroy(gameObject);
-		}
+		Destroy(gameObject);
 	}
 }

@@ -169,6 +169,19 @@ namespace UnityEngine
 			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
 		}
 
+		/// <summary>As Unity's serializer: a script's serialized strings, arrays and lists are never null.</summary>
+		internal static void Serializar(Component c)
+		{
+			for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (f.IsInitOnly || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.GetValue(c) != null) continue;
+					if (f.FieldType == typeof(string)) f.SetValue(c, "");
+					else if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+					else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(f.FieldType));
+				}
+		}
+
 		internal static bool Tem(MonoBehaviour mb, string nome) { return Metodos(mb.GetType(), nome).Length > 0; }
 
 		/// <summary>A message: the method by name; a coroutine method is started. What it throws is logged, as Unity does.</summary>
@@ -264,6 +277,7 @@ namespace UnityEngine
 			foreach (GameObject g in todos.Where(g => g.transform.parent == null && !g.manter).ToArray()) Destruir(g);
 			Application.nivel = cena.indice;
 			Application.nomeNivel = cena.nome;
+			Network.NovaCena();
 			Construir(cena.construir);
 			if (avisar) MensagemATodos("OnLevelWasLoaded", cena.indice);
 		}
@@ -301,6 +315,7 @@ namespace UnityEngine
 			{
 				if (c is Transform) continue;
 				Component n = (Component)Activator.CreateInstance(c.GetType());
+				if (n is MonoBehaviour) Serializar(n);
 				n.go = g;
 				g.componentes.Add(n);
 				mapa[c] = n;

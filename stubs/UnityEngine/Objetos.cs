@@ -103,6 +103,7 @@ namespace UnityEngine
 		public Component AddComponent(Type type)
 		{
 			Component c = (Component)Activator.CreateInstance(type);
+			if (c is MonoBehaviour) Motor.Serializar(c);
 			c.go = this;
 			componentes.Add(c);
 			Motor.ComponenteAdicionado(c);

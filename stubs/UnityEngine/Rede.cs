@@ -148,6 +148,8 @@ namespace UnityEngine
 		}
 
 		internal static int ProximoIdDeCena() { return ++idDeCena; }
+		/// <summary>Scene views are numbered from 1 in each scene, the same on every machine.</summary>
+		internal static void NovaCena() { idDeCena = 0; }
 		internal static string Texto(object a) { return a is NetworkViewID ? "#" + ((NetworkViewID)a).id : a == null ? "null" : a.ToString(); }
 
 		public static void InitializeSecurity() { }
