@@ -140,7 +140,7 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
 			foreach (Component c in componentes.ToArray())
-				if (c is MonoBehaviour) Motor.Chamar((MonoBehaviour)c, methodName, value == null ? new object[0] : new[] { value });
+				if (c is MonoBehaviour) Motor.Mensagem((MonoBehaviour)c, methodName, value == null ? new object[0] : new[] { value });
 		}
 		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void BroadcastMessage(string methodName, object value) { BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver); }

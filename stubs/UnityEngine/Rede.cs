@@ -97,7 +97,7 @@ namespace UnityEngine
 					for (int i = 0; i < ps.Length; i++)
 						valores[i] = ps[i].ParameterType == typeof(NetworkMessageInfo) && i >= args.Length
 							? new NetworkMessageInfo { sender = remetente, networkView = this, timestamp = Time.time }
-							: Convert.ChangeType(args[i], ps[i].ParameterType);
+							: args[i] == null || ps[i].ParameterType.IsInstanceOfType(args[i]) ? args[i] : Convert.ChangeType(args[i], ps[i].ParameterType);
 					try
 					{
 						object r = m.Invoke(mb, valores);
