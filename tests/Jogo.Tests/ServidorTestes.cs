@@ -139,3 +139,116 @@ public class ServidorTestes : Jogo
 		Assert.Empty(MasterServer.PollHostList());
 	}
 }
+
+public class AdministracaoTestes : Jogo
+{
+	/// <summary>Hosts, and a player from another machine joins and sends its nick.</summary>
+	GameObject ComOutroJogador()
+	{
+		Hospedar();
+		Assert.Contains("player 1 connected", Comandos("remote-join 127.0.0.2"));
+		Comandos("remote-spawn 1 Player 60 2.9 -80", "remote-rpc #2003 NamePerson Bia");
+		return Obj("#2001");
+	}
+
+	[Fact]
+	public void EtiquetasDeNome_MostramIdENick_MenosADoDono()
+	{
+		GameObject outro = ComOutroJogador();
+		GameObject meu = Comp<MP_Menu>("NetworkManager").myChar;
+		Assert.Equal("", meu.GetComponentInChildren<TextMesh>().text);
+		Assert.Equal("(1) Bia", outro.GetComponentInChildren<TextMesh>().text);
+		Assert.Equal(new[] { "ID: 0     Nick: Ana", "ID: 1     Nick: Bia" }, Comp<ScriptServidor>("Servidor").stringsDaLista);
+		Assert.Contains("RPC RenameComID((1) Bia) #2003 -> AllBuffered", Comandos("net"));
+	}
+
+	[Fact]
+	public void ListaDePlayers_NoHost_UmaLinhaPorJogador()
+	{
+		ComOutroJogador();
+		Comandos("button ListaPlayers");
+		Assert.True(Ativo("ListaPlayerUI"));
+		string tela = Comandos("screen");
+		Assert.Contains("TextoPlayersOnline: Players Online: 2", tela);
+		Assert.Contains("Text: ID: 1     Nick: Bia", tela);
+		Comandos("button ListaPlayers");
+		Assert.False(Ativo("ListaPlayerUI"));
+		Assert.Empty(Obj("Grid").GetComponentsInChildren<UnityEngine.UI.Text>(true));
+	}
+
+	[Fact]
+	public void ListaDePlayers_NoCliente_PedeAoServidorEMostraQuandoChegaTudo()
+	{
+		NoMenu();
+		Comandos("type InputNome Bia", "remote-host 10.1.2.3 Sala 1 3", "click NetworkManager MostraUIConectar", "click NetworkManager MostraUIConectarPorIP",
+			"type InputIPServidor 10.1.2.3", "click NetworkManager joinIP", "frames 1", "net", "button ListaPlayers");
+		Assert.Contains("RPC PedidoListaCompleta() #1 -> Server", Comandos("net"));
+		Comandos("remote-rpc Servidor ColetarInformacaoPlayers 2", "remote-rpc Servidor SincronizarLista \"ID: 0     Nick: Ana\" 2");
+		Assert.DoesNotContain("Nick: Ana", Comandos("screen"));
+		Comandos("remote-rpc Servidor SincronizarLista \"ID: 1     Nick: Bia\" 2");
+		string tela = Comandos("screen");
+		Assert.Contains("TextoPlayersOnline: Players Online: 2", tela);
+		Assert.Contains("Text: ID: 0     Nick: Ana", tela);
+		Assert.Contains("Text: ID: 1     Nick: Bia", tela);
+	}
+
+	[Fact]
+	public void PainelAdmin_SoNoHost_UmConjuntoPorVez()
+	{
+		ComOutroJogador();
+		Comandos("key escape");
+		Assert.True(Ativo("BotaoPainelAdmin"));
+		Comandos("click GerenciadorPainelAdmin MostrarPainelAdmin");
+		Assert.True(Ativo("PainelAdminUI"));
+		Comandos("click GerenciadorPainelAdmin MostrarPainelKick");
+		Assert.True(Ativo("ConjuntoKick"));
+		Assert.False(Ativo("PainelAdminUI"));
+		Comandos("click GerenciadorPainelAdmin MostrarPainelBan");
+		Assert.True(Ativo("ConjuntoBan"));
+		Assert.False(Ativo("ConjuntoKick"));
+		Comandos("click GerenciadorPainelAdmin FecharPainelAdmin");
+		Assert.False(Ativo("ConjuntoBan") || Ativo("ConjuntoKick") || Ativo("PainelAdminUI"));
+
+		Hospedeiro.Iniciar();
+		NoMenu();
+		Comandos("type InputNome Bia", "remote-host 10.1.2.3 Sala 1 3", "click NetworkManager MostraUIConectar", "click NetworkManager MostraUIConectarPorIP",
+			"type InputIPServidor 10.1.2.3", "click NetworkManager joinIP", "frames 1", "key escape");
+		Assert.True(Ativo("OpcoesUI"));
+		Assert.False(Ativo("BotaoPainelAdmin"));
+	}
+
+	[Fact]
+	public void Kick_FechaAConexao_ELimpaSoAqueleJogador()
+	{
+		GameObject outro = ComOutroJogador();
+		ScriptServidor servidor = Comp<ScriptServidor>("Servidor");
+		Comandos("click GerenciadorPainelAdmin MostrarPainelKick", "type InputIDAKickar 0", "click BotaoKick ConfirmandoKick",
+			"click GerenciadorPainelAdmin MostrarPainelKick", "type InputIDAKickar x", "click BotaoKick ConfirmandoKick");
+		Assert.Single(Network.connections);
+		Comandos("click GerenciadorPainelAdmin MostrarPainelKick", "type InputIDAKickar 1", "click BotaoKick ConfirmandoKick");
+		Assert.Empty(Network.connections);
+		Assert.True(outro == null);
+		Assert.Equal(new[] { 0 }, servidor.listaDono);
+		Assert.Equal(new[] { "Ana" }, servidor.listaNicks);
+		Assert.Equal(new[] { "ID: 0     Nick: Ana" }, servidor.stringsDaLista);
+		Assert.DoesNotContain(Network.Buffer, c => c.StartsWith("#2003"));
+		Assert.NotNull(Comp<MP_Menu>("NetworkManager").myChar);
+		SemErros();
+	}
+
+	[Fact]
+	public void Ban_FechaAConexao_EDerrubaOMesmoEnderecoAoVoltar_SemTocarNosOutros()
+	{
+		ComOutroJogador();
+		Comandos("click GerenciadorPainelAdmin MostrarPainelBan", "type InputIDAKickar 1", "click BotaoBan ConfrimandoBan");
+		Assert.Empty(Network.connections);
+		Assert.Equal(new[] { "127.0.0.2" }, Comp<ScriptServidor>("Servidor").banList);
+		Comandos("remote-join 127.0.0.2");
+		Assert.Empty(Network.connections);
+		Assert.NotNull(Comp<MP_Menu>("NetworkManager").myChar);
+		Assert.Single(Comp<ScriptServidor>("Servidor").playerPrefabs);
+		Comandos("remote-join 127.0.0.3");
+		Assert.Single(Network.connections);
+		SemErros();
+	}
+}
