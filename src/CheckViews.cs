@@ -12,9 +12,8 @@ public class CheckViews : MonoBehaviour {
 
 	void Start () 
 	{
-		// Both lists are captured once here; tagged objects spawned later are never checked or
-		// toggled.
-		Carros = GameObject.FindGameObjectsWithTag("Carro");
+		// The scenery list is captured once here; the cars are found again at each check, so cars
+		// spawned later are checked too.
 		ObjetosDistance = GameObject.FindGameObjectsWithTag("DistanceObject");
 		//Desativará um objeto que está sempre ativado 
 		ObjetosDistance[9].SetActive(false);
@@ -28,6 +27,7 @@ public class CheckViews : MonoBehaviour {
 	/// </summary>
 	public void CheckDistance()
 	{
+		Carros = GameObject.FindGameObjectsWithTag("Carro");
 		// With no cars found, neither loop runs, including the scenery loop nested inside the car
 		// loop.
 		if (Carros.Length > 0) 

@@ -117,6 +117,7 @@ public class EnterExit : MonoBehaviour{
 		ui.VeiculoQueEntrei = transform.root.gameObject;
 		ui.EmVeiculo = true;
 		stunt.VeiculoQueEntrei = transform.root.gameObject;
+		Player.position = transform.position;
 		Player.parent = transform.root;
 		networkView.RPC("FuckIn", RPCMode.All);
 		networkView.RPC("ControlsEnable", RPCMode.All);
@@ -187,6 +188,7 @@ public class EnterExit : MonoBehaviour{
 	    nitroButton = mainCamera.GetComponent<CarGUIDisable>().botaoNitro;
 		barraNitro.SetActive(true);
 		nitroButton.SetActive(true);
+		barraNitro.GetComponent<NitroBarScript>().carroAMonitorar = transform.root.gameObject;
 		mainCamera.GetComponent<CarGUIDisable>().EnableNitroUI();
 	}
 

@@ -22,6 +22,14 @@ public class GerenciadorDeInstancia : MonoBehaviour {
 
 		}
 	}
+	/// <summary>
+	/// However the car goes, the server frees its slot under the owner's limit.
+	/// </summary>
+	void OnDestroy() {
+		if(Network.isServer && scriptServidor)
+			scriptServidor.SendMessage("OnVeiculoDestruido", playerIDAQualPertence);
+	}
+
 	[RPC]
 	public void DestruaEsseCarro () {
 		Destroy(gameObject);

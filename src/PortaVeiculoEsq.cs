@@ -144,8 +144,8 @@ public class PortaVeiculoEsq : MonoBehaviour
 					((ConfigurableJoint)gameObject.GetComponent(typeof(ConfigurableJoint))).breakTorque = 0;
 			}
 			
-			// The drivetrain is only called when the root carries the "Carros" tag.
-			if (other.gameObject.tag == "Player" && gameObject.transform.root.tag == "Carros")
+			// The drivetrain is only called when the root carries the "Carro" tag.
+			if (other.gameObject.tag == "Player" && gameObject.transform.root.tag == "Carro")
 			{
 				((CarDrivetrain)gameObject.transform.root.GetComponent(typeof(CarDrivetrain))).PortaChamaDerrubaPlayer(other.gameObject.networkView.viewID);
 			}

@@ -253,6 +253,8 @@ namespace UnityEngine
 			GameObject go = obj as GameObject;
 			if (go != null)
 			{
+				foreach (MonoBehaviour mb in go.Arvore(true).SelectMany(g => g.componentes.OfType<MonoBehaviour>()).Where(m => m.despertado).ToArray())
+					Mensagem(mb, "OnDestroy", new object[0]);
 				foreach (GameObject g in go.Arvore(true).ToArray())
 				{
 					g.destruido = true;
