@@ -122,3 +122,162 @@ public class CarrosTestes : Jogo
 		Assert.Contains("#2 ClearEnterRPCS(#1005)", Network.Buffer);
 	}
 }
+
+public class PortasTestes : Jogo
+{
+	GameObject Carro()
+	{
+		Hospedar();
+		Comandos("move Player(Clone) 68 2.9 -83.63", "click CarSpawnerIcon SpawnPajero");
+		return Obj("Pajero");
+	}
+
+	static bool Aberta(GameObject porta)
+	{
+		return porta.GetComponent<PortaVeiculoEsq>() ? porta.GetComponent<PortaVeiculoEsq>().portaAberta
+			: porta.GetComponent<PortaVeiculoDir>() ? porta.GetComponent<PortaVeiculoDir>().portaAberta : porta.GetComponent<PortaMalas>().portaAberta;
+	}
+
+	[Fact]
+	public void CadaPortaAbreDePerto_ContaAbertaQuandoGira_EFechaTrancando()
+	{
+		GameObject carro = Carro();
+		// door, where to stand (within its reach, out of the others'), the swing that opens it, the angle that shuts it
+		var portas = new[] {
+			new { nome = "PortaMotorista", onde = "71 3.9 -82.5", aberta = "0 100 0", fechada = "0 90 0" },
+			new { nome = "PortaLatEsquerda", onde = "73.2 3.9 -87", aberta = "0 100 0", fechada = "0 90 0" },
+			new { nome = "PortaCarona", onde = "78.1 3.9 -82", aberta = "0 40 0", fechada = "0 90 0" },
+			new { nome = "PortaLatDireita", onde = "76.8 3.9 -87.4", aberta = "0 40 0", fechada = "0 90 0" },
+			new { nome = "PortaMalas", onde = "75 4 -89.5", aberta = "80 0 0", fechada = "0 0 0" } };
+		foreach (var p in portas)
+		{
+			GameObject porta = Obj(p.nome);
+			ConfigurableJoint junta = porta.GetComponent<ConfigurableJoint>();
+			Comandos("move Player(Clone) " + p.onde, "key e");
+			Assert.True(junta.angularXMotion == ConfigurableJointMotion.Limited, p.nome);
+			Assert.True(porta.transform.Find("InsideRB").gameObject.activeSelf, p.nome);
+			Assert.False(Aberta(porta));
+			Comandos("set " + p.nome + " Transform.localEulerAngles " + p.aberta, "frames 1");
+			Assert.True(Aberta(porta), p.nome);
+			Comandos("button Action", "set " + p.nome + " Transform.localEulerAngles " + p.fechada, "frames 1");
+			Assert.False(Aberta(porta), p.nome);
+			Assert.Equal(ConfigurableJointMotion.Locked, junta.angularXMotion);
+			Assert.True(porta.transform.Find("OutsideRB").gameObject.activeSelf);
+		}
+		SemErros();
+	}
+
+	[Fact]
+	public void DeDentroDoCarro_SoAPortaDoMotorista()
+	{
+		Carro();
+		Comandos("move Player(Clone) 75 1 -88", "button BotaoEntrar", "frames 1", "move Pajero 74 2.9 -82", "key e");
+		Assert.Equal(ConfigurableJointMotion.Limited, Comp<ConfigurableJoint>("PortaMotorista").angularXMotion);
+		Comandos("move Pajero 80 2.9 -83.63", "move Player(Clone) 81.7 3.9 -87.2", "key e");
+		Assert.Equal(ConfigurableJointMotion.Locked, Comp<ConfigurableJoint>("PortaLatDireita").angularXMotion);
+	}
+
+	[Fact]
+	public void BatidaForte_ArrancaAPorta_EPortaDerrubaOJogador()
+	{
+		GameObject carro = Carro();
+		GameObject motorista = Obj("PortaMotorista"), malas = Obj("PortaMalas"), carona = Obj("PortaCarona");
+		Comandos("collide PortaMotorista CarSpawnerIcon 35", "frames 1");
+		Assert.Same(carro.transform, motorista.transform.parent);
+		Comandos("collide PortaMotorista CarSpawnerIcon 36", "frames 1");
+		Assert.Null(motorista.transform.parent);
+		Assert.Null(motorista.GetComponent<ConfigurableJoint>());
+		Assert.True(motorista.GetComponent<Rigidbody>().useGravity);
+		Comandos("collide PortaMalas CarSpawnerIcon 40", "frames 1");
+		Assert.NotNull(malas.GetComponent<ConfigurableJoint>());
+		Comandos("collide PortaMalas CarSpawnerIcon 41", "frames 1");
+		Assert.Null(malas.transform.parent);
+		Comandos("collide Pajero/PortaCarona/OutsideRB CarSpawnerIcon 21", "frames 1");
+		Assert.Null(carona.transform.parent);
+
+		Ragdolly boneco = Comp<MP_Menu>("NetworkManager").myChar.GetComponent<Ragdolly>();
+		Comandos("collide PortaLatDireita Player(Clone) 3");
+		Assert.True(boneco.caiuNoChao);
+		boneco.caiuNoChao = false;
+		Comandos("collide PortaLatEsquerda Player(Clone) 3");
+		Assert.True(boneco.caiuNoChao);
+		Assert.False(boneco.ragdollParada);
+	}
+}
+
+public class PartesDoCarroTestes : Jogo
+{
+	GameObject Carro()
+	{
+		Hospedar();
+		Comandos("move Player(Clone) 68 2.9 -83.63", "click CarSpawnerIcon SpawnPajero");
+		return Obj("Pajero");
+	}
+
+	[Fact]
+	public void Painel_Nitro_Cambio_ELimpador()
+	{
+		GameObject carro = Carro();
+		Assert.False(Ativo("nitroBar"));
+		Comandos("click EnterTrigger EnableNitroUI");
+		Assert.True(Ativo("nitroBar") && Ativo("botaoNitro"));
+		Comandos("set Pajero CarDrivetrain.nitroCharge 50", "frames 1");
+		Assert.Equal(0.5f, Comp<Scrollbar>("nitroBar").size);
+
+		Comandos("move MainCamera 75 2.9 -80", "wait 1.1", "set Pajero/Interior/Cambio GearAnim.Marcha 3", "set Pajero/Interior/Cambio GearAnim.trocouMarcha false", "frames 1");
+		AnimationState marcha = Obj("Pajero/Interior/Cambio").GetComponent<Animation>()["Marchas"];
+		Assert.Equal(3, marcha.time);
+		Assert.Equal(0, marcha.speed);
+		Comandos("set Pajero/Interior/Cambio GearAnim.Marcha 5", "frames 1");
+		Assert.Equal(3, marcha.time);
+
+		Comandos("set Pajero/high-polyMesh/Limpador Limpador.velolimpador 2", "frames 1");
+		Animation limpador = Obj("Pajero/high-polyMesh/Limpador").GetComponent<Animation>();
+		Assert.True(limpador.isPlaying);
+		Assert.Equal(2, limpador["Limpar"].speed);
+	}
+
+	[Fact]
+	public void Rodas_NoChaoOuSoltas_GiramComORpm_EOCentroSegueAMalha()
+	{
+		GameObject carro = Carro();
+		Transform roda = Obj("Pajero/TodasAsRodas/RodasOriginais/RodaFL").transform;
+		Comandos("frames 1");
+		Assert.Equal(carro.transform.position + new Vector3(-0.8f, 0.1f, 1.3f), roda.position);
+		Comandos("move Pajero 0.8 0.5 -201.3", "frames 1");
+		Assert.Equal(new Vector3(0, 0.8f, -200), roda.position);
+		Comandos("set WheelFL WheelCollider.rpm 100");
+		Assert.Equal(12, roda.localEulerAngles.x, 2);
+
+		Comandos("move Pajero/high-polyMesh 1 2 3", "frames 1");
+		Assert.Equal(new Vector3(1, 2, 3), Obj("Pajero/COM").transform.position);
+	}
+
+	[Fact]
+	public void DetalhesPorDistancia_DaCameraAoCarro_EInterioresDesligados()
+	{
+		GameObject carro = Carro();
+		Desnecessaurus detalhes = carro.GetComponent<Desnecessaurus>();
+		Comandos("move MainCamera 75 2.9 -80", "wait 1.1");
+		Assert.True(Ativo("Pajero/Interior") && Ativo("Pajero/Acessorios") && Ativo("Pajero/Detalhes"));
+		Comandos("move MainCamera 75 2.9 -63", "wait 1.1");
+		Assert.False(Ativo("Pajero/Interior"));
+		Assert.True(Ativo("Pajero/Acessorios") && Ativo("Pajero/Detalhes"));
+		Comandos("move MainCamera 75 2.9 -43", "wait 1.1");
+		Assert.False(Ativo("Pajero/Acessorios"));
+		Assert.True(Ativo("Pajero/Detalhes"));
+		Comandos("move MainCamera 75 2.9 -23", "wait 1.1");
+		Assert.False(Ativo("Pajero/Detalhes"));
+		Assert.True(detalhes.escondaLow && detalhes.escondaMed && detalhes.escondaHigh);
+
+		Comandos("move MainCamera 0 0 0", "wait 1.1");
+		Assert.True(Ativo("DistanceObject3"));
+		Assert.False(Ativo("DistanceObject4"));
+
+		Comandos("move MainCamera 75 2.9 -80", "set Pajero Desnecessaurus.interioresHabilitado false", "wait 1.1");
+		Assert.False(Ativo("Pajero/Interior") || Ativo("Pajero/Acessorios"));
+		Assert.True(Ativo("Pajero/Detalhes"));
+		Comandos("set Pajero Desnecessaurus.interioresHabilitado true", "frames 1");
+		Assert.True(Ativo("Pajero/Interior") && Ativo("Pajero/Acessorios"));
+	}
+}
