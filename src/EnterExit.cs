@@ -123,9 +123,9 @@ public class EnterExit : MonoBehaviour{
 		networkView.RPC("ControlsEnable", RPCMode.All);
 		SaiaDoVeiculo = false;
 		while (!SaiaDoVeiculo) {
+			yield return null;
 			if (CrossPlatformInput.GetButtonDown("SaiCarro"))
 				SaiaDoVeiculo = true;
-			yield return null;
 		}
 		SaiaDoVeiculo = false;
 		Player.parent = null;
