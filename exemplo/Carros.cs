@@ -52,9 +52,12 @@ public static partial class Modelos
 		tuning.todasAsRodas = Cenas.Novo("TodasAsRodas", carro);
 		tuning.rodasOriginais = Cenas.Novo("RodasOriginais", tuning.todasAsRodas);
 		tuning.rodasOriginaisTraseiras = Cenas.Novo("RodasOriginaisTraseiras", tuning.rodasOriginais);
+		// The stock wheels share their materials, as one rim does on a car (PegarMaterialOriginalRoda).
+		Material[] rodaOriginal = Materiais("RodaOriginal.", slotsRoda);
 		foreach (WheelCollider eixo in eixos)
 		{
-			GameObject roda = Malha(Roda(eixo, eixo == fl || eixo == fr ? tuning.rodasOriginais : tuning.rodasOriginaisTraseiras), slotsRoda);
+			GameObject roda = Roda(eixo, eixo == fl || eixo == fr ? tuning.rodasOriginais : tuning.rodasOriginaisTraseiras);
+			roda.AddComponent<MeshRenderer>().materials = rodaOriginal;
 			if (meshRoda) roda.AddComponent<IsMeshRoda>();
 		}
 		// Slots as ChangeCorRoda/SairCorRodaMostruario paint them: rodas1 0, 1, 5; rodas5 0, 1;
@@ -132,11 +135,11 @@ public static partial class Modelos
 		return m;
 	}
 
-	/// <summary>A renderer with that many blank material slots.</summary>
+	/// <summary>A renderer with that many blank material slots, named after it ("Painel0.0").</summary>
 	static GameObject Malha(GameObject g, int slots)
 	{
 		Material[] m = new Material[slots];
-		for (int i = 0; i < slots; i++) m[i] = new Material();
+		for (int i = 0; i < slots; i++) m[i] = new Material { name = g.name + "." + i };
 		g.AddComponent<MeshRenderer>().materials = m;
 		return g;
 	}
@@ -154,6 +157,10 @@ public static partial class Modelos
 		w.transform.localPosition = new Vector3(x, 0.3f, z);
 		w.radius = 0.3f;
 		w.suspensionDistance = 0.2f;
+		// A stock sideways grip of its own, so that the drag wheels' 10000 tells from it.
+		WheelFrictionCurve atrito = w.sidewaysFriction;
+		atrito.asymptoteValue = 5000;
+		w.sidewaysFriction = atrito;
 		return w;
 	}
 

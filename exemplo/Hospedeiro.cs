@@ -225,6 +225,8 @@ public static class Hospedeiro
 		if (v is float) return ((float)v).ToString("0.###", Cultura);
 		if (v is NetworkViewID) return "#" + v.ToString().Replace("ViewID ", "");
 		if (v is string) return "\"" + v + "\"";
+		if (v.GetType().IsValueType && v.GetType().GetMethod("ToString", Type.EmptyTypes).DeclaringType == typeof(ValueType))
+			return "{" + string.Join(", ", v.GetType().GetFields().Select(f => f.Name + "=" + Texto(f.GetValue(v)))) + "}";
 		if (v is IEnumerable) return "[" + string.Join(", ", ((IEnumerable)v).Cast<object>().Select(Texto)) + "]";
 		return Convert.ToString(v, Cultura);
 	}
@@ -255,7 +257,7 @@ public static class Hospedeiro
 			List<string> linhas = new List<string>();
 			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 				if (campo == null || campo == c.GetType().Name + "." + f.Name) linhas.Add(f.Name + "=" + Texto(f.GetValue(c)));
-			foreach (PropertyInfo pr in c.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+			foreach (PropertyInfo pr in c.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public).Where(x => x.DeclaringType == c.GetType() || x.DeclaringType == typeof(Renderer)))
 				if (pr.CanRead && pr.GetIndexParameters().Length == 0 && (campo == null || campo == c.GetType().Name + "." + pr.Name)) linhas.Add(pr.Name + "=" + Texto(pr.GetValue(c)));
 			Saida.WriteLine("  " + c.GetType().Name + ": " + string.Join("; ", linhas));
 		}

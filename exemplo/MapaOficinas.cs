@@ -41,11 +41,12 @@ public static partial class Mapa
 		ElementoDeOficina("Desinstale", null, typeof(GUIText));
 	}
 
-	/// <summary>A GUI element, switched off until a shop shows it.</summary>
+	/// <summary>A GUI element, switched off until a shop shows it; a text reads its name (its screen's for "Texto").</summary>
 	static GameObject ElementoDeOficina(string nome, GameObject pai, Type tipo)
 	{
 		GameObject g = Cenas.Novo(nome, pai, tipo);
 		((Behaviour)g.GetComponent(tipo)).enabled = false;
+		if (tipo == typeof(GUIText)) g.guiText.text = nome == "Texto" ? pai.name : nome;
 		return g;
 	}
 
