@@ -430,6 +430,7 @@ public class GerenciadorDeTuning : MonoBehaviour {
 		rodasBBInstalada = false;
 		rodas9Mostruario = false;
         rodasOriginais.SetActive(false);
+		rodasBBCH.SetActive (false);
 		rodas9.SetActive (true);
 		WheelFrictionCurve atrito = wheelRLCO.forwardFriction;
 		atrito.stiffness = 0.1f;
@@ -471,6 +472,7 @@ public class GerenciadorDeTuning : MonoBehaviour {
         rodasOriginaisInstalada = false;
 		rodasbbCHMostruario = false;
         rodasOriginais.SetActive(false);
+		rodas9.SetActive (false);
 		rodasBBCH.SetActive (true);
 		WheelFrictionCurve atrito = wheelRLCO.forwardFriction;
 		atrito.stiffness = 0.1f;
@@ -626,8 +628,8 @@ public class GerenciadorDeTuning : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// This preview leaves rodasBBCH visible, does not touch friction, and does not reset the other
-	/// Mostruario flags. It also clears rodas1Instalada.
+	/// This preview does not touch friction and, of the other Mostruario flags, clears only
+	/// rodas1Mostruario.
 	/// </summary>
 	public virtual void Rodas9Mostruario(){
         rodasOriginais.SetActive(false);
@@ -635,7 +637,8 @@ public class GerenciadorDeTuning : MonoBehaviour {
 		rodas5.SetActive (false);
 		rodas8.SetActive (false);
 		rodasBB.SetActive (false);
-		rodas1Instalada = false;
+		rodasBBCH.SetActive (false);
+		rodas1Mostruario = false;
 		rodas9Mostruario = true;
         rodasOriginais.SetActive(false);
 		rodas9.SetActive (true);
@@ -686,6 +689,7 @@ public class GerenciadorDeTuning : MonoBehaviour {
 		rodas5.SetActive (false);
 		rodas8.SetActive (false);
 		rodasBB.SetActive (false);
+		rodas9.SetActive (false);
         rodasOriginais.SetActive(false);
         rodasBBCH.SetActive (true);
 		WheelFrictionCurve atrito = wheelRLCO.forwardFriction;
