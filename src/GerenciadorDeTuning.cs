@@ -1109,8 +1109,8 @@ public class GerenciadorDeTuning : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Paints the installed set with cores[paginaCores]. The parameter shadows the paginaCores
-	/// field. Renderer.materials returns a copy of the array, so the array must be assigned back
+	/// Paints the installed set with cores[paginaCores] and records it as the bought colour,
+	/// corDaRoda. The parameter shadows the paginaCores field. Renderer.materials returns a copy of the array, so the array must be assigned back
 	/// for the change to apply. Every slot index used must exist on each renderer, or the call
 	/// throws.
 	/// </summary>
@@ -1173,8 +1173,8 @@ public class GerenciadorDeTuning : MonoBehaviour {
 				foreach (MeshRenderer ua in rodas) {
 					if (ua.GetComponent(typeof(IsMeshRoda))){
 						materiaisRoda = ua.materials;
-						materiaisRoda [0] = cores [corDaRoda];
-						materiaisRoda [2] = cores [corDaRoda];
+						materiaisRoda [0] = cores [paginaCores];
+						materiaisRoda [2] = cores [paginaCores];
 						ua.materials = materiaisRoda;
 					}
 				}
@@ -1243,6 +1243,7 @@ public class GerenciadorDeTuning : MonoBehaviour {
 				}
 			}
 		}
+		corDaRoda = paginaCores;
 	}
 	/// <summary>
 	/// Body paint goes to the model script. paginaCores is set before ChangeCorCarrou runs, and
@@ -1392,6 +1393,7 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	}
 	[RPC]
 	public virtual void ChangeCorVidro(int paginaVidros){
+		vidroInstalado = paginaVidros;
 		if (Gg1){
 			gameObject.GetComponent<EspecificoGg1>().paginaVidros = paginaVidros;
 			gameObject.GetComponent<EspecificoGg1>().ChangeCorVidrou();
@@ -1524,7 +1526,7 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if(rodasOriginaisInstalada){
 				if (corDaRoda != -1){
 					rodas = rodasOriginais.GetComponentsInChildren (typeof(MeshRenderer));
-					if (Gg1){
+					if (Gg1 || Gg4){
 						foreach (MeshRenderer ua in rodas) {
 							materiaisRoda = ua.materials;
 							materiaisRoda [0] = cores [corDaRoda];
@@ -1581,7 +1583,7 @@ public class GerenciadorDeTuning : MonoBehaviour {
 					// Relies on PegarMaterialOriginalRoda having run in Start. Otherwise
 					// materialRodaOriginal is whatever the Inspector held.
 					rodas = rodasOriginais.GetComponentsInChildren (typeof(MeshRenderer));
-					if (Gg1){
+					if (Gg1 || Gg4){
 						foreach (MeshRenderer ua in rodas) {
 							materiaisRoda = ua.materials;
 							materiaisRoda [0] = materialRodaOriginal;

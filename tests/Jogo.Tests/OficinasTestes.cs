@@ -119,6 +119,47 @@ public class OficinasTestes : Jogo
 		Assert.Equal(230, Comp<CarDrivetrain>("Palio").EngineTorque);
 	}
 
+	[Theory]
+	[InlineData("Gg1")]
+	[InlineData("Palio")]
+	[InlineData("Opala")]
+	[InlineData("Gg4")]
+	[InlineData("Uno")]
+	[InlineData("Fusca")]
+	[InlineData("Pajero")]
+	public void Cores_PinturaVidroECorDaRoda_MostruarioSaidaECompra(string m)
+	{
+		GameObject corpo = Dirigir(m).transform.Find("high-polyMesh").gameObject;
+		GameObject rodas = Comp<GerenciadorDeTuning>(m).rodasOriginais;
+		// Paint: the preview goes and the original comes back, then the bought paint does.
+		Comandos("set " + m + " GerenciadorDeTuning.pinturaMostruario 3", "click " + m + " PinturaMostruario");
+		int k = Quantos(corpo, "cor3");
+		Assert.True(k > 0);
+		Comandos("click " + m + " SairCorMostruario");
+		Assert.Equal(0, Quantos(corpo, "cor3"));
+		Comandos("click " + m + " ChangeCorCarro 5", "click " + m + " PinturaMostruario", "click " + m + " SairCorMostruario");
+		Assert.Equal(k, Quantos(corpo, "cor5"));
+		// Tint: none bought gives tint 0 back; the bought tint survives interiors off and on, twice.
+		Comandos("set " + m + " GerenciadorDeTuning.paginaVidros 2", "click " + m + " VidroMostruario");
+		int v = Quantos(corpo, "vidro2");
+		Assert.True(v > 0);
+		Comandos("click " + m + " SairVidroMostruario");
+		Assert.Equal(v, Quantos(corpo, "vidro0"));
+		Comandos("click " + m + " ChangeCorVidro 4", "toggle BotaoInterior off");
+		Assert.Equal(v, Quantos(corpo, m == "Gg1" ? "vidro1" : "vidro8")); // the Gg1's dark glass is its tint 1
+		Comandos("toggle BotaoInterior on", "toggle BotaoInterior off", "toggle BotaoInterior on");
+		Assert.Equal(v, Quantos(corpo, "vidro4"));
+		// Wheel colour on the stock wheels.
+		Comandos("set " + m + " GerenciadorDeTuning.paginaCores 7", "click " + m + " CorRodaMostruario");
+		int w = Quantos(rodas, "cor7");
+		Assert.True(w > 0);
+		Comandos("click " + m + " SairCorRodaMostruario");
+		Assert.Equal(w, Quantos(rodas, "RodaOriginal.0"));
+		Comandos("click " + m + " ChangeCorRoda 9", "click " + m + " CorRodaMostruario", "click " + m + " SairCorRodaMostruario");
+		Assert.Equal(w, Quantos(rodas, "cor9"));
+		SemErros();
+	}
+
 	[Fact]
 	public void OficinaDeAjustes_BotaoDeCarroPerto_EOCarroRecebeOJogador()
 	{
