@@ -430,6 +430,7 @@ public class GerenciadorDeTuning : MonoBehaviour {
 		rodasBBInstalada = false;
 		rodas9Mostruario = false;
         rodasOriginais.SetActive(false);
+		rodasBBCH.SetActive (false);
 		rodas9.SetActive (true);
 		WheelFrictionCurve atrito = wheelRLCO.forwardFriction;
 		atrito.stiffness = 0.1f;
@@ -471,6 +472,7 @@ public class GerenciadorDeTuning : MonoBehaviour {
         rodasOriginaisInstalada = false;
 		rodasbbCHMostruario = false;
         rodasOriginais.SetActive(false);
+		rodas9.SetActive (false);
 		rodasBBCH.SetActive (true);
 		WheelFrictionCurve atrito = wheelRLCO.forwardFriction;
 		atrito.stiffness = 0.1f;
@@ -626,8 +628,8 @@ public class GerenciadorDeTuning : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// This preview leaves rodasBBCH visible, does not touch friction, and does not reset the other
-	/// Mostruario flags. It also clears rodas1Instalada.
+	/// This preview does not touch friction and, of the other Mostruario flags, clears only
+	/// rodas1Mostruario.
 	/// </summary>
 	public virtual void Rodas9Mostruario(){
         rodasOriginais.SetActive(false);
@@ -635,7 +637,8 @@ public class GerenciadorDeTuning : MonoBehaviour {
 		rodas5.SetActive (false);
 		rodas8.SetActive (false);
 		rodasBB.SetActive (false);
-		rodas1Instalada = false;
+		rodasBBCH.SetActive (false);
+		rodas1Mostruario = false;
 		rodas9Mostruario = true;
         rodasOriginais.SetActive(false);
 		rodas9.SetActive (true);
@@ -686,6 +689,7 @@ public class GerenciadorDeTuning : MonoBehaviour {
 		rodas5.SetActive (false);
 		rodas8.SetActive (false);
 		rodasBB.SetActive (false);
+		rodas9.SetActive (false);
         rodasOriginais.SetActive(false);
         rodasBBCH.SetActive (true);
 		WheelFrictionCurve atrito = wheelRLCO.forwardFriction;
@@ -1105,8 +1109,8 @@ public class GerenciadorDeTuning : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Paints the installed set with cores[paginaCores]. The parameter shadows the paginaCores
-	/// field. Renderer.materials returns a copy of the array, so the array must be assigned back
+	/// Paints the installed set with cores[paginaCores] and records it as the bought colour,
+	/// corDaRoda. The parameter shadows the paginaCores field. Renderer.materials returns a copy of the array, so the array must be assigned back
 	/// for the change to apply. Every slot index used must exist on each renderer, or the call
 	/// throws.
 	/// </summary>
@@ -1169,8 +1173,8 @@ public class GerenciadorDeTuning : MonoBehaviour {
 				foreach (MeshRenderer ua in rodas) {
 					if (ua.GetComponent(typeof(IsMeshRoda))){
 						materiaisRoda = ua.materials;
-						materiaisRoda [0] = cores [corDaRoda];
-						materiaisRoda [2] = cores [corDaRoda];
+						materiaisRoda [0] = cores [paginaCores];
+						materiaisRoda [2] = cores [paginaCores];
 						ua.materials = materiaisRoda;
 					}
 				}
@@ -1239,6 +1243,7 @@ public class GerenciadorDeTuning : MonoBehaviour {
 				}
 			}
 		}
+		corDaRoda = paginaCores;
 	}
 	/// <summary>
 	/// Body paint goes to the model script. paginaCores is set before ChangeCorCarrou runs, and
@@ -1388,6 +1393,7 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	}
 	[RPC]
 	public virtual void ChangeCorVidro(int paginaVidros){
+		vidroInstalado = paginaVidros;
 		if (Gg1){
 			gameObject.GetComponent<EspecificoGg1>().paginaVidros = paginaVidros;
 			gameObject.GetComponent<EspecificoGg1>().ChangeCorVidrou();
@@ -1520,7 +1526,7 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if(rodasOriginaisInstalada){
 				if (corDaRoda != -1){
 					rodas = rodasOriginais.GetComponentsInChildren (typeof(MeshRenderer));
-					if (Gg1){
+					if (Gg1 || Gg4){
 						foreach (MeshRenderer ua in rodas) {
 							materiaisRoda = ua.materials;
 							materiaisRoda [0] = cores [corDaRoda];
@@ -1577,7 +1583,7 @@ public class GerenciadorDeTuning : MonoBehaviour {
 					// Relies on PegarMaterialOriginalRoda having run in Start. Otherwise
 					// materialRodaOriginal is whatever the Inspector held.
 					rodas = rodasOriginais.GetComponentsInChildren (typeof(MeshRenderer));
-					if (Gg1){
+					if (Gg1 || Gg4){
 						foreach (MeshRenderer ua in rodas) {
 							materiaisRoda = ua.materials;
 							materiaisRoda [0] = materialRodaOriginal;
