@@ -63,9 +63,11 @@ public static class Hospedeiro
 				{
 					GameObject outro = Objeto(p[2]);
 					Collision c = new Collision { collider = outro.GetComponentInChildren<Collider>(), relativeVelocity = new Vector3(0, 0, float.Parse(p[3], Cultura)) };
+					if (p.Count > 6) Objeto(p[1]).rigidbody.velocity = Vetor(p, 4);
 					Objeto(p[1]).SendMessage("OnCollisionEnter", c, SendMessageOptions.DontRequireReceiver);
 					break;
 				}
+			case "collide-end": Objeto(p[1]).SendMessage("OnCollisionExit", new Collision { collider = Objeto(p[2]).GetComponentInChildren<Collider>() }, SendMessageOptions.DontRequireReceiver); break;
 			case "screen": Tela(); quadro = false; break;
 			case "show": Mostrar(Objeto(p[1]), p.Count > 2 ? p[2] : null); quadro = false; break;
 			case "net": Rede(); quadro = false; break;

@@ -15,6 +15,8 @@ public static partial class Mapa
 		MundoZonas();
 		MundoEfeitos();
 		Cenas.Novo("RagCamFollow", null);
+		// The car's exterior camera turns the other players' and cars' name tags to face it.
+		GameObject.Find("MainCamera").AddComponent<NomeLookAtMe>();
 	}
 
 	static GameObject MundoEm(string nome, GameObject pai, float x, float y, float z, params Type[] componentes)

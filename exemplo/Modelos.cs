@@ -32,7 +32,8 @@ public static partial class Modelos
 	static GameObject Player()
 	{
 		GameObject player = Cenas.Novo("Player", null, typeof(NetworkView), typeof(Rigidbody), typeof(CapsuleCollider), typeof(UserInterface),
-			typeof(GerenciadorDeStunt), typeof(RestrictCharacterController), typeof(Portoes), typeof(DistanciaObjetos), typeof(Ragdolly), typeof(NetworkRestrict));
+			typeof(GerenciadorDeStunt), typeof(RestrictCharacterController), typeof(Portoes), typeof(DistanciaObjetos), typeof(Ragdolly), typeof(NetworkRestrict),
+			typeof(Destruct), typeof(Ragdestruct), typeof(AudioSource), typeof(SomRagdoll));
 		player.tag = "Player";
 		GameObject camera = Cenas.Novo("First Person Camera", player, typeof(Camera), typeof(NetworkView), typeof(CameraControl), typeof(AntiChao));
 		camera.transform.localPosition = new Vector3(0, 1.6f, 0);
@@ -53,6 +54,10 @@ public static partial class Modelos
 		Ragdolly ragdolly = player.GetComponent<Ragdolly>();
 		ragdolly.FirstPersonCamera = camera;
 		ragdolly.playerTagName = tag;
+		// The figure whose hips ("hipes") Ragdolly.Pos watches; the landing sound is the player's own.
+		ragdolly.meuBoneco = Cenas.Novo("Boneco", player);
+		Cenas.Novo("hipes", ragdolly.meuBoneco);
+		player.GetComponent<SomRagdoll>().somColisao = player.GetComponent<AudioSource>();
 		RestrictCharacterController restrito = player.GetComponent<RestrictCharacterController>();
 		restrito.FirstPersonCamera = camera;
 		NetworkRestrict controles = player.GetComponent<NetworkRestrict>();

@@ -16,7 +16,7 @@ public class NetworkRestrict : MonoBehaviour
 	/// When this view is not owned locally, every control is hidden so another player's car cannot
 	/// be driven from here.
 	/// </summary>
-	void awake()
+	void Awake()
     {
         if (!networkView.isMine)
         {

@@ -220,12 +220,17 @@ namespace UnityEngine
 
 		static GameObject Instanciar(Object prefab, Vector3 position, Quaternion rotation, NetworkPlayer dono)
 		{
-			GameObject clone = (GameObject)Object.Instantiate(prefab, position, rotation);
-			int n;
-			idsPorJogador.TryGetValue(dono.id, out n);
-			foreach (NetworkView v in clone.GetComponentsInChildren<NetworkView>(true))
-				v.id = new NetworkViewID(1000 * (dono.id + 1) + ++n, dono);
-			idsPorJogador[dono.id] = n;
+			GameObject clone = null;
+			// The views have their ids before Awake, as in Unity.
+			Motor.Construir(() =>
+			{
+				clone = (GameObject)Object.Instantiate(prefab, position, rotation);
+				int n;
+				idsPorJogador.TryGetValue(dono.id, out n);
+				foreach (NetworkView v in clone.GetComponentsInChildren<NetworkView>(true))
+					v.id = new NetworkViewID(1000 * (dono.id + 1) + ++n, dono);
+				idsPorJogador[dono.id] = n;
+			});
 			foreach (MonoBehaviour mb in clone.GetComponents<MonoBehaviour>())
 				Motor.Mensagem(mb, "OnNetworkInstantiate", new object[] { new NetworkMessageInfo { sender = dono, networkView = clone.networkView, timestamp = Time.time } });
 			return clone;
