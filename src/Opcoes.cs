@@ -44,8 +44,9 @@ public class Opcoes : MonoBehaviour {
     public GameObject gerenciadorCena1;
     public GameObject botaoPainelAdmin;
 	
-    // Use this for initialization
-	void Start () {
+    // Awake, not Start: OnLevelWasLoaded runs between the two and copies the menu's choices over
+    // these defaults.
+	void Awake () {
         // Running in the background keeps the networked game updating while the window is out of
         // focus.
         Application.runInBackground = true;
@@ -223,15 +224,13 @@ public class Opcoes : MonoBehaviour {
         
 		if(bonecosInside == true){
 			carros = GameObject.FindGameObjectsWithTag("Carro");
-			// The call goes to the single "EnterTrigger" object once per car, so it runs as many
-			// times as there are cars.
 			for(int i = 0; i < carros.Length; i++)
-            	((EnterExit)GameObject.Find("EnterTrigger").GetComponent(typeof(EnterExit))).AtivarBoneco();
+            	((EnterExit)carros[i].GetComponentInChildren(typeof(EnterExit))).AtivarBoneco();
 		}
 		else{
 			carros = GameObject.FindGameObjectsWithTag("Carro");
 			for(int i = 0; i < carros.Length; i++)
-                ((EnterExit)GameObject.Find("EnterTrigger").GetComponent(typeof(EnterExit))).DesativarBoneco();
+                ((EnterExit)carros[i].GetComponentInChildren(typeof(EnterExit))).DesativarBoneco();
 		}
 	}
 
@@ -304,7 +303,7 @@ public class Opcoes : MonoBehaviour {
                 }
             if (interioresHabilitado == false)
                 if (MeuPlayer && ((UserInterface)MeuPlayer.GetComponent(typeof(UserInterface))).VeiculoQueEntrei != null)
-                    ((EnterExit)GameObject.Find("EnterTrigger").GetComponent(typeof(EnterExit))).ForcaCameraExterna();
+                    ((EnterExit)((UserInterface)MeuPlayer.GetComponent(typeof(UserInterface))).VeiculoQueEntrei.GetComponentInChildren(typeof(EnterExit))).ForcaCameraExterna();
         }
 	}
 	
@@ -320,13 +319,11 @@ public class Opcoes : MonoBehaviour {
         {
             for (int i = 0; i < carros.Length; i++)
             {
-                // todasRodas is replaced on each pass, so only the last car's wheels receive the
-                // setting below.
                 todasRodas = ((GerenciadorDeTuning)carros[i].GetComponent(typeof(GerenciadorDeTuning))).todasAsRodas.GetComponentsInChildren<WheelAlignment>();
                 Debug.Log("Rodas achadas " + todasRodas.Length);
+                for (int j = 0; j < todasRodas.Length; j++ )
+                    ((WheelAlignment)todasRodas[j].GetComponent(typeof(WheelAlignment))).fumacaHabilitada = fumacaHabilitada;
             }
-            for (int i = 0; i < todasRodas.Length; i++ )
-                ((WheelAlignment)todasRodas[i].GetComponent(typeof(WheelAlignment))).fumacaHabilitada = fumacaHabilitada;
         }
         
 	}
@@ -387,11 +384,10 @@ public class Opcoes : MonoBehaviour {
         // MeuPlayer is set.
         if(MeuPlayer != null)//Esta na network
             GameObject.Find("First Person Camera").camera.farClipPlane = fatorView;
-			// This loop sits outside the if above and always runs, calling the single
-			// "EnterTrigger" once per car.
+			// This loop sits outside the if above and always runs, once for each car.
 			carros = GameObject.FindGameObjectsWithTag("Carro");
             for (int i = 0; i < carros.Length; i++)
-                ((EnterExit)GameObject.Find("EnterTrigger").GetComponent(typeof(EnterExit))).ReloadFatorVisao();
+                ((EnterExit)carros[i].GetComponentInChildren(typeof(EnterExit))).ReloadFatorVisao();
 
 	}
 	
@@ -425,7 +421,7 @@ public class Opcoes : MonoBehaviour {
                 if (tiltSteer == false)
                     ((Toggle)botaoSetas.GetComponent(typeof(Toggle))).isOn = true;
                 else
-                    ((Toggle)botaoTilt.GetComponent(typeof(Toggle))).isOn = false;
+                    ((Toggle)botaoTilt.GetComponent(typeof(Toggle))).isOn = true;
 
                 if (sliderObject)
                     sliderView = (Slider)sliderObject.GetComponent(typeof(Slider));

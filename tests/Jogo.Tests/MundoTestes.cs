@@ -21,9 +21,111 @@ public class MundoTestes : Jogo
 		return player;
 	}
 
+	[Fact]
+	public void OpcoesNoMapa_ChegamACadaCarroEAoJogador()
+	{
+		GameObject player = NoPajero();
+		Comandos("key escape");
+		Assert.True(Liga("OpcoesUI") && Liga("BotaoPainelAdmin"));
+		Assert.False(Liga("Turn Swipe Touchpad") || Liga("UpDown"));
 
+		Comandos("slide ViewSlider 0.5", "slide TextureSlider 0", "toggle BotaoAntiAliasing on", "toggle BotaoFiltro off", "slide DesconstrucaoSlider 0.5");
+		foreach (string c in new[] { "MainCamera", "First Person Camera", "Pajero/EnterTrigger/interiorCamera", "Pajero/EnterTrigger/rearCamera", "Palio(Clone)/EnterTrigger/interiorCamera2" })
+			Assert.Equal(650, Longe(c));
+		Assert.Equal(3, QualitySettings.masterTextureLimit);
+		Assert.Equal(2, QualitySettings.antiAliasing);
+		Assert.Equal(AnisotropicFiltering.Disable, QualitySettings.anisotropicFiltering);
+		Assert.Equal(0.5f, player.GetComponent<DistanciaObjetos>().fatorConstrucao);
 
+		// Interiors off: details hidden, dark glass, the driver taken out of the interior camera.
+		Comandos("set Pajero/EnterTrigger/interiorCamera Camera.enabled true", "set MainCamera Camera.enabled false",
+			"set Pajero EspecificoPajero.vidroInstalado 3", "toggle BotaoInterior off", "frames 1");
+		foreach (string carro in new[] { "Pajero", "Palio(Clone)" })
+		{
+			Assert.False(Obj(carro).transform.Find("Interior").gameObject.activeSelf || Obj(carro).transform.Find("Acessorios").gameObject.activeSelf);
+			Assert.Equal("vidro8", Vidro(carro));
+		}
+		Assert.False(Comp<Camera>("Pajero/EnterTrigger/interiorCamera").enabled);
+		Assert.True(Comp<Camera>("MainCamera").enabled);
+		Comandos("toggle BotaoInterior on", "frames 1");
+		Assert.True(Liga("Pajero/Interior") && Liga("Palio(Clone)/Acessorios"));
+		Assert.Equal("vidro3", Vidro("Pajero"));
 
+		// Drivers inside, tyre smoke, steering.
+		Comandos("toggle BotaoBoneco off", "toggle BotaoBoneco on");
+		Assert.True(Liga("Pajero/EnterTrigger/humanoInside"));
+		Assert.False(Obj("Palio(Clone)").transform.Find("EnterTrigger/humanoInside").gameObject.activeSelf);
+		Comandos("toggle BotaoBoneco off");
+		Assert.False(Obj("Pajero").transform.Find("EnterTrigger/humanoInside").gameObject.activeSelf);
+		Comandos("toggle BotaoFumaca off");
+		Assert.All(Rodas("Pajero").Concat(Rodas("Palio(Clone)")), Assert.False);
+		Comandos("toggle BotaoTilt on");
+		Assert.False(Comp<Toggle>("BotaoSetas").isOn);
+		Assert.True(Comp<CarInput>("Pajero").tiltSteer && Comp<CarInput>("Palio(Clone)").tiltSteer);
+		Assert.False(Liga("setaEsquerda") || Liga("pedalFreioSetas"));
+		Assert.True(Liga("pedalFreioTilt"));
+		Comandos("toggle BotaoSetas on");
+		Assert.False(Comp<Toggle>("BotaoTilt").isOn || Comp<CarInput>("Palio(Clone)").tiltSteer);
+		Assert.True(Liga("setaEsquerda") && Liga("setaDireita") && Liga("pedalFreioSetas"));
+
+		Comandos("key escape");
+		Assert.False(Liga("OpcoesUI") || Liga("BotaoPainelAdmin"));
+		Assert.True(Liga("Turn Swipe Touchpad") && Liga("UpDown"));
+		SemErros();
+	}
+
+	[Fact]
+	public void OpcoesDoMenu_SaoAsDoMapaAoChegar()
+	{
+		NoMenu();
+		Comandos("click NetworkManager ShowOpcoes", "slide ViewSlider 0.5", "slide TextureSlider 1", "slide DesconstrucaoSlider 1",
+			"toggle BotaoAntiAliasing on", "toggle BotaoFiltro off", "toggle BotaoInterior off", "toggle BotaoBoneco off",
+			"toggle BotaoFumaca off", "toggle BotaoTilt on", "click NetworkManager HideOpcoes");
+		GameObject player = Hospedar();
+		Opcoes o = Comp<Opcoes>("GerenciadorDeOpcoes");
+		Assert.Equal(new object[] { 650f, 1, 1f, true, false, false, false, false, true },
+			new object[] { o.fatorView, o.qualidadeTexturas, o.fatorDesconstrucao, o.antiAliasing, o.filtroAnistropico, o.interioresHabilitado, o.bonecosInside, o.fumacaHabilitada, o.tiltSteer });
+		Assert.True(Comp<Toggle>("BotaoTilt").isOn);
+		Assert.False(Comp<Toggle>("BotaoSetas").isOn || Comp<Toggle>("BotaoInterior").isOn);
+		Assert.Equal(650, Longe("MainCamera"));
+		Assert.Equal(1, QualitySettings.masterTextureLimit);
+		Assert.Equal(2, QualitySettings.antiAliasing);
+		Assert.Equal(AnisotropicFiltering.Disable, QualitySettings.anisotropicFiltering);
+		Assert.True(Liga("pedalFreioTilt"));
+		Assert.Equal(1, player.GetComponent<DistanciaObjetos>().fatorConstrucao);
+		Assert.False(Liga("OpcoesUI"));
+		Assert.False(Comp<Opcoes>("GerenciadorDeOpcoes2").enabled);
+
+		// The cars that come later take the options at their start.
+		Comandos("click CarSpawnerIcon SpawnPajero", "frames 1");
+		Assert.True(Comp<CarInput>("Pajero").tiltSteer);
+		Assert.Equal("vidro8", Vidro("Pajero"));
+		Assert.Equal(650, Longe("Pajero/EnterTrigger/rearCamera"));
+		SemErros();
+	}
+
+	[Fact]
+	public void OpcoesNoCliente_BotaoOpicionesSemPainelAdmin()
+	{
+		NoMenu();
+		Comandos("type InputNome Bia", "remote-host 10.1.2.3 Sala 1 3", "click NetworkManager ShowHosts", "frames 1",
+			"click NetworkManager ShowHosts", "click BotaoServidor(Clone)[1] SendMyNumber", "frames 1", "button Opiciones");
+		Assert.True(Liga("OpcoesUI"));
+		Assert.False(Liga("BotaoPainelAdmin") || Liga("UpDown"));
+		Comandos("button Opiciones");
+		Assert.False(Liga("OpcoesUI"));
+		Assert.True(Liga("UpDown"));
+	}
+
+	[Fact]
+	public void DistanciaDeVisao_AbaixoDe50_Fica50ENaoMudaOsCarros()
+	{
+		NoPajero();
+		Comandos("key escape", "slide ViewSlider 0.5", "slide ViewSlider 0.01");
+		Assert.Equal(50, Comp<Opcoes>("GerenciadorDeOpcoes").fatorView);
+		Assert.Equal(50, Longe("MainCamera"));
+		Assert.Equal(650, Longe("Pajero/EnterTrigger/interiorCamera"));
+	}
 
 	/// <summary>The world pose of a gate, door or lift: position and the raw rotation the code edits.</summary>
 	static float[] Pose(string nome)
