@@ -220,8 +220,8 @@ public class Portoes : MonoBehaviour {
 	{
 		// One press checks every object in turn, so a player within range of two of them toggles
 		// both. The door uses 2.5 units, the gates and lifts near the houses 15, and the last
-		// three gates 10.
-		if(Input.GetKeyDown("e") || CrossPlatformInput.GetButtonDown("Action"))
+		// three gates 10. Only the local player's copy answers the local key.
+		if(networkView.isMine && (Input.GetKeyDown("e") || CrossPlatformInput.GetButtonDown("Action")))
 		{
 			// Only the door is measured from its handle rather than from the door object, so the
 			// tight 2.5 radius is centred on the handle.
@@ -334,6 +334,20 @@ public class Portoes : MonoBehaviour {
 			}
 			
 			
+			float dist8 = Vector3.Distance(portao3.transform.position, transform.position);
+			
+			if (dist8 <= 15)
+			{
+				if (portao3Aberto == false && abrirPortao3 == false)
+				{
+					networkView.RPC("AbrirPortao3RPC", RPCMode.AllBuffered, new object[0]);	
+				}
+				else if (portao3Aberto == true && fecharPortao3 == false)
+				{
+					networkView.RPC("FecharPortao3RPC", RPCMode.AllBuffered, new object[0]);	
+				}
+			}
+			
 			float dist9 = Vector3.Distance(portaoPredio.transform.position, transform.position);
 			
 			if (dist9 <= 10)
@@ -421,22 +435,23 @@ public class Portoes : MonoBehaviour {
 	/// </summary>
 	public virtual void AbrirPortaConce ()
 	{
-		if(portaConce.transform.rotation.y < -0.05f)
-		{
-			float newY = portaConce.transform.rotation.y + 0.013f;
-			Quaternion newRot = portaConce.transform.rotation;
-			newRot.y = newY;
-			portaConce.transform.rotation = newRot;	
-		}
-		
 		// The opening sound starts only while y is still below -0.718, that is in the first tick
-		// or so of the swing. If the door starts from a half-open state, the sound does not play.
+		// of the swing, before the step below. If the door starts from a half-open state, the sound
+		// does not play.
 		if (!audioPortaAbrindo.isPlaying)
 		{
 			if (portaConce.transform.rotation.y < -0.718f)
 			{
 				audioPortaAbrindo.Play();	
 			}
+		}
+		
+		if(portaConce.transform.rotation.y < -0.05f)
+		{
+			float newY = portaConce.transform.rotation.y + 0.013f;
+			Quaternion newRot = portaConce.transform.rotation;
+			newRot.y = newY;
+			portaConce.transform.rotation = newRot;	
 		}
 		
 		if (portaConce.transform.rotation.y >= -0.05f)

@@ -136,7 +136,53 @@ public class MundoTestes : Jogo
 
 	static float Diferenca(float[] a, float[] b) { return a.Zip(b, (x, y) => Mathf.Abs(x - y)).Max(); }
 
+	[Fact]
+	public void Portoes_EPertoDeCadaUm_AbreEDepoisFecha()
+	{
+		Hospedar();
+		Comandos("wait 5");
+		Assert.Equal(5.76f, Obj("PortaoConce").transform.position.y, 2);
+		Assert.True(Comp<Portoes>("Player(Clone)").portaoConceAberto);
 
+		var portoes = new (string nome, string onde, string tecla)[] {
+			("PortaConce", "100 1 42", "key e"), ("PortaoConce", "100 0 5", "button Action"), ("PortaoCasa2", "0 0 200", "key e"),
+			("Portao3", "300 0 200", "key e"), ("PortaoCasa5", "100 0 200", "button Action"), ("PortaoCasa6", "200 0 200", "key e"),
+			("ElevadorTuning", "-100 0 -20", "key e"), ("ElevadorAjustes", "-100 0 20", "key e"), ("PortaoPredio", "0 0 400", "key e"),
+			("PortaoFundo", "0 0 600", "key e"), ("PortaoCF", "200 10 400", "key e") };
+		foreach (var p in portoes)
+		{
+			float[] antes = Pose(p.nome);
+			Comandos("move Player(Clone) " + p.onde, p.tecla, "frames 1");
+			Assert.True(Diferenca(antes, Pose(p.nome)) > 1e-4f, p.nome + " did not move");
+			Comandos("wait 5");
+			float[] parado = Pose(p.nome);
+			Comandos("wait 1");
+			Assert.True(Diferenca(parado, Pose(p.nome)) < 1e-4f, p.nome + " still moving");
+			Assert.True(Diferenca(antes, parado) > 0.5f, p.nome + " half way");
+			Comandos(p.tecla, "wait 5");
+			Assert.True(Diferenca(antes, Pose(p.nome)) < 0.02f, p.nome + " not back");
+		}
+		Assert.True(Comp<AudioSource>("PortaAbrindo").isPlaying && Comp<AudioSource>("PortaFechando").isPlaying);
+
+		// The lifts also answer their buttons from anywhere.
+		float[] embaixo = Pose("ElevadorTuning");
+		Comandos("move Player(Clone) 0 0 -2000", "click Player(Clone) SubirElevadorRemoto", "click Player(Clone) SubirElevador2Remoto", "wait 4");
+		Assert.True(Obj("ElevadorTuning").transform.localPosition.y >= -38.99f && Obj("ElevadorAjustes").transform.localPosition.y >= -38.95f);
+		Comandos("click Player(Clone) DescerElevadorRemoto", "click Player(Clone) DescerElevador2Remoto", "wait 4");
+		Assert.True(Diferenca(embaixo, Pose("ElevadorTuning")) < 0.02f);
+		Assert.Equal(-42.36f, Obj("ElevadorAjustes").transform.localPosition.y, 3);
+		SemErros();
+	}
+
+	[Fact]
+	public void Portoes_SoOJogadorLocalAtendeATecla_ELongeNadaAbre()
+	{
+		Hospedar();
+		Comandos("remote-join 127.0.0.2", "remote-spawn 1 Player 100 0 200", "wait 5", "net", "key e", "wait 1");
+		Assert.Equal(82.79649f, Obj("PortaoCasa5").transform.localPosition.z, 3);
+		Assert.DoesNotContain("RPC", Comandos("net"));
+		Assert.Equal(-0.721f, Obj("PortaConce").transform.rotation.y, 3);
+	}
 
 	static bool Visivel(string grupo) { return Obj("Zonas/" + grupo).GetComponentsInChildren<MeshRenderer>().All(r => r.enabled); }
 	static bool Escondido(string grupo) { return Obj("Zonas/" + grupo).GetComponentsInChildren<MeshRenderer>().All(r => !r.enabled); }
