@@ -351,6 +351,7 @@ using System;
 		}
 
 		public void DesativarPista(){
+			pistaAtivada = false;
 			componentesPista[controlePista].GetComponent<MeshRenderer>().enabled = false;
 
 			if(controlePista < componentesPista.Length - 1){

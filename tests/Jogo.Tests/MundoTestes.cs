@@ -189,7 +189,67 @@ public class MundoTestes : Jogo
 
 	void Ir(string onde) { Comandos("move Player(Clone) " + onde, "wait 2"); }
 
+	[Fact]
+	public void Streaming_CadaZonaMostraPertoEEscondeLonge()
+	{
+		Hospedar();
+		Comandos("key escape", "slide DesconstrucaoSlider 1", "key escape", "wait 2.5");
+		var lugares = new (string onde, string grupo)[] {
+			("-100 0 0", "oficinaLdDentro"), ("100 0 20", "conceLdDentro"), ("-500 0 0", "casaPosto"), ("-500 0 -100", "objetoPostoDistancia"),
+			("0 0 800", "objetoQuadra1"), ("0 0 -800", "objetoQuadra2"), ("800 0 800", "objetoQuadra3"), ("-800 0 -800", "objetoFabrica"), ("800 0 -800", "mercado") };
+		foreach (var l in lugares) Assert.True(Escondido(l.grupo), l.grupo + " at the spawn");
+		Assert.False(Obj("moveisCasaPosto").activeSelf);
+		Assert.True(Escondido("pista") && Visivel("cidade"));
+		foreach (var l in lugares)
+		{
+			Ir(l.onde);
+			Assert.True(Visivel(l.grupo), l.grupo);
+			Ir("0 0 -2000");
+			Assert.True(Escondido(l.grupo), l.grupo + " far");
+		}
+		Ir("-500 0 -10");
+		Assert.True(Obj("moveisCasaPosto").activeSelf);
+		Ir("-500 0 -30");
+		Assert.False(Obj("moveisCasaPosto").activeSelf);
 
+		// The road to the track: the city goes, the track and the cones near it come; back, the city returns.
+		Ir("1300 0 0");
+		Assert.True(Escondido("cidade") && Visivel("pista"));
+		Ir("2500 0 1400");
+		Assert.True(Escondido("zonaCones1") && Visivel("zonaCones2"));
+		Ir("2500 0 100");
+		Assert.True(Visivel("zonaCones1") && Escondido("zonaCones2"));
+		Ir("1200 0 300");
+		Assert.True(Visivel("cidade") && Escondido("pista"));
+		SemErros();
+	}
+
+	[Fact]
+	public void Streaming_APistaAltaVoltaACadaSubida_EOFatorMudaOsRaios()
+	{
+		GameObject player = Hospedar();
+		Comandos("wait 2.5");
+		Assert.True(Visivel("mercado") && Visivel("objetoFabrica"));  // factor 0: every radius is infinite
+		foreach (int i in new[] { 1, 2 })
+		{
+			Ir("0 20 -2000");
+			Assert.True(Visivel("pista") && Visivel("cidade"), "up " + i);
+			Ir("0 1 -2000");
+			Assert.True(Escondido("pista"), "down " + i);
+		}
+		Comandos("key escape", "slide DesconstrucaoSlider 0.5", "key escape");
+		Ir("-100 0 150");  // 150 from the workshop: within 85 / 0.5
+		Assert.True(Visivel("oficinaLdDentro"));
+		Comandos("slide DesconstrucaoSlider 1");
+		Ir("-100 0 150");
+		Assert.True(Escondido("oficinaLdDentro"));
+
+		// Another player's copy does not stream the map here.
+		Comandos("remote-join 127.0.0.2", "remote-spawn 1 Player -100 0 0", "wait 2");
+		Assert.True(Escondido("oficinaLdDentro"));
+		Assert.Empty(Obj("#2001").GetComponent<DistanciaObjetos>().componentesPista);
+		SemErros();
+	}
 
 	[Fact]
 	public void PecasDoJogador_ReseterMarcadorControlesNomesECamera()
@@ -268,4 +328,38 @@ public class MundoTestes : Jogo
 		SemErros();
 	}
 
+	[Fact]
+	public void EfeitosDoMundo_PlataformaPlacasSinaisIconeEMateriais()
+	{
+		Hospedar();
+		Comandos("click CarSpawnerIcon SpawnPajero", "move Pajero 0 1 -200", "collide Plataforma Pajero 3", "move Plataforma 0 5 -210");
+		Assert.Equal(new Vector3(0, 6, -210), Obj("Pajero").transform.position);
+		Comandos("collide-end Plataforma Pajero", "move Plataforma 0 0 -200");
+		Assert.Null(Obj("Pajero").transform.parent);
+		Assert.Equal(new Vector3(0, 6, -210), Obj("Pajero").transform.position);
+
+		Comandos("collide Placa1 Pajero 5");
+		Assert.True(Comp<Rigidbody>("Placa1").isKinematic && Comp<Rigidbody>("Placa2").isKinematic);
+		Comandos("collide Placa2 Pajero 15");
+		Assert.True(Comp<Rigidbody>("Placa1").isKinematic);
+		Assert.False(Comp<Rigidbody>("Placa2").isKinematic);
+		Comandos("collide Placa1 Pajero 15");
+		Assert.False(Comp<Rigidbody>("Placa1").isKinematic);
+
+		Material amarelo = Comp<MeshRenderer>("Semaforo").materials[4];
+		float giro = Obj("Icone").transform.eulerAngles.y;
+		Comandos("wait 1");
+		Assert.Equal(new Color(1, 0.683f, 0, 1), amarelo.color);
+		Assert.True(Comp<Light>("Sinaleira/Lampada1").enabled && Comp<Light>("Sinaleira/Lampada2").enabled);
+		Assert.Equal(100, (Obj("Icone").transform.eulerAngles.y - giro + 360) % 360, 1);
+		Comandos("wait 1");
+		Assert.Equal(new Color(0.309f, 0.211f, 0, 1), amarelo.color);
+		Assert.False(Comp<Light>("Sinaleira/Lampada1").enabled || Comp<Light>("Sinaleira/Lampada2").enabled);
+		Comandos("wait 0.8");
+		Assert.True(Comp<Light>("Sinaleira/Lampada1").enabled);
+
+		Assert.Same(Comp<MaterialManager>("TrocaMaterial").materials[1], Comp<MeshRenderer>("TrocaMaterial").material);
+		Assert.Equal(Color.blue, Comp<MeshRenderer>("TesteCor").materials[2].color);
+		SemErros();
+	}
 }
