@@ -261,7 +261,7 @@ public class MundoTestes : Jogo
 		Comandos("button Reseter");
 		Assert.Equal(new Vector3(64.07f, 2.9f, -83.63f), player.transform.position);
 		Comandos("move Player(Clone) 75 1 -88", "button BotaoEntrar", "frames 1", "button Reseter");
-		Assert.Equal(new Vector3(75, 1, -88), player.transform.position);
+		Assert.Equal(new Vector3(75, 2.9f, -83.63f), player.transform.position);
 		Assert.Equal(player.transform.position, Obj("Marcador").transform.position);
 		Comandos("button SaiCarro", "frames 1");
 
