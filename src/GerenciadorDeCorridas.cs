@@ -220,12 +220,6 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 				checkAtivado = false;
 				CancelInvoke("CheckPertoIcone");
 				}
-				if (oponente.networkView.isMine && oponente == MeuPlayer && ((UserInterface) MeuPlayer.GetComponent(typeof(UserInterface))).VeiculoQueEntrei == null) {
-				networkView.RPC("EncerrarLane2", RPCMode.All);
-				ShowRaceMensagem("Você Saiu do Veículo");
-				checkAtivado = false;
-				CancelInvoke("CheckPertoIcone");
-				}
 				if (tempoVeiculo1 > 60){
 					veiculo1Correndo = false;
 		
@@ -242,6 +236,12 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 			}
 
 			if (veiculo2Correndo) {
+				if (oponente.networkView.isMine && oponente == MeuPlayer && ((UserInterface) MeuPlayer.GetComponent(typeof(UserInterface))).VeiculoQueEntrei == null) {
+				networkView.RPC("EncerrarLane2", RPCMode.All);
+				ShowRaceMensagem("Você Saiu do Veículo");
+				checkAtivado = false;
+				CancelInvoke("CheckPertoIcone");
+				}
 				if (tempoVeiculo2 > 60){
 					veiculo2Correndo = false;
 					
@@ -264,6 +264,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 					if(veiculo2Correndo == true){
 						ShowVencedorUI();
 						((UserInterface)criadorCorrida.GetComponent(typeof(UserInterface))).grana =((UserInterface) criadorCorrida.GetComponent(typeof(UserInterface))).grana + 250;
+						((UserInterface)criadorCorrida.GetComponent(typeof(UserInterface))).AtualizarGranaUI();
 						networkView.RPC ("ConvocarPerdedor1", RPCMode.All);
 					}
 				}
@@ -281,6 +282,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 
 					if(veiculo1Correndo == true){
 						((UserInterface)oponente.GetComponent(typeof(UserInterface))).grana = ((UserInterface) oponente.GetComponent(typeof(UserInterface))).grana + 250;
+						((UserInterface)oponente.GetComponent(typeof(UserInterface))).AtualizarGranaUI();
 						ShowVencedorUI();
 					   networkView.RPC ("ConvocarPerdedor2", RPCMode.All);
 					}
@@ -367,8 +369,8 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 		ApagaAmareloAlinhadoEsquerda();
 
 		CancelInvoke("IniciarCorrida");
-		CancelInvoke("1");
-		CancelInvoke("2");
+		CancelInvoke("Contagem1");
+		CancelInvoke("Contagem2");
 		CancelInvoke("GO");
 
 		HideVaiUI();
@@ -395,14 +397,14 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 		ApagaAmareloAlinhadoDireita();
 
 		CancelInvoke("IniciarCorrida");
-		CancelInvoke("1");
-		CancelInvoke("2");
+		CancelInvoke("Contagem1");
+		CancelInvoke("Contagem2");
 		CancelInvoke("GO");
 		
 		HideVaiUI();
 		
 		corridaPraIniciar = false;
-		veiculo1Correndo = false;
+		veiculo2Correndo = false;
 		
 		oponente = null;
 		veiculo2Set = false;
@@ -454,7 +456,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 		CancelInvoke("CheckPertoIcone");
 		Invoke("HideVaiUI", 1);
 		tempoVeiculo1 = 0;
-		corridaSozinhoAcontecendo = true;
+		corridaSozinhoAcontecendo = corridaSozinhoIniciada;
 	}
 	public void HideVaiUI() {
 		vaiUI.guiText.enabled = false;
@@ -497,6 +499,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 		corridaPraIniciar = false;
 		criadorCorrida = null;
 		veiculo1 = null;
+		veiculo1Set = false;
 		oponentIcon.SetActive(false);
 		ApagaAmareloInicial();
 		ApagaAmareloAlinhadoEsquerda();

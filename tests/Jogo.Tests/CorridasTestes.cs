@@ -1,0 +1,177 @@
+// Races: the drag duel and the solo drag run (RaceIcon, OponentIcon, the finish sensors), the time
+// attack (IconeCorridaDeRua) and the stunt bonus, played from the host.
+using UnityEngine;
+using Xunit;
+
+public class CorridasTestes : Jogo
+{
+	GerenciadorDeCorridas Corridas { get { return Comp<GerenciadorDeCorridas>("RaceIcon"); } }
+
+	/// <summary>Hosts, spawns the Pajero, gets in and drives it to (x, 0, z); the player is returned.</summary>
+	GameObject NoCarro(int x, int z)
+	{
+		GameObject player = Hospedar();
+		Comandos("click CarSpawnerIcon SpawnPajero", "move Player(Clone) 75 1 -88", "button BotaoEntrar", "frames 2", "move Pajero " + x + " 0 " + z);
+		Assert.NotNull(player.GetComponent<UserInterface>().VeiculoQueEntrei);
+		return player;
+	}
+
+	/// <summary>The host in its car on lane 2; player 1 on another machine, in its car (#2004) on lane 1,
+	/// creates the race (its SetCriador and SetVeiculo1 arrive) and the host accepts.</summary>
+	GameObject Duelo()
+	{
+		GameObject player = NoCarro(310, 0);
+		Comandos("remote-join 127.0.0.2", "remote-spawn 1 Player 300 0 -5", "remote-spawn 1 Pajero 300 0 0",
+			"remote-rpc RaceIcon SetCriador #2001", "remote-rpc RaceIcon SetVeiculo1 #2004", "wait 1.2");
+		Assert.True(Comp<GUITexture>("BotaoAceitar").enabled);
+		Comandos("button AceitarCorrida", "frames 1");
+		return player;
+	}
+
+	/// <summary>The car crosses the finish line at x at v m/s; returns the screen.</summary>
+	string Cruza(string carro, int x, int v)
+	{
+		return Comandos("set " + carro + " Rigidbody.velocity 0 0 " + v, "move " + carro + " " + x + " 0 400", "frames 2", "screen");
+	}
+
+	/// <summary>The host in its car on lane 1 creates the race.</summary>
+	GameObject CriaACorrida()
+	{
+		GameObject player = NoCarro(300, 12);
+		Comandos("wait 1.2");
+		Assert.False(Comp<GUITexture>("BotaoCorrida").enabled);
+		Comandos("move Pajero 300 0 0", "wait 1.2");
+		Assert.True(Comp<GUITexture>("BotaoCorrida").enabled);
+		Assert.Contains("MensagensCorrida: Aguardando oponente", Comandos("button MenuCorrida", "frames 1", "screen"));
+		Assert.True(Obj("AmareloAlinhado1").GetComponent<Light>().enabled);
+		Assert.True(Ativo("OponentIcon"));
+		return player;
+	}
+
+	[Fact]
+	public void Duelo_OPrimeiroACruzarGanha250_EOTempoDeCadaFaixaFicaNosMarcadores()
+	{
+		GameObject player = CriaACorrida();
+		// Player 1 on another machine, in its car (#2004) on lane 2, accepts: its MandarOponente and SetVeiculo2 arrive.
+		Comandos("remote-join 127.0.0.2", "remote-spawn 1 Player 310 0 -5", "remote-spawn 1 Pajero 310 0 0",
+			"remote-rpc OponentIcon MandarOponente #2001", "remote-rpc RaceIcon SetVeiculo2 #2004", "frames 1");
+		Assert.Same(Obj("Pajero"), Corridas.veiculo1);
+		Assert.Same(Obj("Pajero(Clone)"), Corridas.veiculo2);
+		Assert.Contains("GO: 3", Comandos("screen"));
+		Assert.True(Obj("AmareloAlinhado2").GetComponent<Light>().enabled);
+		Comandos("wait 2.5");
+		Assert.True(Obj("Amarelos5").GetComponentInChildren<Light>().enabled);
+		Assert.False(Corridas.corridaIniciada);
+		Comandos("wait 0.6");
+		Assert.True(Obj("Verde").GetComponentInChildren<Light>().enabled);
+		Assert.True(Corridas.corridaIniciada);
+
+		Comandos("wait 1");
+		string tela = Cruza("Pajero", 300, 40);
+		Assert.Contains("GO: VENCEDOR! +R$250", tela);
+		Assert.Contains("Grana: R$250", tela);
+		Assert.Contains("VelocidadeTempo: Velocidade: 144", tela);
+		Assert.Contains("MarcadorVelocidade1: 144", tela);
+		Assert.Equal(250, player.GetComponent<UserInterface>().grana);
+		Assert.InRange(Corridas.tempoVeiculo1, 1f, 1.3f);
+		Comandos("wait 1");
+		Assert.Contains("MarcadorVelocidade2: 108", Cruza("Pajero(Clone)", 310, 30));
+		Assert.InRange(Corridas.tempoVeiculo2 - Corridas.tempoVeiculo1, 1f, 1.1f);
+		Assert.False(Corridas.corridaIniciada);
+		Assert.False(Ativo("Sensores"));
+		SemErros();
+	}
+
+	[Fact]
+	public void Duelo_ChamadaPendenteRecusa_PerdedorEFaixaQueNaoCompleta()
+	{
+		GameObject player = Duelo();
+		Assert.Contains("MensagensCorrida: Já existe uma chamada para correr!", Comandos("button MenuCorrida", "screen"));
+		Assert.Same(Obj("Player(Clone)[2]"), Corridas.criadorCorrida);
+		Comandos("wait 4");
+		Cruza("Pajero(Clone)", 300, 30);
+		Assert.Equal(108f, Corridas.velocidadeVeiculo1, 2);
+		Assert.Contains("GO: Perdedor +R$0", Comandos("remote-rpc RaceIcon ConvocarPerdedor1", "screen"));
+		Assert.True(Corridas.corridaIniciada);
+		Assert.Contains("MensagensCorrida: Você não completou a puxada!", Comandos("wait 60", "screen"));
+		Assert.False(Corridas.corridaIniciada);
+		Assert.Equal(0, player.GetComponent<UserInterface>().grana);
+		SemErros();
+	}
+
+	[Fact]
+	public void Duelo_SairDoCarroNaCorrida_EncerraSoAquelaFaixa()
+	{
+		Duelo();
+		Comandos("wait 3.5");
+		Assert.Contains("MensagensCorrida: Você Saiu do Veículo", Comandos("button SaiCarro", "frames 2", "screen"));
+		Assert.False(Corridas.veiculo2Correndo);
+		Assert.True(Corridas.veiculo1Correndo);
+		Cruza("Pajero(Clone)", 300, 30);
+		Assert.Equal(108f, Corridas.velocidadeVeiculo1, 2);
+		Assert.False(Corridas.corridaIniciada);
+		SemErros();
+	}
+
+	/// <summary>During the countdown the host's car leaves its start line: the lane ends, the countdown stops.</summary>
+	void SaiDaLargada(int x)
+	{
+		Assert.Contains("GO: 3", Comandos("screen"));
+		Assert.Contains("MensagensCorrida: Você Deixou a Largada!", Comandos("move Pajero " + x + " 0 20", "wait 0.6", "screen"));
+		Assert.False(Corridas.corridaPraIniciar);
+		Assert.DoesNotContain("GO:", Comandos("wait 3", "screen"));
+		Assert.NotEqual("VAI!", Comp<GUIText>("GO").text);
+		Assert.False(Corridas.corridaIniciada);
+		Assert.False(Corridas.corridaSozinhoAcontecendo);
+		SemErros();
+	}
+
+	[Fact]
+	public void Duelo_SairDaLargadaNaContagem_ParaAContagem_NasDuasFaixas()
+	{
+		Duelo();
+		SaiDaLargada(310);
+		Assert.True(Ativo("OponentIcon"));
+
+		// Lane 1: the host's race, accepted by player 1 (its MandarOponente and SetVeiculo2 arrive).
+		Hospedeiro.Iniciar();
+		CriaACorrida();
+		Comandos("remote-join 127.0.0.2", "remote-spawn 1 Player 310 0 -5", "remote-spawn 1 Pajero 310 0 0",
+			"remote-rpc OponentIcon MandarOponente #2001", "remote-rpc RaceIcon SetVeiculo2 #2004", "frames 1");
+		SaiDaLargada(300);
+		Assert.Null(Corridas.criadorCorrida);
+	}
+
+	[Fact]
+	public void Sozinho_CriaACorridaEPuxa_MostraTempoEVelocidade()
+	{
+		CriaACorrida();
+		Comandos("wait 1");
+		Assert.True(Comp<GUITexture>("BotaoCorrerSozinho").enabled);
+		Assert.Contains("GO: 3", Comandos("button CorrerSozinho", "screen"));
+		Assert.Contains("GO: VAI!", Comandos("wait 3", "screen"));
+		Comandos("wait 2");
+		string tela = Cruza("Pajero", 300, 30);
+		Assert.Contains("VelocidadeTempo: Velocidade: 108", tela);
+		Assert.Contains("km/h\nTempo: 2", tela.Replace("\r", ""));
+		Assert.Contains("MarcadorVelocidade1: 108", tela);
+		Assert.Null(Corridas.criadorCorrida);
+		SemErros();
+	}
+
+	[Fact]
+	public void Sozinho_SairDoCarroDesfazAChamada_ENovaPuxadaSemCruzarFalhaEm60s()
+	{
+		CriaACorrida();
+		Assert.Contains("MensagensCorrida: Você Saiu do Veículo", Comandos("button SaiCarro", "frames 2", "screen"));
+		Assert.Null(Corridas.criadorCorrida);
+		Assert.False(Obj("AmareloAlinhado1").GetComponent<Light>().enabled);
+		Assert.False(Ativo("OponentIcon"));
+
+		Comandos("move Player(Clone) 300 -1.9 -4.4", "button BotaoEntrar", "frames 1", "button MenuCorrida", "frames 1", "button CorrerSozinho", "wait 3.1");
+		Assert.Same(Obj("Pajero"), Corridas.veiculo1);
+		Assert.Contains("MensagensCorrida: Você não completou a puxada!", Comandos("wait 60.1", "screen"));
+		Assert.Null(Corridas.criadorCorrida);
+		SemErros();
+	}
+}
