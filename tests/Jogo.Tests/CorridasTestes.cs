@@ -174,4 +174,96 @@ public class CorridasTestes : Jogo
 		Assert.Null(Corridas.criadorCorrida);
 		SemErros();
 	}
+
+	/// <summary>From the mark, in the car: the countdown, then checkpoints 1-4 and the finish, `espera`
+	/// seconds each; returns the screen at the finish.</summary>
+	string Volta(float espera)
+	{
+		Comandos("move Pajero -300 0 2", "wait 1.6", "button CorridaSolo", "wait 3.1");
+		foreach (string p in new[] { "-300 0 100", "-400 0 100", "-400 0 -100", "-300 0 -100" })
+			Comandos("move Pajero " + p, "wait " + espera.ToString(System.Globalization.CultureInfo.InvariantCulture));
+		return Comandos("move Pajero -290 0 -50", "screen");
+	}
+
+	[Fact]
+	public void ContraORelogio_QuatroCheckpointsEAChegadaEm12s_DaOuroE700()
+	{
+		GameObject player = NoCarro(-300, 2);
+		Comandos("wait 1.6");
+		Assert.True(Comp<GUITexture>("BotaoCorridaSolo").enabled);
+		Assert.Contains("MensagemCorridaSolo: 3", Comandos("button CorridaSolo", "screen"));
+		Assert.Contains("MensagemCorridaSolo: VAI!", Comandos("wait 3.1", "screen"));
+		foreach (string p in new[] { "-300 0 100", "-400 0 100", "-400 0 -100", "-300 0 -100" }) Comandos("move Pajero " + p, "wait 2");
+		Assert.Contains("TextoCheckPoints: CheckPoints: 4", Comandos("screen"));
+		string tela = Comandos("move Pajero -290 0 -50", "screen");
+		Assert.Contains("InfoNaTela: OURO! +R$700", tela);
+		Assert.Contains("Grana: R$700", tela);
+		Assert.True(Comp<GUITexture>("TrofeuOuro").enabled);
+		Assert.Equal(700, player.GetComponent<UserInterface>().grana);
+		Assert.True(Ativo("CheckPoint1"));
+		SemErros();
+	}
+
+	[Fact]
+	public void ContraORelogio_PrataAbaixoDe15_BronzeAte23_MuitoLentoDepois()
+	{
+		GameObject player = NoCarro(-300, 2);
+		Assert.Contains("InfoNaTela: Prata +R$500", Volta(3.3f));
+		Assert.True(Comp<GUITexture>("TrofeuPrata").enabled);
+		Assert.Contains("InfoNaTela: Bronze +R$200", Volta(4.5f));
+		Assert.True(Comp<GUITexture>("TrofeuBronze").enabled);
+		Assert.Equal(700, player.GetComponent<UserInterface>().grana);
+
+		// Out of order: the second checkpoint first does not count.
+		Comandos("move Pajero -300 0 2", "wait 1.6", "button CorridaSolo", "wait 3.1", "move Pajero -400 0 100", "wait 1");
+		Assert.Equal(0, Comp<GerenciadorDeTimeAttack>("IconeCorridaDeRua").checkpointsConcluidos);
+		Comandos("move Pajero -300 0 100", "wait 1", "move Pajero -350 0 0");
+		Assert.False(Ativo("CheckPoint1"));
+		Assert.Contains("InfoNaTela: Muito Lento!", Comandos("wait 21.1", "screen"));
+		Assert.True(Ativo("CheckPoint1"));
+		Assert.False(Comp<GerenciadorDeTimeAttack>("IconeCorridaDeRua").checkpoint1);
+		Assert.Equal(700, player.GetComponent<UserInterface>().grana);
+		SemErros();
+	}
+
+	[Fact]
+	public void ContraORelogio_SairDaMarcaCancela_EAPePedeUmVeiculo()
+	{
+		NoCarro(-300, 2);
+		Comandos("wait 1.6", "button CorridaSolo", "wait 1", "move Pajero -300 0 5");
+		Assert.Contains("InfoNaTela: Você saiu da marca.", Comandos("wait 0.5", "screen"));
+		Assert.DoesNotContain("VAI!", Comandos("wait 2.5", "screen"));
+		Assert.False(Comp<GerenciadorDeTimeAttack>("IconeCorridaDeRua").correndo);
+
+		Comandos("button SaiCarro", "frames 2", "move Player(Clone) -300 0 1", "wait 1.6");
+		Assert.Contains("InfoNaTela: Você precisa de um veículo.", Comandos("button CorridaSolo", "screen"));
+		SemErros();
+	}
+
+	[Fact]
+	public void Stunt_SaltoAltoNaRampa_PagaOBonusAoAterrissar()
+	{
+		GameObject player = NoCarro(2600, 0);
+		Comandos("wait 0.3", "move Pajero 2600 90 20", "frames 10");
+		string tela = Comandos("move Pajero 2600 0 40", "screen");
+		Assert.Contains("MensagemStunt: Bônus De Stunt Insano +R$22", tela);
+		Assert.Contains("Grana: R$22", tela);
+		Assert.Equal(22, player.GetComponent<UserInterface>().grana);
+		Assert.DoesNotContain("MensagemStunt", Comandos("wait 3", "screen"));
+		SemErros();
+	}
+
+	[Fact]
+	public void Stunt_SoPertoDeUmaRampa_ENoAlto10sPagaSemAterrissar()
+	{
+		GameObject player = NoCarro(2500, 0);
+		Comandos("wait 0.3", "move Pajero 2500 90 20", "frames 10", "move Pajero 2500 0 40", "frames 1");
+		Assert.Equal(0, player.GetComponent<UserInterface>().grana);
+
+		Comandos("move Pajero 2600 0 100", "wait 0.3", "move Pajero 2600 45 120", "wait 9.5");
+		Assert.Equal(0, player.GetComponent<UserInterface>().grana);
+		Assert.Contains("MensagemStunt: Bônus De Stunt Insano +R$", Comandos("wait 0.5", "screen"));
+		Assert.True(player.GetComponent<UserInterface>().grana > 400);
+		SemErros();
+	}
 }
