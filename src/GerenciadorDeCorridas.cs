@@ -385,6 +385,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 			ShowRaceMensagem("Seu oponente deixou a corrida!");
 			oponente = null;
 			veiculo2 = null;
+			veiculo2Correndo = false;
 
 		}
 		oponentIcon.SetActive(false);

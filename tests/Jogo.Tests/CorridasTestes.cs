@@ -100,7 +100,7 @@ public class CorridasTestes : Jogo
 	}
 
 	[Fact]
-	public void Duelo_SairDoCarroNaCorrida_EncerraSoAquelaFaixa()
+	public void Duelo_SairDoCarroNaCorrida_EncerraAFaixaEAvisaOOutro()
 	{
 		Duelo();
 		Comandos("wait 3.5");
@@ -110,6 +110,15 @@ public class CorridasTestes : Jogo
 		Cruza("Pajero(Clone)", 300, 30);
 		Assert.Equal(108f, Corridas.velocidadeVeiculo1, 2);
 		Assert.False(Corridas.corridaIniciada);
+		SemErros();
+
+		// Player 1, who created the race, leaves its car: its EncerrarLane1 reaches the host.
+		Hospedeiro.Iniciar();
+		Duelo();
+		Comandos("wait 3.5");
+		Assert.Contains("MensagensCorrida: Seu oponente deixou a corrida!", Comandos("remote-rpc RaceIcon EncerrarLane1", "frames 1", "screen"));
+		Assert.False(Corridas.corridaIniciada);
+		Assert.Null(Corridas.oponente);
 		SemErros();
 	}
 
