@@ -38,17 +38,17 @@ public class CameraControl : MonoBehaviour
 		public GameObject gerenciadorDeViews;
 
 	/// <summary>
-	/// On the owner's camera only: a car's enter trigger within maxRayDistance ahead shows the enter
-	/// button, and pressing it sends TargetPass to every peer; a car already driven shows
+	/// On the owner's camera only, on foot: a car's enter trigger within maxRayDistance ahead shows
+	/// the enter button, and pressing it sends TargetPass to every peer; a car already driven shows
 	/// veiculoOcupado instead.
 	/// </summary>
 	void Update ()
 	{
-		if (!transform.root.networkView.isMine)
+		if (!Player.networkView.isMine)
 			return;
 		RaycastHit hit;
 		vehicle = null;
-		if (Physics.Raycast(transform.position, transform.forward, out hit, maxRayDistance, layerMask.value) && hit.collider.GetComponent<EnterExit>())
+		if (!((UserInterface)Player.GetComponent(typeof(UserInterface))).EmVeiculo && Physics.Raycast(transform.position, transform.forward, out hit, maxRayDistance, layerMask.value) && hit.collider.GetComponent<EnterExit>())
 			vehicle = hit.collider.gameObject;
 		BotaoEntrar.guiTexture.enabled = vehicle != null;
 		EntrarText.guiText.enabled = vehicle != null;

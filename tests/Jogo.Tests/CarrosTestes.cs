@@ -7,20 +7,6 @@ public class CarrosTestes : Jogo
 {
 	static readonly string[] Modelos = { "Gg1", "Palio", "Opala", "Gg4", "Uno", "Fusca", "Pajero" };
 
-	/// <summary>Hosts, walks to the spawner and spawns that model; the car is returned.</summary>
-	GameObject ComCarro(string modelo = "Pajero")
-	{
-		Hospedar();
-		Comandos("move Player(Clone) 68 2.9 -83.63", "click CarSpawnerIcon Spawn" + modelo);
-		return Obj(modelo);
-	}
-
-	GameObject Entrar(GameObject carro)
-	{
-		Comandos("move Player(Clone) 75 1 -88", "button BotaoEntrar", "frames 1");
-		return carro;
-	}
-
 	[Fact]
 	public void Spawn_CadaModeloAoLadoDoIcone_SoPertoEDentroDoLimite()
 	{
@@ -125,13 +111,6 @@ public class CarrosTestes : Jogo
 
 public class PortasTestes : Jogo
 {
-	GameObject Carro()
-	{
-		Hospedar();
-		Comandos("move Player(Clone) 68 2.9 -83.63", "click CarSpawnerIcon SpawnPajero");
-		return Obj("Pajero");
-	}
-
 	static bool Aberta(GameObject porta)
 	{
 		return porta.GetComponent<PortaVeiculoEsq>() ? porta.GetComponent<PortaVeiculoEsq>().portaAberta
@@ -141,7 +120,7 @@ public class PortasTestes : Jogo
 	[Fact]
 	public void CadaPortaAbreDePerto_ContaAbertaQuandoGira_EFechaTrancando()
 	{
-		GameObject carro = Carro();
+		GameObject carro = ComCarro();
 		// door, where to stand (within its reach, out of the others'), the swing that opens it, the angle that shuts it
 		var portas = new[] {
 			new { nome = "PortaMotorista", onde = "71 3.9 -82.5", aberta = "0 100 0", fechada = "0 90 0" },
@@ -170,7 +149,7 @@ public class PortasTestes : Jogo
 	[Fact]
 	public void DeDentroDoCarro_SoAPortaDoMotorista()
 	{
-		Carro();
+		ComCarro();
 		Comandos("move Player(Clone) 75 1 -88", "button BotaoEntrar", "frames 1", "move Pajero 74 2.9 -82", "key e");
 		Assert.Equal(ConfigurableJointMotion.Limited, Comp<ConfigurableJoint>("PortaMotorista").angularXMotion);
 		Comandos("move Pajero 80 2.9 -83.63", "move Player(Clone) 81.7 3.9 -87.2", "key e");
@@ -180,7 +159,7 @@ public class PortasTestes : Jogo
 	[Fact]
 	public void BatidaForte_ArrancaAPorta_EPortaDerrubaOJogador()
 	{
-		GameObject carro = Carro();
+		GameObject carro = ComCarro();
 		GameObject motorista = Obj("PortaMotorista"), malas = Obj("PortaMalas"), carona = Obj("PortaCarona");
 		Comandos("collide PortaMotorista CarSpawnerIcon 35", "frames 1");
 		Assert.Same(carro.transform, motorista.transform.parent);
@@ -207,17 +186,10 @@ public class PortasTestes : Jogo
 
 public class PartesDoCarroTestes : Jogo
 {
-	GameObject Carro()
-	{
-		Hospedar();
-		Comandos("move Player(Clone) 68 2.9 -83.63", "click CarSpawnerIcon SpawnPajero");
-		return Obj("Pajero");
-	}
-
 	[Fact]
 	public void Painel_Nitro_Cambio_ELimpador()
 	{
-		GameObject carro = Carro();
+		GameObject carro = ComCarro();
 		Assert.False(Ativo("nitroBar"));
 		Comandos("click EnterTrigger EnableNitroUI");
 		Assert.True(Ativo("nitroBar") && Ativo("botaoNitro"));
@@ -240,7 +212,7 @@ public class PartesDoCarroTestes : Jogo
 	[Fact]
 	public void Rodas_NoChaoOuSoltas_GiramComORpm_EOCentroSegueAMalha()
 	{
-		GameObject carro = Carro();
+		GameObject carro = ComCarro();
 		Transform roda = Obj("Pajero/TodasAsRodas/RodasOriginais/RodaFL").transform;
 		Comandos("frames 1");
 		Assert.Equal(carro.transform.position + new Vector3(-0.8f, 0.1f, 1.3f), roda.position);
@@ -256,7 +228,7 @@ public class PartesDoCarroTestes : Jogo
 	[Fact]
 	public void DetalhesPorDistancia_DaCameraAoCarro_EInterioresDesligados()
 	{
-		GameObject carro = Carro();
+		GameObject carro = ComCarro();
 		Desnecessaurus detalhes = carro.GetComponent<Desnecessaurus>();
 		Comandos("move MainCamera 75 2.9 -80", "wait 1.1");
 		Assert.True(Ativo("Pajero/Interior") && Ativo("Pajero/Acessorios") && Ativo("Pajero/Detalhes"));

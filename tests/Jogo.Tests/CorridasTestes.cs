@@ -10,10 +10,9 @@ public class CorridasTestes : Jogo
 	/// <summary>Hosts, spawns the Pajero, gets in and drives it to (x, 0, z); the player is returned.</summary>
 	GameObject NoCarro(int x, int z)
 	{
-		GameObject player = Hospedar();
-		Comandos("click CarSpawnerIcon SpawnPajero", "move Player(Clone) 75 1 -88", "button BotaoEntrar", "frames 2", "move Pajero " + x + " 0 " + z);
-		Assert.NotNull(player.GetComponent<UserInterface>().VeiculoQueEntrei);
-		return player;
+		Entrar(ComCarro());
+		Comandos("move Pajero " + x + " 0 " + z);
+		return Comp<MP_Menu>("NetworkManager").myChar;
 	}
 
 	/// <summary>The host in its car on lane 2; player 1 on another machine, in its car (#2004) on lane 1,

@@ -42,6 +42,22 @@ public abstract class Jogo
 		return Comp<MP_Menu>("NetworkManager").myChar;
 	}
 
+	/// <summary>Hosts, and the player spawns that model beside the spawner; the car is returned.</summary>
+	protected GameObject ComCarro(string modelo = "Pajero")
+	{
+		Hospedar();
+		Comandos("click CarSpawnerIcon Spawn" + modelo);
+		return Obj(modelo);
+	}
+
+	/// <summary>The player, looking at the car's trigger from behind it, gets in.</summary>
+	protected GameObject Entrar(GameObject carro)
+	{
+		Comandos("move Player(Clone) 75 1 -88", "button BotaoEntrar", "frames 1");
+		Assert.Same(carro, Comp<MP_Menu>("NetworkManager").myChar.GetComponent<UserInterface>().VeiculoQueEntrei);
+		return carro;
+	}
+
 	/// <summary>No script threw since the host started.</summary>
 	protected static void SemErros() { Assert.Empty(Motor.Erros); }
 }

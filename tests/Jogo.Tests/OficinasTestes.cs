@@ -9,10 +9,9 @@ public class OficinasTestes : Jogo
 	/// <summary>Hosts, spawns that model, gets in and drives it to (x, 0, z); the car is returned.</summary>
 	GameObject Dirigir(string modelo, float x = 40, float z = 35)
 	{
-		player = Hospedar();
-		Comandos("click CarSpawnerIcon Spawn" + modelo, "move Player(Clone) 75 1 -88", "frames 2", "button BotaoEntrar", "frames 3",
-			"move " + modelo + " " + x + " 0 " + z, "wait 1");
-		Assert.Same(Obj(modelo), player.GetComponent<UserInterface>().VeiculoQueEntrei);
+		Entrar(ComCarro(modelo));
+		player = Comp<MP_Menu>("NetworkManager").myChar;
+		Comandos("move " + modelo + " " + x + " 0 " + z, "wait 1");
 		return Obj(modelo);
 	}
 
