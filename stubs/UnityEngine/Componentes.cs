@@ -9,19 +9,11 @@ using System.Linq;
 namespace UnityEngine
 {
 	public class Texture : Object { }
-	public class Texture2D : Texture { }
-	public class Shader : Object { }
-	public class AudioClip : Object { }
-	public class Mesh : Object { }
-	public class Font : Object { }
 	public class GUISkin : Object { }
 
 	public class Material : Object
 	{
 		public Color color = Color.white;
-		public Texture mainTexture;
-		public Material() { }
-		public Material(Material source) { name = source.name; color = source.color; mainTexture = source.mainTexture; }
 	}
 
 	public class Renderer : Component
@@ -30,29 +22,21 @@ namespace UnityEngine
 		Material[] mats = new Material[0];
 		/// <summary>A copy of the array; assigning it sets it.</summary>
 		public Material[] materials { get { return (Material[])mats.Clone(); } set { mats = (Material[])value.Clone(); } }
-		public Material[] sharedMaterials { get { return materials; } set { materials = value; } }
 		public Material material
 		{
 			get { return mats.Length > 0 ? mats[0] : null; }
 			set { if (mats.Length == 0) mats = new Material[1]; mats[0] = value; }
 		}
-		public Material sharedMaterial { get { return material; } set { material = value; } }
 	}
 	public class MeshRenderer : Renderer { }
 	public class SkinnedMeshRenderer : Renderer { }
-	public class MeshFilter : Component { public Mesh mesh; public Mesh sharedMesh; }
 
 	public class Camera : Behaviour
 	{
 		public float farClipPlane = 1000;
-		public float nearClipPlane = 0.3f;
-		public float fieldOfView = 60;
-		public float depth;
-		public static Camera main { get { GameObject g = GameObject.FindWithTag("MainCamera"); return g == null ? null : g.GetComponent<Camera>(); } }
 	}
 
 	public class Light : Behaviour { public Color color = Color.white; public float intensity = 1; }
-	public class AudioListener : Behaviour { }
 	public class GUIElement : Behaviour { }
 	public class GUIText : GUIElement { public string text = ""; public Color color = Color.white; }
 	public class GUITexture : GUIElement { public Texture texture; public Color color = Color.white; }
@@ -63,9 +47,7 @@ namespace UnityEngine
 		public string name;
 		public float time;
 		public float speed = 1;
-		public float length = 1;
 		public bool enabled;
-		public float weight;
 	}
 
 	public class Animation : Behaviour, IEnumerable, ICopiavel
@@ -81,61 +63,32 @@ namespace UnityEngine
 		public IEnumerator GetEnumerator() { return estados.ToArray().GetEnumerator(); }
 		void ICopiavel.CopiadoDe(Component original, Dictionary<Object, Object> mapa)
 		{
-			estados = ((Animation)original).estados.Select(e => new AnimationState { name = e.name, time = e.time, speed = e.speed, length = e.length, enabled = e.enabled, weight = e.weight }).ToList();
+			estados = ((Animation)original).estados.Select(e => new AnimationState { name = e.name, time = e.time, speed = e.speed, enabled = e.enabled }).ToList();
 		}
 	}
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
-		public float volume = 1;
-		public float pitch = 1;
-		public bool loop;
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip clip) { isPlaying = true; }
 	}
-
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
 
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public Vector3 angularVelocity;
 		public float mass = 1;
 		public float drag;
-		public float angularDrag = 0.05f;
 		public bool isKinematic;
 		public bool useGravity = true;
-		public Vector3 centerOfMass;
 		/// <summary>No simulation: the force's effect on velocity over one step is kept.</summary>
-		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-		public void AddForce(Vector3 force, ForceMode mode) { if (!isKinematic) velocity += Mudanca(force, mode); }
-		public void AddRelativeForce(Vector3 force) { AddForce(transform.TransformDirection(force), ForceMode.Force); }
-		public void AddRelativeForce(Vector3 force, ForceMode mode) { AddForce(transform.TransformDirection(force), mode); }
-		Vector3 Mudanca(Vector3 f, ForceMode mode)
-		{
-			switch (mode)
-			{
-				case ForceMode.Force: return f * (Time.fixedDeltaTime / mass);
-				case ForceMode.Acceleration: return f * Time.fixedDeltaTime;
-				case ForceMode.Impulse: return f / mass;
-				default: return f;
-			}
-		}
-		public void Sleep() { velocity = angularVelocity = Vector3.zero; }
-		public void WakeUp() { }
+		public void AddRelativeForce(Vector3 force) { if (!isKinematic) velocity += transform.TransformDirection(force) * (Time.fixedDeltaTime / mass); }
 	}
-
-	public class PhysicMaterial : Object { }
 
 	public class Collider : Component
 	{
 		public bool enabled = true;
 		public bool isTrigger;
-		public PhysicMaterial material;
-		public Rigidbody attachedRigidbody { get { for (Transform t = transform; t != null; t = t.parent) { Rigidbody r = t.GetComponent<Rigidbody>(); if (r != null) return r; } return null; } }
 		/// <summary>The box the ray tests against: the object's position and scale, or the collider's size.</summary>
 		internal virtual Bounds Caixa() { return new Bounds(transform.position, Abs(transform.lossyScale)); }
 		internal static Vector3 Abs(Vector3 v) { return new Vector3(Math.Abs(v.x), Math.Abs(v.y), Math.Abs(v.z)); }
@@ -147,9 +100,7 @@ namespace UnityEngine
 		public Vector3 size = Vector3.one;
 		internal override Bounds Caixa() { return new Bounds(transform.TransformPoint(center), Abs(Vector3.Scale(size, transform.lossyScale))); }
 	}
-	public class SphereCollider : Collider { public Vector3 center; public float radius = 0.5f; }
 	public class CapsuleCollider : Collider { public Vector3 center; public float radius = 0.5f; public float height = 2; }
-	public class MeshCollider : Collider { public Mesh sharedMesh; public bool convex; }
 
 	public struct Bounds
 	{
@@ -164,53 +115,34 @@ namespace UnityEngine
 	{
 		public float extremumSlip, extremumValue, asymptoteSlip, asymptoteValue, stiffness;
 	}
-	public struct JointSpring { public float spring, damper, targetPosition; }
-	public struct WheelHit { public Vector3 point, normal, forwardDir, sidewaysDir; public float force, forwardSlip, sidewaysSlip; public Collider collider; }
 
 	public class WheelCollider : Collider
 	{
 		public Vector3 center;
 		public float radius = 0.5f;
 		public float suspensionDistance = 0.1f;
-		public JointSpring suspensionSpring;
 		public float mass = 1;
-		public float motorTorque, brakeTorque, steerAngle;
+		public float steerAngle;
 		public float rpm;
 		public WheelFrictionCurve forwardFriction = new WheelFrictionCurve { extremumSlip = 1, extremumValue = 20000, asymptoteSlip = 2, asymptoteValue = 10000, stiffness = 1 };
 		public WheelFrictionCurve sidewaysFriction = new WheelFrictionCurve { extremumSlip = 1, extremumValue = 20000, asymptoteSlip = 2, asymptoteValue = 10000, stiffness = 1 };
-		public bool isGrounded { get { RaycastHit h; return Physics.Raycast(transform.TransformPoint(center), -transform.up, out h, suspensionDistance + radius); } }
-		public bool GetGroundHit(out WheelHit hit)
-		{
-			RaycastHit h;
-			bool chao = Physics.Raycast(transform.TransformPoint(center), -transform.up, out h, suspensionDistance + radius);
-			hit = new WheelHit { point = h.point, normal = Vector3.up, collider = h.collider };
-			return chao;
-		}
 	}
 
 	public enum ConfigurableJointMotion { Locked, Limited, Free }
-	public struct SoftJointLimit { public float limit, spring, damper, bounciness; }
-	public struct JointDrive { public float positionSpring, positionDamper, maximumForce; }
+	public struct SoftJointLimit { public float limit; }
 
 	public class Joint : Component
 	{
 		public Rigidbody connectedBody;
-		public Vector3 anchor, axis = Vector3.right, connectedAnchor;
 		/// <summary>0 breaks the joint at the next physics step, as any force would.</summary>
 		public float breakForce = Mathf.Infinity;
 		public float breakTorque = Mathf.Infinity;
 	}
-	public class FixedJoint : Joint { }
-	public class HingeJoint : Joint { public bool useLimits; public bool useSpring; public bool useMotor; }
-	public class CharacterJoint : Joint { }
 	public class ConfigurableJoint : Joint
 	{
-		public ConfigurableJointMotion xMotion, yMotion, zMotion;
-		public ConfigurableJointMotion angularXMotion, angularYMotion, angularZMotion;
-		public SoftJointLimit lowAngularXLimit, highAngularXLimit, angularYLimit, angularZLimit, linearLimit;
+		public ConfigurableJointMotion angularXMotion;
+		public SoftJointLimit lowAngularXLimit, highAngularXLimit;
 	}
-
-	public class CharacterController : Collider { public float height = 2, radius = 0.5f; public bool isGrounded; }
 
 	public struct LayerMask
 	{
@@ -224,22 +156,14 @@ namespace UnityEngine
 		public Collider collider { get; internal set; }
 		public Vector3 point { get; internal set; }
 		public float distance { get; internal set; }
-		public Vector3 normal { get; internal set; }
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
-		public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
 	}
-
-	public class ContactPoint { public Vector3 point, normal; }
 
 	/// <summary>Collisions are delivered by the host (no simulation).</summary>
 	public class Collision
 	{
 		public Vector3 relativeVelocity;
 		public Collider collider;
-		public ContactPoint[] contacts = new ContactPoint[0];
 		public GameObject gameObject { get { return collider == null ? null : collider.gameObject; } }
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
-		public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
 	}
 
 	public static class Physics
@@ -259,7 +183,7 @@ namespace UnityEngine
 				float dist;
 				if (Cruza(c.Caixa(), origin, d, out dist) && dist <= maxDistance && (!achou || dist < hitInfo.distance))
 				{
-					hitInfo = new RaycastHit { collider = c, distance = dist, point = origin + d * dist, normal = -d };
+					hitInfo = new RaycastHit { collider = c, distance = dist, point = origin + d * dist };
 					achou = true;
 				}
 			}

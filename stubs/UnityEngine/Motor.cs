@@ -11,7 +11,7 @@ namespace UnityEngine
 {
 	public static class Motor
 	{
-		class Agendado { public MonoBehaviour mb; public string nome; public float quando, repetir; }
+		class Agendado { public MonoBehaviour mb; public string nome; public float quando; }
 		class Cena { public int indice; public string nome; public Action construir; }
 
 		static readonly List<GameObject> todos = new List<GameObject>();
@@ -91,7 +91,7 @@ namespace UnityEngine
 			{
 				if (a.quando > Time.time + Folga || !invokes.Contains(a)) continue;
 				if (a.mb.destruido) { invokes.Remove(a); continue; }
-				if (a.repetir >= 0) a.quando += a.repetir; else invokes.Remove(a);
+				invokes.Remove(a);
 				Mensagem(a.mb, a.nome, new object[0]);
 			}
 			foreach (Coroutine co in coroutines.ToArray())
@@ -138,12 +138,6 @@ namespace UnityEngine
 			{ mb.despertado = true; Mensagem(mb, "Awake", new object[0]); }
 		}
 
-		internal static Type TipoPorNome(string nome)
-		{
-			return AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => { try { return a.GetTypes(); } catch { return new Type[0]; } })
-				.First(t => t.Name == nome && typeof(Component).IsAssignableFrom(t));
-		}
-
 		static MethodInfo[] Metodos(Type tipo, string nome)
 		{
 			string chave = tipo.FullName + "::" + nome;
@@ -175,14 +169,12 @@ namespace UnityEngine
 			for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsInitOnly || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.GetValue(c) != null) continue;
+					if (f.IsInitOnly || !f.IsPublic || f.GetValue(c) != null) continue;
 					if (f.FieldType == typeof(string)) f.SetValue(c, "");
 					else if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
 					else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(f.FieldType));
 				}
 		}
-
-		internal static bool Tem(MonoBehaviour mb, string nome) { return Metodos(mb.GetType(), nome).Length > 0; }
 
 		/// <summary>A message: the method by name; a coroutine method is started. What it throws is logged, as Unity does.</summary>
 		public static void Mensagem(MonoBehaviour mb, string nome, object[] args)
@@ -208,9 +200,9 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in Comportamentos()) if (!mb.destruido) Mensagem(mb, nome, args);
 		}
 
-		internal static void AgendarInvoke(MonoBehaviour mb, string nome, float tempo, float repetir)
+		internal static void AgendarInvoke(MonoBehaviour mb, string nome, float tempo)
 		{
-			invokes.Add(new Agendado { mb = mb, nome = nome, quando = Time.time + tempo, repetir = repetir });
+			invokes.Add(new Agendado { mb = mb, nome = nome, quando = Time.time + tempo });
 		}
 		internal static void CancelarInvoke(MonoBehaviour mb, string nome) { invokes.RemoveAll(a => a.mb == mb && (nome == null || a.nome == nome)); }
 		internal static bool Invocando(MonoBehaviour mb, string nome) { return invokes.Any(a => a.mb == mb && (nome == null || a.nome == nome)); }
@@ -224,7 +216,6 @@ namespace UnityEngine
 			if (!co.terminou) coroutines.Add(co);
 			return co;
 		}
-		internal static void PararCoroutines(MonoBehaviour mb) { foreach (Coroutine co in coroutines.Where(c => c.dono == mb)) co.terminou = true; }
 
 		static void Avancar(Coroutine co)
 		{
@@ -333,7 +324,7 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
-					bool serializado = t.Assembly == motor || f.IsPublic || f.IsDefined(typeof(SerializeField), false);
+					bool serializado = t.Assembly == motor || f.IsPublic;
 					if (!serializado || (t == typeof(Transform) && f.Name == "pai")) continue;
 					f.SetValue(para, Remapear(f.GetValue(de), mapa));
 				}
@@ -369,9 +360,7 @@ namespace UnityEngine
 		public static float deltaTime { get { return 0.02f; } }
 		public static float fixedDeltaTime { get { return 0.02f; } }
 		public static float time { get; internal set; }
-		public static float timeSinceLevelLoad { get { return time; } }
 		public static int frameCount { get; internal set; }
-		public static float timeScale = 1;
 	}
 
 	public static class Application
@@ -389,7 +378,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogWarning(object message) { Console.WriteLine(message); }
 		public static void LogError(object message) { Console.WriteLine(message); }
 	}
 
@@ -407,18 +395,15 @@ namespace UnityEngine
 		public static int sleepTimeout;
 		public static bool showCursor = true;
 		public static bool lockCursor;
-		public static int width = 1280, height = 720;
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public struct Touch
 	{
 		public TouchPhase phase;
-		public Vector2 position;
-		public int fingerId;
 	}
 
-	public enum KeyCode { None = 0, Escape = 27, Space = 32, Return = 13, E = 101 }
+	public enum KeyCode { Escape = 27 }
 
 	public static class Input
 	{
@@ -434,14 +419,11 @@ namespace UnityEngine
 
 		public static bool GetKeyDown(string name) { return agora.Contains(name.ToLowerInvariant()); }
 		public static bool GetKeyDown(KeyCode key) { return agora.Contains(key.ToString().ToLowerInvariant()); }
-		public static bool GetKey(string name) { return GetKeyDown(name); }
-		public static bool GetKey(KeyCode key) { return GetKeyDown(key); }
 		public static int touchCount { get { return toquesAgora; } }
 		public static Touch GetTouch(int index)
 		{
 			if (index >= toquesAgora) throw new ArgumentException("Index out of bounds.");
-			return new Touch { phase = TouchPhase.Began, fingerId = index };
+			return new Touch { phase = TouchPhase.Began };
 		}
-		public static Vector3 acceleration { get { return Vector3.zero; } }
 	}
 }

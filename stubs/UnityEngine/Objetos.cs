@@ -10,11 +10,7 @@ namespace UnityEngine
 {
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
-	[AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
 	[AttributeUsage(AttributeTargets.Class)] public class AddComponentMenu : Attribute { public AddComponentMenu(string menu) { } }
-	[AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
 	[AttributeUsage(AttributeTargets.Method)] public class RPC : Attribute { }
 
 	/// <summary>Unity's null rules: a destroyed object equals null and converts to false.</summary>
@@ -26,7 +22,6 @@ namespace UnityEngine
 		string nome = "";
 
 		public virtual string name { get { return nome; } set { nome = value; } }
-		public int GetInstanceID() { return id; }
 
 		public static bool operator ==(Object a, Object b)
 		{
@@ -42,7 +37,6 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) { Destroy(obj, 0); }
 		public static void Destroy(Object obj, float t) { if ((object)obj != null) Motor.AgendarDestruicao(obj, t); }
-		public static void DestroyImmediate(Object obj) { if ((object)obj != null) Motor.Destruir(obj); }
 		public static void DontDestroyOnLoad(Object obj)
 		{
 			GameObject go = obj as GameObject ?? (obj is Component ? ((Component)obj).gameObject : null);
@@ -73,7 +67,6 @@ namespace UnityEngine
 		public int layer;
 		Transform t;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -98,7 +91,6 @@ namespace UnityEngine
 			ativo = value;
 			if (value) Motor.Despertar(this);
 		}
-		public bool CompareTag(string tag) { return this.tag == tag; }
 
 		public Component AddComponent(Type type)
 		{
@@ -110,7 +102,6 @@ namespace UnityEngine
 			return c;
 		}
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-		public Component AddComponent(string className) { return AddComponent(Motor.TipoPorNome(className)); }
 
 		public Component GetComponent(Type type) { return componentes.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destruido); }
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
@@ -164,7 +155,6 @@ namespace UnityEngine
 			return Motor.ObjetosAtivos().FirstOrDefault(g => g.name == name);
 		}
 		public static GameObject FindWithTag(string tag) { return Motor.ObjetosAtivos().FirstOrDefault(g => g.tag == tag); }
-		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return Motor.ObjetosAtivos().Where(g => g.tag == tag).ToArray(); }
 
 		public Camera camera { get { return GetComponent<Camera>(); } }
@@ -197,7 +187,6 @@ namespace UnityEngine
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
 		public Component GetComponentInChildren(Type type) { return go.GetComponentInChildren(type); }
 		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
-		public bool CompareTag(string tag) { return go.tag == tag; }
 		public void SendMessage(string methodName) { go.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName, value, options); }
@@ -219,7 +208,6 @@ namespace UnityEngine
 	public class Behaviour : Component
 	{
 		public bool enabled = true;
-		public bool isActiveAndEnabled { get { return enabled && go.activeInHierarchy; } }
 	}
 
 	public class Coroutine
@@ -237,28 +225,18 @@ namespace UnityEngine
 		internal float segundos;
 		public WaitForSeconds(float seconds) { segundos = seconds; }
 	}
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
 
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool despertado, iniciado;
 
-		public void Invoke(string methodName, float time) { Motor.AgendarInvoke(this, methodName, time, -1); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate) { Motor.AgendarInvoke(this, methodName, time, repeatRate); }
+		public void Invoke(string methodName, float time) { Motor.AgendarInvoke(this, methodName, time); }
 		public void CancelInvoke() { Motor.CancelarInvoke(this, null); }
 		public void CancelInvoke(string methodName) { Motor.CancelarInvoke(this, methodName); }
 		public bool IsInvoking(string methodName) { return Motor.Invocando(this, methodName); }
 		public bool IsInvoking() { return Motor.Invocando(this, null); }
 		public Coroutine StartCoroutine(IEnumerator routine) { return Motor.IniciarCoroutine(this, routine); }
-		public Coroutine StartCoroutine(string methodName) { return Motor.IniciarCoroutine(this, (IEnumerator)Motor.Chamar(this, methodName, new object[0])); }
-		public Coroutine StartCoroutine(string methodName, object value) { return Motor.IniciarCoroutine(this, (IEnumerator)Motor.Chamar(this, methodName, new[] { value })); }
-		public void StopCoroutine(string methodName) { Motor.PararCoroutines(this); }
-		public void StopAllCoroutines() { Motor.PararCoroutines(this); }
-		public static void print(object message) { Debug.Log(message); }
 	}
-
-	public enum Space { World, Self }
 
 	public class Transform : Component, IEnumerable
 	{
@@ -279,8 +257,6 @@ namespace UnityEngine
 			if (worldPositionStays) { position = pos; rotation = rot; }
 		}
 		public Transform root { get { return pai == null ? this : pai.root; } }
-		public int childCount { get { return filhos.Count; } }
-		public Transform GetChild(int index) { return filhos[index]; }
 		public IEnumerator GetEnumerator() { return filhos.ToArray().GetEnumerator(); }
 		public Transform Find(string name)
 		{
@@ -292,12 +268,9 @@ namespace UnityEngine
 			}
 			return atual;
 		}
-		public Transform FindChild(string name) { return Find(name); }
-		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.pai) if (t == p) return true; return false; }
 
 		Vector3 Local(Vector3 p) { return localPosition + localRotation * Vector3.Scale(localScale, p); }
 		public Vector3 TransformPoint(Vector3 p) { Vector3 l = Local(p); return pai == null ? l : pai.TransformPoint(l); }
-		public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
 		public Vector3 InverseTransformPoint(Vector3 p)
 		{
 			if (pai != null) p = pai.InverseTransformPoint(p);
@@ -305,8 +278,6 @@ namespace UnityEngine
 			return new Vector3(q.x / localScale.x, q.y / localScale.y, q.z / localScale.z);
 		}
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-		public Vector3 TransformDirection(float x, float y, float z) { return rotation * new Vector3(x, y, z); }
-		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
 		public Vector3 position
 		{
@@ -321,19 +292,10 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 lossyScale { get { return pai == null ? localScale : Vector3.Scale(pai.lossyScale, localScale); } }
-		public Vector3 up { get { return rotation * Vector3.up; } set { rotation = Quaternion.LookRotation(value) * Quaternion.Euler(90, 0, 0); } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
+		public Vector3 up { get { return rotation * Vector3.up; } }
+		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
-		public void Translate(Vector3 t) { position = position + rotation * t; }
-		public void Rotate(Vector3 euler) { Rotate(euler.x, euler.y, euler.z, Space.Self); }
-		public void Rotate(Vector3 euler, Space relativeTo) { Rotate(euler.x, euler.y, euler.z, relativeTo); }
-		public void Rotate(float x, float y, float z) { Rotate(x, y, z, Space.Self); }
-		public void Rotate(float x, float y, float z, Space relativeTo)
-		{
-			if (relativeTo == Space.Self) localRotation = localRotation * Quaternion.Euler(x, y, z);
-			else rotation = Quaternion.Euler(x, y, z) * rotation;
-		}
+		public void Rotate(Vector3 euler) { localRotation = localRotation * Quaternion.Euler(euler.x, euler.y, euler.z); }
 		public void LookAt(Transform target) { LookAt(target.position); }
 		public void LookAt(Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position); }
 	}

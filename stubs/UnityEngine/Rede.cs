@@ -9,14 +9,10 @@ using System.Reflection;
 namespace UnityEngine
 {
 	public enum RPCMode { Server, Others, All, OthersBuffered, AllBuffered }
-	public enum NetworkPeerType { Disconnected, Server, Client, Connecting }
+	public enum NetworkPeerType { Disconnected, Server, Client }
 	public enum NetworkDisconnection { LostConnection = 20, Disconnected = 19 }
-	public enum MasterServerEvent { RegistrationFailedGameName, RegistrationFailedGameType, RegistrationFailedNoServer, RegistrationSucceeded, HostListReceived }
-	public enum NetworkConnectionError
-	{
-		NoError = 0, RSAPublicKeyMismatch = 21, InvalidPassword = 23, ConnectionFailed = 15,
-		TooManyConnectedPlayers = 18, ConnectionBanned = 22, AlreadyConnectedToServer = 16, CreateSocketOrThreadFailure = -2
-	}
+	public enum MasterServerEvent { RegistrationSucceeded }
+	public enum NetworkConnectionError { NoError = 0, ConnectionFailed = 15, TooManyConnectedPlayers = 18, InvalidPassword = 23 }
 
 	public struct NetworkPlayer
 	{
@@ -37,7 +33,6 @@ namespace UnityEngine
 		internal int id;
 		internal NetworkPlayer dono;
 		public NetworkViewID(int id, NetworkPlayer owner) { this.id = id; dono = owner; }
-		public static NetworkViewID unassigned { get { return new NetworkViewID(); } }
 		public NetworkPlayer owner { get { return dono; } }
 		public bool isMine { get { return dono == Network.player; } }
 		public static bool operator ==(NetworkViewID a, NetworkViewID b) { return a.id == b.id; }
@@ -51,17 +46,11 @@ namespace UnityEngine
 	{
 		public NetworkPlayer sender { get; internal set; }
 		public NetworkView networkView { get; internal set; }
-		public double timestamp { get; internal set; }
 	}
-
-	public enum NetworkStateSynchronization { Off, ReliableDeltaCompressed, Unreliable }
 
 	public class NetworkView : Behaviour
 	{
 		internal NetworkViewID id = new NetworkViewID(Network.ProximoIdDeCena(), new NetworkPlayer(0, null));
-		public Component observed;
-		public NetworkStateSynchronization stateSynchronization;
-		public int group;
 		public NetworkViewID viewID { get { return id; } set { id = value; } }
 		public bool isMine { get { return id.owner == Network.player; } }
 		public NetworkPlayer owner { get { return id.owner; } }
@@ -96,7 +85,7 @@ namespace UnityEngine
 					object[] valores = new object[ps.Length];
 					for (int i = 0; i < ps.Length; i++)
 						valores[i] = ps[i].ParameterType == typeof(NetworkMessageInfo) && i >= args.Length
-							? new NetworkMessageInfo { sender = remetente, networkView = this, timestamp = Time.time }
+							? new NetworkMessageInfo { sender = remetente, networkView = this }
 							: args[i] == null || ps[i].ParameterType.IsInstanceOfType(args[i]) ? args[i] : Convert.ChangeType(args[i], ps[i].ParameterType);
 					try
 					{
@@ -133,7 +122,6 @@ namespace UnityEngine
 		public static NetworkPlayer[] connections { get { return conexoes.ToArray(); } }
 		public static int maxConnections;
 		public static string incomingPassword = "";
-		public static bool isMessageQueueRunning = true;
 		public static int listenPort { get; private set; }
 
 		static Network() { Motor.AoReiniciar += Limpar; }
@@ -232,7 +220,7 @@ namespace UnityEngine
 				idsPorJogador[dono.id] = n;
 			});
 			foreach (MonoBehaviour mb in clone.GetComponents<MonoBehaviour>())
-				Motor.Mensagem(mb, "OnNetworkInstantiate", new object[] { new NetworkMessageInfo { sender = dono, networkView = clone.networkView, timestamp = Time.time } });
+				Motor.Mensagem(mb, "OnNetworkInstantiate", new object[] { new NetworkMessageInfo { sender = dono, networkView = clone.networkView } });
 			return clone;
 		}
 
@@ -247,11 +235,6 @@ namespace UnityEngine
 
 		public static void RemoveRPCs(NetworkViewID viewID) { buffer.RemoveAll(c => c.view == viewID); }
 		public static void RemoveRPCs(NetworkPlayer playerID) { buffer.RemoveAll(c => c.view.owner == playerID); }
-		public static void DestroyPlayerObjects(NetworkPlayer playerID)
-		{
-			foreach (NetworkView v in Motor.Objetos.SelectMany(g => g.GetComponents<NetworkView>()).Where(v => v.owner == playerID && v.transform.parent == null).ToArray())
-				Object.Destroy(v.gameObject);
-		}
 
 		/// <summary>The buffered calls still kept, as text.</summary>
 		public static IEnumerable<string> Buffer { get { return buffer.Select(c => string.Format("#{0} {1}({2})", c.view.id, c.nome, string.Join(", ", c.args.Select(Texto)))); } }
@@ -291,7 +274,6 @@ namespace UnityEngine
 
 	public sealed class HostData
 	{
-		public bool useNat;
 		public string gameType;
 		public string gameName;
 		public int connectedPlayers;
@@ -300,7 +282,6 @@ namespace UnityEngine
 		public int port;
 		public bool passwordProtected;
 		public string comment;
-		public string guid;
 	}
 
 	public static class MasterServer
@@ -308,15 +289,12 @@ namespace UnityEngine
 		internal class Registro { public HostData dados; public string senha; public bool local; }
 		internal static readonly List<Registro> hosts = new List<Registro>();
 		static HostData[] lista = new HostData[0];
-		public static string ipAddress;
-		public static int port;
 
 		internal static void Limpar() { hosts.Clear(); lista = new HostData[0]; }
 
 		public static void RegisterHost(string gameTypeName, string gameName) { RegisterHost(gameTypeName, gameName, ""); }
 		public static void RegisterHost(string gameTypeName, string gameName, string comment)
 		{
-			if (!Network.isServer) { Motor.MensagemATodos("OnMasterServerEvent", MasterServerEvent.RegistrationFailedNoServer); return; }
 			hosts.RemoveAll(h => h.local);
 			hosts.Add(new Registro
 			{
@@ -335,7 +313,6 @@ namespace UnityEngine
 			lista = hosts.Where(h => h.dados.gameType == gameTypeName).Select(h => h.dados).ToArray();
 		}
 		public static HostData[] PollHostList() { return lista; }
-		public static void ClearHostList() { lista = new HostData[0]; }
 
 		/// <summary>A server on another machine registers (the host's remote-host).</summary>
 		public static void RegistrarHostRemoto(string gameTypeName, string ip, string nome, int jogadores, int limite, string senha)

@@ -3,7 +3,6 @@
 namespace UnityEngine.EventSystems
 {
 	public class UIBehaviour : MonoBehaviour { }
-	public class EventSystem : UIBehaviour { }
 }
 
 namespace UnityEngine.Events
@@ -15,7 +14,6 @@ namespace UnityEngine.Events
 	{
 		readonly List<Action<T0>> ouvintes = new List<Action<T0>>();
 		public void AddListener(Action<T0> call) { ouvintes.Add(call); }
-		public void RemoveAllListeners() { ouvintes.Clear(); }
 		public void Invoke(T0 arg) { foreach (Action<T0> a in ouvintes.ToArray()) a(arg); }
 	}
 }
@@ -27,11 +25,9 @@ namespace UnityEngine.UI
 
 	public class Graphic : UIBehaviour { public Color color = Color.white; }
 	public class MaskableGraphic : Graphic { }
-	public class Text : MaskableGraphic { public string text = ""; public int fontSize = 14; }
+	public class Text : MaskableGraphic { public string text = ""; }
 	public class RawImage : MaskableGraphic { public Texture texture; }
-	public class Image : MaskableGraphic { public float fillAmount = 1; }
-	public class Selectable : UIBehaviour { public bool interactable = true; }
-	public class Button : Selectable { }
+	public class Selectable : UIBehaviour { }
 	public class InputField : Selectable
 	{
 		public class SubmitEvent : UnityEvent<string> { }
@@ -69,6 +65,4 @@ namespace UnityEngine.UI
 		}
 	}
 	public class Scrollbar : Selectable { public float value; public float size; }
-	public class GridLayoutGroup : UIBehaviour { }
-	public class ScrollRect : UIBehaviour { }
 }
