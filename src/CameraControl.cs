@@ -48,7 +48,9 @@ public class CameraControl : MonoBehaviour
 			return;
 		RaycastHit hit;
 		vehicle = null;
-		if (!((UserInterface)Player.GetComponent(typeof(UserInterface))).EmVeiculo && Physics.Raycast(transform.position, transform.forward, out hit, maxRayDistance, layerMask.value) && hit.collider.GetComponent<EnterExit>())
+		if (!((UserInterface)Player.GetComponent(typeof(UserInterface))).EmVeiculo
+			&& Physics.Raycast(transform.position, transform.forward, out hit, maxRayDistance, layerMask.value)
+			&& hit.collider.GetComponent<EnterExit>())
 			vehicle = hit.collider.gameObject;
 		BotaoEntrar.guiTexture.enabled = vehicle != null;
 		EntrarText.guiText.enabled = vehicle != null;

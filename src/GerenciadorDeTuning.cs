@@ -1110,9 +1110,9 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	}
 	/// <summary>
 	/// Paints the installed set with cores[paginaCores] and records it as the bought colour,
-	/// corDaRoda. The parameter shadows the paginaCores field. Renderer.materials returns a copy of the array, so the array must be assigned back
-	/// for the change to apply. Every slot index used must exist on each renderer, or the call
-	/// throws.
+	/// corDaRoda. The parameter shadows the paginaCores field. Renderer.materials returns a copy of
+	/// the array, so the array must be assigned back for the change to apply. Every slot index used
+	/// must exist on each renderer, or the call throws.
 	/// </summary>
 	[RPC]
 	public virtual void ChangeCorRoda(int paginaCores){
