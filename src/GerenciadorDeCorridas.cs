@@ -498,6 +498,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 	[RPC]
 	public void LimparCriador() {
 		corridaPraIniciar = false;
+		CancelInvoke("IniciarCorrida");
 		criadorCorrida = null;
 		veiculo1 = null;
 		veiculo1Set = false;
@@ -510,6 +511,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 	[RPC]
 	public void LimparOponente() {
 		corridaPraIniciar = false;
+		CancelInvoke("IniciarCorrida");
 		oponente = null;
 		veiculo2 = null;
 		ApagaAmareloAlinhadoDireita();

@@ -151,6 +151,17 @@ public class CorridasTestes : Jogo
 	}
 
 	[Fact]
+	public void Duelo_SairDoCarroNaContagem_NaoComecaACorrida()
+	{
+		Duelo();
+		Assert.Contains("MensagensCorrida: Você Saiu do Veículo", Comandos("button SaiCarro", "frames 1", "screen"));
+		Comandos("wait 4");
+		Assert.False(Corridas.corridaIniciada);
+		Assert.Null(Corridas.oponente);
+		SemErros();
+	}
+
+	[Fact]
 	public void Sozinho_CriaACorridaEPuxa_MostraTempoEVelocidade()
 	{
 		CriaACorrida();
