@@ -128,7 +128,8 @@ public static partial class Modelos
 		Prefab(nome, carro);
 	}
 
-	static Material[] Materiais(string nome, int n)
+	/// <summary>n blank materials, named nome0, nome1...</summary>
+	public static Material[] Materiais(string nome, int n)
 	{
 		Material[] m = new Material[n];
 		for (int i = 0; i < n; i++) m[i] = new Material { name = nome + i };

@@ -36,13 +36,6 @@ public static partial class Mapa
 		return g;
 	}
 
-	static Material[] MundoMateriais(int n)
-	{
-		Material[] m = new Material[n];
-		for (int i = 0; i < n; i++) m[i] = new Material();
-		return m;
-	}
-
 	/// <summary>Scenery switched renderer by renderer; two, since the checks read index 1.</summary>
 	static GameObject MundoGrupo(string nome, GameObject pai)
 	{
@@ -136,12 +129,12 @@ public static partial class Mapa
 			p.GetComponent<ScriptQuebraPlaca>().triggerOutro = new GameObject[0];
 		}
 		placa1.GetComponent<ScriptQuebraPlaca>().triggerOutro = new[] { placa2 };
-		MundoEm("Semaforo", null, 100, 0, -200, typeof(MeshRenderer), typeof(SinalDeTransito)).GetComponent<MeshRenderer>().materials = MundoMateriais(5);
+		MundoEm("Semaforo", null, 100, 0, -200, typeof(MeshRenderer), typeof(SinalDeTransito)).GetComponent<MeshRenderer>().materials = Modelos.Materiais("Semaforo.", 5);
 		GameObject sinaleira = MundoEm("Sinaleira", null, 150, 0, -200, typeof(PiscarSinaleira));
 		Cenas.Novo("Lampada1", sinaleira, typeof(Light));
 		Cenas.Novo("Lampada2", sinaleira, typeof(Light));
 		MundoEm("Icone", null, 200, 1, -200, typeof(IconeGiratorio));
-		MundoEm("TrocaMaterial", null, 250, 0, -200, typeof(MeshRenderer), typeof(MaterialManager)).GetComponent<MaterialManager>().materials = MundoMateriais(2);
-		MundoEm("TesteCor", null, 300, 0, -200, typeof(MeshRenderer), typeof(ColorTest)).GetComponent<MeshRenderer>().materials = MundoMateriais(3);
+		MundoEm("TrocaMaterial", null, 250, 0, -200, typeof(MeshRenderer), typeof(MaterialManager)).GetComponent<MaterialManager>().materials = Modelos.Materiais("TrocaMaterial.", 2);
+		MundoEm("TesteCor", null, 300, 0, -200, typeof(MeshRenderer), typeof(ColorTest)).GetComponent<MeshRenderer>().materials = Modelos.Materiais("TesteCor.", 3);
 	}
 }
