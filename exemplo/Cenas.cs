@@ -13,6 +13,13 @@ public static class Cenas
 		return g;
 	}
 
+	public static GameObject Em(string nome, GameObject pai, Vector3 posicao, params Type[] componentes)
+	{
+		GameObject g = Novo(nome, pai, componentes);
+		g.transform.position = posicao;
+		return g;
+	}
+
 	public static GameObject Tela(string nome, GameObject pai, bool ativa)
 	{
 		GameObject g = Novo(nome, pai);

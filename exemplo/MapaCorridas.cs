@@ -8,19 +8,12 @@ public static partial class Mapa
 {
 	static partial void Corridas()
 	{
-		static GameObject Em(string nome, GameObject pai, Vector3 posicao, params Type[] componentes)
-		{
-			GameObject g = Cenas.Novo(nome, pai, componentes);
-			g.transform.position = posicao;
-			return g;
-		}
-
 		// A lamp group of the start tree: its Lights on children, one a lane, all off.
 		static GameObject Lampadas(string nome, GameObject pai, float altura)
 		{
-			GameObject g = Em(nome, pai, new Vector3(305, altura, 0));
-			Em("LuzEsquerda", g, new Vector3(304, altura, 0), typeof(Light)).GetComponent<Light>().enabled = false;
-			Em("LuzDireita", g, new Vector3(306, altura, 0), typeof(Light)).GetComponent<Light>().enabled = false;
+			GameObject g = Cenas.Em(nome, pai, new Vector3(305, altura, 0));
+			Cenas.Em("LuzEsquerda", g, new Vector3(304, altura, 0), typeof(Light)).GetComponent<Light>().enabled = false;
+			Cenas.Em("LuzDireita", g, new Vector3(306, altura, 0), typeof(Light)).GetComponent<Light>().enabled = false;
 			return g;
 		}
 
@@ -40,31 +33,31 @@ public static partial class Mapa
 
 		// Drag strip along +z: lane 1 starts at RaceIcon (300, 0, 0), lane 2 at OponentIcon (310, 0, 0),
 		// the finish line is z = 400.
-		GameObject race = Em("RaceIcon", null, new Vector3(300, 0, 0), typeof(GerenciadorDeCorridas), typeof(NetworkView));
+		GameObject race = Cenas.Em("RaceIcon", null, new Vector3(300, 0, 0), typeof(GerenciadorDeCorridas), typeof(NetworkView));
 		GerenciadorDeCorridas corridas = race.GetComponent<GerenciadorDeCorridas>();
 		corridas.amarelosInicial = Lampadas("AmarelosInicial", race, 5);
-		corridas.amareloAlinhado1 = Em("AmareloAlinhado1", race, new Vector3(304, 4, 0), typeof(Light));
+		corridas.amareloAlinhado1 = Cenas.Em("AmareloAlinhado1", race, new Vector3(304, 4, 0), typeof(Light));
 		corridas.amareloAlinhado1.GetComponent<Light>().enabled = false;
-		corridas.amareloAlinhado2 = Em("AmareloAlinhado2", race, new Vector3(306, 4, 0), typeof(Light));
+		corridas.amareloAlinhado2 = Cenas.Em("AmareloAlinhado2", race, new Vector3(306, 4, 0), typeof(Light));
 		corridas.amareloAlinhado2.GetComponent<Light>().enabled = false;
 		corridas.amarelos3 = Lampadas("Amarelos3", race, 3);
 		corridas.amarelos4 = Lampadas("Amarelos4", race, 2);
 		corridas.amarelos5 = Lampadas("Amarelos5", race, 1);
 		corridas.verde = Lampadas("Verde", race, 0.5f);
-		corridas.marcadorTempo1 = Em("MarcadorTempo1", null, new Vector3(300, 6, 410), typeof(TextMesh));
-		corridas.marcadorVelocidade1 = Em("MarcadorVelocidade1", null, new Vector3(300, 4, 410), typeof(TextMesh));
-		corridas.marcadorTempo2 = Em("MarcadorTempo2", null, new Vector3(310, 6, 410), typeof(TextMesh));
-		corridas.marcadorVelocidade2 = Em("MarcadorVelocidade2", null, new Vector3(310, 4, 410), typeof(TextMesh));
+		corridas.marcadorTempo1 = Cenas.Em("MarcadorTempo1", null, new Vector3(300, 6, 410), typeof(TextMesh));
+		corridas.marcadorVelocidade1 = Cenas.Em("MarcadorVelocidade1", null, new Vector3(300, 4, 410), typeof(TextMesh));
+		corridas.marcadorTempo2 = Cenas.Em("MarcadorTempo2", null, new Vector3(310, 6, 410), typeof(TextMesh));
+		corridas.marcadorVelocidade2 = Cenas.Em("MarcadorVelocidade2", null, new Vector3(310, 4, 410), typeof(TextMesh));
 
 		// Active at scene start: MP_Menu.spawnPlayer finds it, then turns it off.
-		corridas.oponentIcon = Em("OponentIcon", null, new Vector3(310, 0, 0), typeof(GerenciadorDeOponente), typeof(NetworkView));
-		Em("OponentPosRef", null, new Vector3(310, 0, 0));
+		corridas.oponentIcon = Cenas.Em("OponentIcon", null, new Vector3(310, 0, 0), typeof(GerenciadorDeOponente), typeof(NetworkView));
+		Cenas.Em("OponentPosRef", null, new Vector3(310, 0, 0));
 
 		// Each sensor's ray (its local up, turned to +x) crosses one lane at the finish line.
-		GameObject sensores = Em("Sensores", null, new Vector3(305, 0.5f, 400));
+		GameObject sensores = Cenas.Em("Sensores", null, new Vector3(305, 0.5f, 400));
 		for (int i = 0; i < 2; i++)
 		{
-			GameObject s = Em("Sensor" + (i + 1), sensores, new Vector3(295 + 10 * i, 0.5f, 400), typeof(Sensor));
+			GameObject s = Cenas.Em("Sensor" + (i + 1), sensores, new Vector3(295 + 10 * i, 0.5f, 400), typeof(Sensor));
 			s.transform.rotation = Quaternion.Euler(0, 0, -90);
 			s.GetComponent<Sensor>().maxRayDistance = 10;
 			s.GetComponent<Sensor>().layerMask = -1;
@@ -78,11 +71,11 @@ public static partial class Mapa
 		Botao("BotaoAceitar", false);
 
 		// Time attack: round the block through the checkpoints in order, finishing at the 5th or 6th.
-		GameObject rua = Em("IconeCorridaDeRua", null, new Vector3(-300, 0, 0), typeof(GerenciadorDeTimeAttack));
+		GameObject rua = Cenas.Em("IconeCorridaDeRua", null, new Vector3(-300, 0, 0), typeof(GerenciadorDeTimeAttack));
 		GerenciadorDeTimeAttack ataque = rua.GetComponent<GerenciadorDeTimeAttack>();
 		Vector3[] pontos = { new Vector3(-300, 0, 100), new Vector3(-400, 0, 100), new Vector3(-400, 0, -100), new Vector3(-300, 0, -100), new Vector3(-300, 0, -50), new Vector3(-280, 0, -50) };
 		ataque.checkPoints = new GameObject[pontos.Length];
-		for (int i = 0; i < pontos.Length; i++) ataque.checkPoints[i] = Em("CheckPoint" + (i + 1), rua, pontos[i]);
+		for (int i = 0; i < pontos.Length; i++) ataque.checkPoints[i] = Cenas.Em("CheckPoint" + (i + 1), rua, pontos[i]);
 		ataque.indicadoresCorrida = Cenas.Novo("IndicadoresCorrida", rua);
 		ataque.indicadoresCorrida.SetActive(false);
 		ataque.trofeis = new[] { Botao("TrofeuOuro", false), Botao("TrofeuPrata", false), Botao("TrofeuBronze", false) };

@@ -19,18 +19,11 @@ public static partial class Mapa
 		GameObject.Find("MainCamera").AddComponent<NomeLookAtMe>();
 	}
 
-	static GameObject MundoEm(string nome, GameObject pai, float x, float y, float z, params Type[] componentes)
-	{
-		GameObject g = Cenas.Novo(nome, pai, componentes);
-		g.transform.position = new Vector3(x, y, z);
-		return g;
-	}
-
 	/// <summary>A gate or lift that Portoes moves in its parent's frame: the parent is placed so
 	/// that at the code's closed local position the object stands at the world point given.</summary>
 	static GameObject MundoNoPai(string nome, string pai, float x, float y, float z, Vector3 local)
 	{
-		GameObject pa = MundoEm(pai, null, x - local.x, y - local.y, z - local.z);
+		GameObject pa = Cenas.Em(pai, null, new Vector3(x - local.x, y - local.y, z - local.z));
 		GameObject g = Cenas.Novo(nome, pa);
 		g.transform.localPosition = local;
 		return g;
@@ -51,8 +44,8 @@ public static partial class Mapa
 		Cenas.Novo("PortaFechando", null, typeof(AudioSource));
 		PortaoHolder h = Cenas.Novo("SeguraPortao", null, typeof(PortaoHolder)).GetComponent<PortaoHolder>();
 		// the dealership: the gate tilts on z and rises from y 3.02; the door swings on raw y from -0.721
-		h.portaoConce = MundoEm("PortaoConce", null, 100, 3.02f, 0);
-		h.portaConce = MundoEm("PortaConce", null, 100, 0, 40);
+		h.portaoConce = Cenas.Em("PortaoConce", null, new Vector3(100, 3.02f, 0));
+		h.portaConce = Cenas.Em("PortaConce", null, new Vector3(100, 0, 40));
 		h.portaConce.transform.rotation = new Quaternion(0, -0.721f, 0, 0.693f);
 		h.macanetaPortaConce = Cenas.Novo("MacanetaPortaConce", h.portaConce);
 		h.macanetaPortaConce.transform.localPosition = new Vector3(0.8f, 1, 0);
@@ -63,11 +56,11 @@ public static partial class Mapa
 		h.portaoCasa2 = MundoNoPai("PortaoCasa2", "Casa2", 0, 0, 200, new Vector3(15.797f, 0, 0));
 		h.portaoCasa5 = MundoNoPai("PortaoCasa5", "Casa5", 100, 0, 200, new Vector3(0, 0, 82.79649f));
 		h.portaoCasa6 = MundoNoPai("PortaoCasa6", "Casa6", 200, 0, 200, new Vector3(0, 0, 47.71888f));
-		h.portao3 = MundoEm("Portao3", null, 300, 3.02f, 200);
+		h.portao3 = Cenas.Em("Portao3", null, new Vector3(300, 3.02f, 200));
 		// the city building, the back gate and the condominium (up the hill: stand at y 10)
-		h.portaoPredio = MundoEm("PortaoPredio", null, 0, 2.93f, 400);
-		h.portaoFundo = MundoEm("PortaoFundo", null, 0, 2.93f, 600);
-		h.portaoCF = MundoEm("PortaoCF", null, 200, 9.92f, 400);
+		h.portaoPredio = Cenas.Em("PortaoPredio", null, new Vector3(0, 2.93f, 400));
+		h.portaoFundo = Cenas.Em("PortaoFundo", null, new Vector3(0, 2.93f, 600));
+		h.portaoCF = Cenas.Em("PortaoCF", null, new Vector3(200, 9.92f, 400));
 	}
 
 	static void MundoZonas()
@@ -75,28 +68,28 @@ public static partial class Mapa
 		GameObject zonas = Cenas.Novo("Zonas", null, typeof(ObjetosDasZonas));
 		ObjetosDasZonas z = zonas.GetComponent<ObjetosDasZonas>();
 		// the road to the track: show the city within 40 of either entrance, hide it within 40 of the exit
-		z.zonaAtivar = MundoEm("zonaAtivar", zonas, 1200, 0, 0);
-		z.zonaAtivar2 = MundoEm("zonaAtivar2", zonas, 1200, 0, 300);
-		z.zonaDesativar = MundoEm("zonaDesativar", zonas, 1300, 0, 0);
-		z.zonaCones1 = MundoEm("zonaCones1", zonas, 2500, 0, 0);
-		z.zonaCones2 = MundoEm("zonaCones2", zonas, 2500, 0, 1500);
+		z.zonaAtivar = Cenas.Em("zonaAtivar", zonas, new Vector3(1200, 0, 0));
+		z.zonaAtivar2 = Cenas.Em("zonaAtivar2", zonas, new Vector3(1200, 0, 300));
+		z.zonaDesativar = Cenas.Em("zonaDesativar", zonas, new Vector3(1300, 0, 0));
+		z.zonaCones1 = Cenas.Em("zonaCones1", zonas, new Vector3(2500, 0, 0));
+		z.zonaCones2 = Cenas.Em("zonaCones2", zonas, new Vector3(2500, 0, 1500));
 		z.cones1 = new[] { Cenas.Novo("Cone1", z.zonaCones1, typeof(MeshRenderer)), Cenas.Novo("Cone2", z.zonaCones1, typeof(MeshRenderer)) };
 		z.cones2 = new[] { Cenas.Novo("Cone3", z.zonaCones2, typeof(MeshRenderer)), Cenas.Novo("Cone4", z.zonaCones2, typeof(MeshRenderer)) };
-		z.zonaRampa1 = MundoEm("zonaRampa1", zonas, 2600, 0, 0);
-		z.zonaRampa2 = MundoEm("zonaRampa2", zonas, 2600, 0, 100);
-		z.zonaRampa3 = MundoEm("zonaRampa3", zonas, 2600, 0, 200);
-		z.zonaRampa4 = MundoEm("zonaRampa4", zonas, 2600, 0, 300);
-		z.zonaRampa5 = MundoEm("zonaRampa5", zonas, 2600, 0, 400);
+		z.zonaRampa1 = Cenas.Em("zonaRampa1", zonas, new Vector3(2600, 0, 0));
+		z.zonaRampa2 = Cenas.Em("zonaRampa2", zonas, new Vector3(2600, 0, 100));
+		z.zonaRampa3 = Cenas.Em("zonaRampa3", zonas, new Vector3(2600, 0, 200));
+		z.zonaRampa4 = Cenas.Em("zonaRampa4", zonas, new Vector3(2600, 0, 300));
+		z.zonaRampa5 = Cenas.Em("zonaRampa5", zonas, new Vector3(2600, 0, 400));
 		// the city's places, each radius divided by the deconstruction factor
-		z.zonaOficina = MundoEm("zonaOficina", zonas, -100, 0, 0);
-		z.zonaConce = MundoEm("zonaConce", zonas, 100, 0, 20);
-		z.zonaCasaPosto = MundoEm("zonaCasaPosto", zonas, -500, 0, 0);
-		z.zonaPosto = MundoEm("zonaPosto", zonas, -500, 0, -100);
-		z.quadra1 = MundoEm("quadra1", zonas, 0, 0, 800);
-		z.quadra2 = MundoEm("quadra2", zonas, 0, 0, -800);
-		z.quadra3 = MundoEm("quadra3", zonas, 800, 0, 800);
-		z.zonaFabrica = MundoEm("zonaFabrica", zonas, -800, 0, -800);
-		z.zonaMercado = MundoEm("zonaMercado", zonas, 800, 0, -800);
+		z.zonaOficina = Cenas.Em("zonaOficina", zonas, new Vector3(-100, 0, 0));
+		z.zonaConce = Cenas.Em("zonaConce", zonas, new Vector3(100, 0, 20));
+		z.zonaCasaPosto = Cenas.Em("zonaCasaPosto", zonas, new Vector3(-500, 0, 0));
+		z.zonaPosto = Cenas.Em("zonaPosto", zonas, new Vector3(-500, 0, -100));
+		z.quadra1 = Cenas.Em("quadra1", zonas, new Vector3(0, 0, 800));
+		z.quadra2 = Cenas.Em("quadra2", zonas, new Vector3(0, 0, -800));
+		z.quadra3 = Cenas.Em("quadra3", zonas, new Vector3(800, 0, 800));
+		z.zonaFabrica = Cenas.Em("zonaFabrica", zonas, new Vector3(-800, 0, -800));
+		z.zonaMercado = Cenas.Em("zonaMercado", zonas, new Vector3(800, 0, -800));
 		// what they switch
 		z.cidade = MundoGrupo("cidade", zonas);
 		z.pista = MundoGrupo("pista", zonas);
@@ -118,10 +111,10 @@ public static partial class Mapa
 
 	static void MundoEfeitos()
 	{
-		MundoEm("Plataforma", null, 0, 0, -200, typeof(BoxCollider), typeof(DetectaCarro));
+		Cenas.Em("Plataforma", null, new Vector3(0, 0, -200), typeof(BoxCollider), typeof(DetectaCarro));
 		// a hard hit on the first sign knocks the second down with it
-		GameObject placa1 = MundoEm("Placa1", null, 50, 0, -200, typeof(BoxCollider), typeof(Rigidbody), typeof(ScriptQuebraPlaca));
-		GameObject placa2 = MundoEm("Placa2", null, 52, 0, -200, typeof(BoxCollider), typeof(Rigidbody), typeof(ScriptQuebraPlaca));
+		GameObject placa1 = Cenas.Em("Placa1", null, new Vector3(50, 0, -200), typeof(BoxCollider), typeof(Rigidbody), typeof(ScriptQuebraPlaca));
+		GameObject placa2 = Cenas.Em("Placa2", null, new Vector3(52, 0, -200), typeof(BoxCollider), typeof(Rigidbody), typeof(ScriptQuebraPlaca));
 		foreach (GameObject p in new[] { placa1, placa2 })
 		{
 			p.GetComponent<Rigidbody>().isKinematic = true;
@@ -129,12 +122,12 @@ public static partial class Mapa
 			p.GetComponent<ScriptQuebraPlaca>().triggerOutro = new GameObject[0];
 		}
 		placa1.GetComponent<ScriptQuebraPlaca>().triggerOutro = new[] { placa2 };
-		MundoEm("Semaforo", null, 100, 0, -200, typeof(MeshRenderer), typeof(SinalDeTransito)).GetComponent<MeshRenderer>().materials = Modelos.Materiais("Semaforo.", 5);
-		GameObject sinaleira = MundoEm("Sinaleira", null, 150, 0, -200, typeof(PiscarSinaleira));
+		Cenas.Em("Semaforo", null, new Vector3(100, 0, -200), typeof(MeshRenderer), typeof(SinalDeTransito)).GetComponent<MeshRenderer>().materials = Modelos.Materiais("Semaforo.", 5);
+		GameObject sinaleira = Cenas.Em("Sinaleira", null, new Vector3(150, 0, -200), typeof(PiscarSinaleira));
 		Cenas.Novo("Lampada1", sinaleira, typeof(Light));
 		Cenas.Novo("Lampada2", sinaleira, typeof(Light));
-		MundoEm("Icone", null, 200, 1, -200, typeof(IconeGiratorio));
-		MundoEm("TrocaMaterial", null, 250, 0, -200, typeof(MeshRenderer), typeof(MaterialManager)).GetComponent<MaterialManager>().materials = Modelos.Materiais("TrocaMaterial.", 2);
-		MundoEm("TesteCor", null, 300, 0, -200, typeof(MeshRenderer), typeof(ColorTest)).GetComponent<MeshRenderer>().materials = Modelos.Materiais("TesteCor.", 3);
+		Cenas.Em("Icone", null, new Vector3(200, 1, -200), typeof(IconeGiratorio));
+		Cenas.Em("TrocaMaterial", null, new Vector3(250, 0, -200), typeof(MeshRenderer), typeof(MaterialManager)).GetComponent<MaterialManager>().materials = Modelos.Materiais("TrocaMaterial.", 2);
+		Cenas.Em("TesteCor", null, new Vector3(300, 0, -200), typeof(MeshRenderer), typeof(ColorTest)).GetComponent<MeshRenderer>().materials = Modelos.Materiais("TesteCor.", 3);
 	}
 }
