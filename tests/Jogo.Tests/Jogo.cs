@@ -42,6 +42,13 @@ public abstract class Jogo
 		return Comp<MP_Menu>("NetworkManager").myChar;
 	}
 
+	/// <summary>From the menu, Bia joins the server at that address by IP (the map loads, then it connects).</summary>
+	protected void EntrarPorIP(string ip)
+	{
+		Comandos("type InputNome Bia", "click NetworkManager MostraUIConectar", "click NetworkManager MostraUIConectarPorIP",
+			"type InputIPServidor " + ip, "click NetworkManager joinIP");
+	}
+
 	/// <summary>Hosts, and the player spawns that model beside the spawner; the car is returned.</summary>
 	protected GameObject ComCarro(string modelo = "Pajero")
 	{

@@ -119,12 +119,12 @@ public class ServidorTestes : Jogo
 	{
 		ListaDeServidores();
 		Assert.Equal("Senha inválida.", ErroDepoisDe("click BotaoServidor(Clone)[2] SendMyNumber", "type InputSenha errada", "click NetworkManager ConectarServidor"));
-		Assert.Equal("Conexão não aceita pelo servidor.", ErroDepoisDe("type InputNome Bia", "click NetworkManager MostraUIConectar", "click NetworkManager MostraUIConectarPorIP",
-			"type InputIPServidor 10.9.9.9", "click NetworkManager joinIP"));
-		Assert.Equal("Conexão com o servidor perdida.", ErroDepoisDe("type InputNome Bia", "click NetworkManager MostraUIConectar", "click NetworkManager MostraUIConectarPorIP",
-			"type InputIPServidor 10.1.2.3", "click NetworkManager joinIP", "frames 1", "connection-lost"));
-		Assert.Equal("Conexão com o servidor encerrada.", ErroDepoisDe("type InputNome Bia", "click NetworkManager MostraUIConectar", "click NetworkManager MostraUIConectarPorIP",
-			"type InputIPServidor 10.1.2.3", "click NetworkManager joinIP", "frames 1", "server-closes"));
+		EntrarPorIP("10.9.9.9");
+		Assert.Equal("Conexão não aceita pelo servidor.", ErroDepoisDe());
+		EntrarPorIP("10.1.2.3");
+		Assert.Equal("Conexão com o servidor perdida.", ErroDepoisDe("frames 1", "connection-lost"));
+		EntrarPorIP("10.1.2.3");
+		Assert.Equal("Conexão com o servidor encerrada.", ErroDepoisDe("frames 1", "server-closes"));
 	}
 
 	[Fact]
@@ -180,8 +180,9 @@ public class AdministracaoTestes : Jogo
 	public void ListaDePlayers_NoCliente_PedeAoServidorEMostraQuandoChegaTudo()
 	{
 		NoMenu();
-		Comandos("type InputNome Bia", "remote-host 10.1.2.3 Sala 1 3", "click NetworkManager MostraUIConectar", "click NetworkManager MostraUIConectarPorIP",
-			"type InputIPServidor 10.1.2.3", "click NetworkManager joinIP", "frames 1", "net", "button ListaPlayers");
+		Comandos("remote-host 10.1.2.3 Sala 1 3");
+		EntrarPorIP("10.1.2.3");
+		Comandos("frames 1", "net", "button ListaPlayers");
 		Assert.Contains("RPC PedidoListaCompleta() #1 -> Server", Comandos("net"));
 		Comandos("remote-rpc Servidor ColetarInformacaoPlayers 2", "remote-rpc Servidor SincronizarLista \"ID: 0     Nick: Ana\" 2");
 		Assert.DoesNotContain("Nick: Ana", Comandos("screen"));
@@ -211,8 +212,9 @@ public class AdministracaoTestes : Jogo
 
 		Hospedeiro.Iniciar();
 		NoMenu();
-		Comandos("type InputNome Bia", "remote-host 10.1.2.3 Sala 1 3", "click NetworkManager MostraUIConectar", "click NetworkManager MostraUIConectarPorIP",
-			"type InputIPServidor 10.1.2.3", "click NetworkManager joinIP", "frames 1", "key escape");
+		Comandos("remote-host 10.1.2.3 Sala 1 3");
+		EntrarPorIP("10.1.2.3");
+		Comandos("frames 1", "key escape");
 		Assert.True(Ativo("OpcoesUI"));
 		Assert.False(Ativo("BotaoPainelAdmin"));
 	}
