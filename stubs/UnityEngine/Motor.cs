@@ -24,10 +24,6 @@ namespace UnityEngine
 		static Cena cenaPedida;
 		const float Folga = 1e-4f;
 
-		/// <summary>Called at the end of each physics step (joints, network).</summary>
-		public static event Action AoPassoDeFisica;
-		/// <summary>Called when everything is reset, so that other stand-ins clear their state too.</summary>
-		public static event Action AoReiniciar;
 		public static bool Encerrado { get; internal set; }
 		/// <summary>Exceptions the scripts threw in this run; as in Unity, each is logged and the frame goes on.</summary>
 		public static readonly List<string> Erros = new List<string>();
@@ -64,7 +60,7 @@ namespace UnityEngine
 			Application.nivel = -1; Application.nomeNivel = "";
 			Input.Limpar();
 			QualitySettings.antiAliasing = 0; QualitySettings.anisotropicFiltering = AnisotropicFiltering.Disable; QualitySettings.masterTextureLimit = 0;
-			if (AoReiniciar != null) AoReiniciar();
+			Network.Limpar();
 		}
 
 		public static void CarregarAgora(int indice)
@@ -85,7 +81,6 @@ namespace UnityEngine
 				if (!mb.iniciado && mb.despertado && Vivo(mb)) { mb.iniciado = true; Mensagem(mb, "Start", new object[0]); }
 			foreach (MonoBehaviour mb in Comportamentos()) if (mb.iniciado && Vivo(mb)) Mensagem(mb, "FixedUpdate", new object[0]);
 			Physics.QuebrarJuntas();
-			if (AoPassoDeFisica != null) AoPassoDeFisica();
 			foreach (MonoBehaviour mb in Comportamentos()) if (mb.iniciado && Vivo(mb)) Mensagem(mb, "Update", new object[0]);
 			foreach (Agendado a in invokes.ToArray())
 			{

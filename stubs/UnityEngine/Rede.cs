@@ -124,9 +124,7 @@ namespace UnityEngine
 		public static string incomingPassword = "";
 		public static int listenPort { get; private set; }
 
-		static Network() { Motor.AoReiniciar += Limpar; }
-
-		static void Limpar()
+		internal static void Limpar()
 		{
 			conexoes.Clear(); buffer.Clear(); enviadas.Clear(); idsPorJogador.Clear();
 			idDeCena = 0; proximoJogador = 1; ipDoServidor = null;
