@@ -16,17 +16,17 @@ public static partial class Mapa
 			typeof(CarGUIDisable).GetField(campo).SetValue(hud, Cenas.Novo(campo, null));
 		hud.nitroBar = Cenas.Novo("nitroBar", null, typeof(Scrollbar), typeof(NitroBarScript));
 		hud.nitroBar.GetComponent<NitroBarScript>().scroll = hud.nitroBar.GetComponent<Scrollbar>();
-		// Nitro shows once installed (EnableNitroUI); the brake pedal starts laid out for the
-		// arrows, the default steering (Opcoes).
-		hud.nitroBar.SetActive(false);
-		hud.botaoNitro.SetActive(false);
+		// The brake pedal starts laid out for the arrows, the default steering (Opcoes).
 		hud.pedalFreioTilt.SetActive(false);
 
+		// The driving buttons and the handbrake's images are shown while driving (EnterExit); the
+		// reset button on foot.
 		HandbButtonDown freio = Cenas.Novo("Handbrak", null, typeof(HandbButtonDown)).GetComponent<HandbButtonDown>();
-		freio.ImagemAlavanca = Cenas.Novo("ImagemAlavanca", freio.gameObject);
-		freio.Apoio = Cenas.Novo("Apoio", freio.gameObject);
+		freio.ImagemAlavanca = Cenas.Novo("ImagemAlavanca", freio.gameObject, typeof(GUITexture));
+		freio.Apoio = Cenas.Novo("Apoio", freio.gameObject, typeof(GUITexture));
+		freio.ImagemAlavanca.guiTexture.enabled = freio.Apoio.guiTexture.enabled = false;
 		foreach (string botao in new[] { "SaiCarro", "NextCamera", "LigaCarro", "CameraMovement", "Resetator", "HornButton" })
-			Cenas.Novo(botao, null);
+			Cenas.Novo(botao, null, typeof(GUITexture)).guiTexture.enabled = botao == "Resetator";
 
 		// CheckViews hides its tenth far object at start and switches them all at 200 units.
 		for (int i = 0; i < 10; i++)

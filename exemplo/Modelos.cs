@@ -36,7 +36,8 @@ public static partial class Modelos
 			typeof(Destruct), typeof(Ragdestruct), typeof(AudioSource), typeof(SomRagdoll));
 		player.tag = "Player";
 		GameObject camera = Cenas.Novo("First Person Camera", player, typeof(Camera), typeof(NetworkView), typeof(CameraControl), typeof(AntiChao));
-		camera.transform.localPosition = new Vector3(0, 1.6f, 0);
+		// At eye level, inside the capsule (2 high, about the pivot).
+		camera.transform.localPosition = new Vector3(0, 0.8f, 0);
 		CameraControl olhar = camera.GetComponent<CameraControl>();
 		olhar.Player = player;
 		olhar.layerMask = -1;
@@ -63,7 +64,8 @@ public static partial class Modelos
 		NetworkRestrict controles = player.GetComponent<NetworkRestrict>();
 		controles.turnSwipe = Cenas.Novo("Turn Swipe Touchpad", player);
 		controles.lookUpDown = Cenas.Novo("UpDown", player);
-		controles.tiltSteer = Cenas.Novo("TiltSteerInput", player);
+		controles.tiltSteer = Cenas.Novo("TiltSteerInput", player, typeof(GUITexture));
+		controles.tiltSteer.guiTexture.enabled = false;
 		controles.carAccelerator = Cenas.Novo("CarAccelerator", player);
 		controles.carBrakePedal = Cenas.Novo("CarBrakePedal", player);
 		return player;

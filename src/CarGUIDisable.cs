@@ -26,6 +26,15 @@ public class CarGUIDisable : MonoBehaviour {
 	public GameObject pedalFreioSetas;
 	public GameObject pedalFreioTilt;
 
+	/// <summary>
+	/// On foot at start: EnterExit shows the HUD while driving.
+	/// </summary>
+	void Start () {
+		foreach (GameObject g in new GameObject[] { velocimetro, velocimetroDigital, cambioDigital, cambioCima, cambioBaixo, indicadorCambio, agulha, agulhaTaco, tacometro, nitroBar, botaoNitro })
+			g.SetActive(false);
+		DesabilitarSteer();
+	}
+
 	public void EnableNitroUI () {
 		nitroBar.SetActive(true);
 		botaoNitro.SetActive(true);

@@ -44,9 +44,7 @@ public class CarSpawner : MonoBehaviour {
 		if (ui.CarrosSpawnados >= limiteVeiculosServidor)
 			return;
 		// Five units beside the icon, so the car does not land on the player.
-		GameObject carro = Network.Instantiate(modelo, transform.position + Vector3.right * 5, Quaternion.identity, 0) as GameObject;
-		// Unity names the clone "Pajero(Clone)"; GerenciadorDeAjustes compares the model's name.
-		carro.name = modelo.name;
+		Network.Instantiate(modelo, transform.position + Vector3.right * 5, Quaternion.identity, 0);
 		ui.CarrosSpawnados += 1;
 	}
 }

@@ -108,19 +108,13 @@ public class EnterExit : MonoBehaviour{
 	
 	/// <summary>
 	/// Started on the entering player's machine (CameraControl.TargetPass): the player NetID rides
-	/// in this car until the exit button sets SaiaDoVeiculo, then steps out at GetOutPosition.
+	/// in this car, with the driving HUD shown, until the exit button sets SaiaDoVeiculo, then
+	/// steps out at GetOutPosition.
 	/// </summary>
 	public IEnumerator Action() {
-		Player = NetworkView.Find(NetID).transform;
-		UserInterface ui = Player.GetComponent<UserInterface>();
-		GerenciadorDeStunt stunt = Player.GetComponent<GerenciadorDeStunt>();
-		ui.VeiculoQueEntrei = transform.root.gameObject;
-		ui.EmVeiculo = true;
-		stunt.VeiculoQueEntrei = transform.root.gameObject;
-		Player.position = transform.position;
-		Player.parent = transform.root;
 		networkView.RPC("FuckIn", RPCMode.All);
 		networkView.RPC("ControlsEnable", RPCMode.All);
+		PainelDeDirecao(true);
 		SaiaDoVeiculo = false;
 		while (!SaiaDoVeiculo) {
 			yield return null;
@@ -128,20 +122,23 @@ public class EnterExit : MonoBehaviour{
 				SaiaDoVeiculo = true;
 		}
 		SaiaDoVeiculo = false;
-		Player.parent = null;
 		Player.position = GetOutPosition.position;
-		ui.VeiculoQueEntrei = null;
-		ui.EmVeiculo = false;
-		stunt.VeiculoQueEntrei = null;
-		stunt.cancelarInvoke = true;
 		networkView.RPC("FuckOut", RPCMode.All);
 		networkView.RPC("ControlsDisable", RPCMode.All);
-		Player = null;
+		PainelDeDirecao(false);
 	}
 	
+	/// <summary>
+	/// Every machine seats the player NetID (set by TargetPass) in this car, as its child.
+	/// </summary>
 	[RPC]
 	public void FuckIn(){
-		
+		Player = NetworkView.Find(NetID).transform;
+		Player.GetComponent<UserInterface>().VeiculoQueEntrei = transform.root.gameObject;
+		Player.GetComponent<UserInterface>().EmVeiculo = true;
+		Player.GetComponent<GerenciadorDeStunt>().VeiculoQueEntrei = transform.root.gameObject;
+		Player.position = transform.position;
+		Player.parent = transform.root;
 		inprocessEntrou = true;
 	}
 	
@@ -149,8 +146,15 @@ public class EnterExit : MonoBehaviour{
 	public void FuckOut(){
 		
 		transform.root.Find("CarTagName").GetComponent<TextMesh>().text = "";
-		if(Player)
+		if(Player){
 		Player.GetComponent<Ragdolly>().AcabouDeSair = true;
+		Player.parent = null;
+		Player.GetComponent<UserInterface>().VeiculoQueEntrei = null;
+		Player.GetComponent<UserInterface>().EmVeiculo = false;
+		Player.GetComponent<GerenciadorDeStunt>().VeiculoQueEntrei = null;
+		Player.GetComponent<GerenciadorDeStunt>().cancelarInvoke = true;
+		}
+		Player = null;
 		InprocessSaida = true;
 		// Counts exit RPCs received, so repeated calls keep increasing it.
 		TudoComplete += 1;
@@ -190,6 +194,28 @@ public class EnterExit : MonoBehaviour{
 		nitroButton.SetActive(true);
 		barraNitro.GetComponent<NitroBarScript>().carroAMonitorar = transform.root.gameObject;
 		mainCamera.GetComponent<CarGUIDisable>().EnableNitroUI();
+	}
+
+	/// <summary>
+	/// The driver's HUD: the gauges, gear lever and driving buttons while driving, with the steering
+	/// layout that the options say and the nitro when the car has it; the reset button on foot.
+	/// </summary>
+	void PainelDeDirecao(bool dirigindo){
+		foreach (GameObject g in new GameObject[] { velocimetro, velocimetroDigital, cambioDigital, cambioCima, cambioBaixo, indicadorCambio, agulhaVelo, agulhaTaco, tacometro })
+			g.SetActive(dirigindo);
+		// The buttons found by name stay active, so that cars spawned later still find them.
+		foreach (GameObject g in new GameObject[] { BotaoSaida, horn, cameraButton, nextCamera, LigaCarro, tSteer, handbrakeTexture, handbrakeTexture2 })
+			g.guiTexture.enabled = dirigindo;
+		reseto.guiTexture.enabled = !dirigindo;
+		// Back in a car, the options show the arrows or the tilt layout again.
+		GUIscript.DesabilitarSteer();
+		gerenciadorDeOpcoes.GetComponent<Opcoes>().ReloadTiltOption();
+		if (dirigindo && transform.root.GetComponent<CarDrivetrain>().temNitro)
+			EnableNitroUI();
+		else {
+			GUIscript.nitroBar.SetActive(false);
+			GUIscript.botaoNitro.SetActive(false);
+		}
 	}
 
 	//Esta função atualiza o fator de view que é armazenado no gerenciador de opcoes. 

@@ -21,7 +21,7 @@ public class GerenciadorDeOponente : MonoBehaviour
 
     public virtual void Update()
     {
-        if (MeuPlayer && botaoMostrado == true && CrossPlatformInput.GetButtonDown("AceitarCorrida") && gerenciadorDeCorridas.networkView.isMine)
+        if (MeuPlayer && botaoMostrado == true && CrossPlatformInput.GetButtonDown("AceitarCorrida"))
         {
             Debug.Log("BOTAO FOI APERTADO");
             if (MeuPlayer.networkView.isMine && ((UserInterface)MeuPlayer.GetComponent(typeof(UserInterface))).VeiculoQueEntrei != null)

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 /// <summary>
 /// Central tuning controller for one car. Exactly one model flag (Gg1, Palio, Opala, Gg4, Uno,
@@ -26,13 +27,20 @@ public class GerenciadorDeTuning : MonoBehaviour {
 		public int pinturaInstalada=99;
 		/// <summary>
 		/// Wheel colour index into cores. -1 means no colour has been bought, and
-		/// SairCorRodaMostruario then restores materialRodaOriginal instead of indexing cores.
+		/// SairCorRodaMostruario then restores materialRodaOriginal and materiaisRodaAntesDoMostruario
+		/// instead of indexing cores.
 		/// </summary>
 		public int corDaRoda;
 		public Material[] pinturaOriginal;
 		public int pinturaMostruario;
 		public Material materialRodaOriginal;
 		private Material[] materiaisRoda;
+		/// <summary>
+		/// What each wheel renderer shown under todasAsRodas (the installed aftermarket set) held
+		/// before the first CorRodaMostruario with no colour bought. SairCorRodaMostruario puts it
+		/// back and empties it.
+		/// </summary>
+		private Dictionary<MeshRenderer, Material[]> materiaisRodaAntesDoMostruario = new Dictionary<MeshRenderer, Material[]> ();
 		public GameObject gerenciadorDeOpcoes;
 		public GameObject enterExit;
 		public GameObject player;
@@ -1519,7 +1527,8 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	}
 	/// <summary>
 	/// Undoes a wheel colour preview only when the previewed page differs from the bought colour.
-	/// With corDaRoda at -1 the original wheels get their cached stock material back.
+	/// With corDaRoda at -1 the original wheels get their cached stock material back, and an
+	/// aftermarket set what it showed before the first preview.
 	/// </summary>
 	public virtual void SairCorRodaMostruario(){
 		if (corDaRoda != paginaCores){
@@ -1637,6 +1646,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 					}
 				}
 			}
+			if (corDaRoda == -1){
+				foreach (MeshRenderer ua in materiaisRodaAntesDoMostruario.Keys)
+					ua.materials = materiaisRodaAntesDoMostruario [ua];
+				materiaisRodaAntesDoMostruario.Clear ();
+				return;
+			}
 			if (rodas1Instalada) {
 				rodas = rodas1.GetComponentsInChildren (typeof(MeshRenderer));
 				foreach (MeshRenderer ua in rodas) {
@@ -1706,6 +1721,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	/// SairCorRodaMostruario can undo it.
 	/// </summary>
 	public virtual void CorRodaMostruario(){
+		// With no colour bought, the shown set's materials are kept at the first preview only, so
+		// paging through colours does not keep a previewed one.
+		if (corDaRoda == -1 && !rodasOriginaisInstalada)
+			foreach (MeshRenderer ua in todasAsRodas.GetComponentsInChildren (typeof(MeshRenderer)))
+				if (!materiaisRodaAntesDoMostruario.ContainsKey (ua))
+					materiaisRodaAntesDoMostruario [ua] = ua.materials;
 		if(rodasOriginaisInstalada){
 			rodas = rodasOriginais.GetComponentsInChildren (typeof(MeshRenderer));
 			foreach (MeshRenderer ua in rodas) {

@@ -9,12 +9,21 @@ public class RestrictCharacterController : MonoBehaviour
     public bool alterna;
 
     /// <summary>
+    /// Another player's copy here does not look through its camera: only this machine's own is on.
+    /// </summary>
+    void Start()
+    {
+        if (!networkView.isMine)
+            FirstPersonCamera.camera.enabled = false;
+    }
+
+    /// <summary>
     /// On each "Reseter" press while the player is on foot, this alternates between moving to the
     /// first car found and moving to the fixed spawn point.
     /// </summary>
     void Update()
     {
-        if (CrossPlatformInput.GetButtonDown("Reseter"))
+        if (networkView.isMine && CrossPlatformInput.GetButtonDown("Reseter"))
         {
             // Only runs when the UserInterface on this object reports no vehicle entered, so a
             // driver is never moved.

@@ -14,7 +14,8 @@ public class UserInterface : MonoBehaviour {
 	public bool EmVeiculo;
 	public int grana;
 	/// <summary>
-	/// Raised by CarSpawner, lowered by ScriptServidor.OnVeiculoDestruido.
+	/// Raised by CarSpawner, lowered by ScriptServidor.OnVeiculoDestruido (on a client, by
+	/// GerenciadorDeInstancia.OnDestroy).
 	/// </summary>
 	public int CarrosSpawnados;
 

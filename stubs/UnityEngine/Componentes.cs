@@ -100,7 +100,14 @@ namespace UnityEngine
 		public Vector3 size = Vector3.one;
 		internal override Bounds Caixa() { return new Bounds(transform.TransformPoint(center), Abs(Vector3.Scale(size, transform.lossyScale))); }
 	}
-	public class CapsuleCollider : Collider { public Vector3 center; public float radius = 0.5f; public float height = 2; }
+	public class CapsuleCollider : Collider
+	{
+		public Vector3 center;
+		public float radius = 0.5f;
+		public float height = 2;
+		/// <summary>Upright: as wide as the capsule, and as high (at least one diameter).</summary>
+		internal override Bounds Caixa() { return new Bounds(transform.TransformPoint(center), Abs(Vector3.Scale(new Vector3(2 * radius, Math.Max(height, 2 * radius), 2 * radius), transform.lossyScale))); }
+	}
 
 	public struct Bounds
 	{

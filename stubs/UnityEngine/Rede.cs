@@ -160,7 +160,7 @@ namespace UnityEngine
 			else if (host.dados.connectedPlayers >= host.dados.playerLimit) erro = NetworkConnectionError.TooManyConnectedPlayers;
 			if (erro != NetworkConnectionError.NoError) { Motor.MensagemATodos("OnFailedToConnect", erro); return NetworkConnectionError.NoError; }
 			peerType = NetworkPeerType.Client;
-			player = new NetworkPlayer(host.dados.connectedPlayers, null);
+			player = new NetworkPlayer(Math.Max(host.dados.connectedPlayers, 1), null);
 			ipDoServidor = IP;
 			conexoes.Clear();
 			conexoes.Add(new NetworkPlayer(0, IP));

@@ -48,12 +48,32 @@ public class CarrosTestes : Jogo
 	}
 
 	[Fact]
+	public void Cliente_UmCarroDestruidoLiberaAVagaNaSuaMaquina()
+	{
+		NoMenu();
+		Comandos("remote-host 10.1.2.3 Sala 1 3");
+		EntrarPorIP("10.1.2.3");
+		Comandos("remote-rpc Servidor AvisarMaxVeiculos 1", "click CarSpawnerIcon SpawnUno", "click CarSpawnerIcon SpawnGg1");
+		Assert.False(Ativo("Gg1"));
+		Comandos("remote-rpc #2004 DestruaEsseCarro", "click CarSpawnerIcon SpawnGg1");
+		Assert.True(Ativo("Gg1"));
+		SemErros();
+	}
+
+	[Fact]
 	public void EntrarESair_PeloBotaoQueApareceAoOlharOCarro()
 	{
 		GameObject carro = ComCarro();
 		GameObject player = Comp<MP_Menu>("NetworkManager").myChar;
+		// The driving HUD shows only in the car, the nitro with it when the car has nitro.
+		System.Func<bool> painel = () => Ativo("velocimetro") && Ativo("tacometro") && Ativo("setaEsquerda") && Ativo("nitroBar")
+			&& Comp<GUITexture>("SaiCarro").enabled && Comp<GUITexture>("ImagemAlavanca").enabled && !Comp<GUITexture>("Resetator").enabled;
+		System.Func<bool> aPe = () => !Ativo("velocimetro") && !Ativo("setaEsquerda") && !Ativo("nitroBar")
+			&& !Comp<GUITexture>("SaiCarro").enabled && !Comp<GUITexture>("ImagemAlavanca").enabled && Comp<GUITexture>("Resetator").enabled;
+		Comandos("click Pajero InstalarNitro");
+		Assert.True(aPe());
 		Assert.False(Comp<GUIText>("EntrarText").enabled);
-		Comandos("move Player(Clone) 75 1 -88");
+		Comandos("move Player(Clone) 75 2.9 -88");
 		Assert.True(Comp<GUIText>("EntrarText").enabled);
 		Assert.True(Comp<GUITexture>("BotaoEntrar").enabled);
 		Comandos("button BotaoEntrar", "frames 1");
@@ -64,6 +84,7 @@ public class CarrosTestes : Jogo
 		Assert.Same(carro.transform, player.transform.parent);
 		Assert.True(carro.GetComponent<CarDrivetrain>().controlsEnabled);
 		Assert.True(carro.GetComponent<CarInput>().controlsEnabled1);
+		Assert.True(painel());
 
 		Comandos("move Pajero 90 2.9 -83.63");
 		Assert.Equal(new Vector3(90, 2.9f, -83.63f), player.transform.position);
@@ -74,26 +95,40 @@ public class CarrosTestes : Jogo
 		Assert.Equal(Obj("GetOutPosition").transform.position, player.transform.position);
 		Assert.False(carro.GetComponent<CarDrivetrain>().controlsEnabled);
 		Assert.True(player.GetComponent<Ragdolly>().AcabouDeSair);
+		Assert.True(aPe());
 		SemErros();
 	}
 
 	[Fact]
-	public void CarroOcupado_MostraAMensagem_EOCarroDeOutroApareceDirigido()
+	public void CarroDeOutro_OcupadoComOMotoristaAqui_ELiberadoQuandoEleSaiDoServidor()
 	{
-		Hospedar();
-		Comandos("remote-join 127.0.0.2", "remote-spawn 1 Pajero 75 2.9 -83.63");
-		GameObject carro = Obj("Pajero(Clone)");
-		Comandos("remote-rpc #2002 FuckIn", "remote-rpc #2002 ControlsEnable");
-		Assert.True(carro.GetComponentInChildren<EnterExit>().inprocessEntrou);
-		Comandos("move Player(Clone) 75 1 -88", "button BotaoEntrar");
+		GameObject player = Hospedar();
+		// Player 1 on another machine gets in its Pajero (#2004): its camera's TargetPass, then the trigger's RPCs.
+		string[] entra = { "remote-rpc #2002 TargetPass #2005 #2001", "remote-rpc #2005 FuckIn", "remote-rpc #2005 ControlsEnable" };
+		Comandos("remote-join 127.0.0.2", "remote-spawn 1 Player 60 2.9 -80", "remote-rpc #2003 NamePerson Bia", "remote-spawn 1 Pajero 75 2.9 -83.63");
+		Comandos(entra);
+		GameObject outro = Obj("#2001"), carro = Obj("#2004");
+		Assert.Same(carro, outro.GetComponent<UserInterface>().VeiculoQueEntrei);
+		Assert.Same(carro.transform, outro.transform.parent);
+		Comandos("move Player(Clone) 75 2.9 -88", "button BotaoEntrar");
 		Assert.True(Comp<GUIText>("VeiculoOcupado").enabled);
-		Assert.Null(Comp<MP_Menu>("NetworkManager").myChar.GetComponent<UserInterface>().VeiculoQueEntrei);
+		Assert.Null(player.GetComponent<UserInterface>().VeiculoQueEntrei);
 		Comandos("wait 2.1");
 		Assert.False(Comp<GUIText>("VeiculoOcupado").enabled);
 		carro.GetComponentInChildren<TextMesh>().text = "(1) Bia";
-		Comandos("remote-rpc #2002 FuckOut", "remote-rpc #2002 ControlsDisable");
+		Comandos("remote-rpc #2005 FuckOut", "remote-rpc #2005 ControlsDisable");
 		Assert.Equal("", carro.transform.Find("CarTagName").GetComponent<TextMesh>().text);
+		Assert.Null(outro.GetComponent<UserInterface>().VeiculoQueEntrei);
+		Assert.Null(outro.transform.parent);
+
+		// It gets in again and leaves the server: the host frees the car and can drive it.
+		Comandos(entra);
+		Comandos("remote-leave 1");
 		Assert.False(carro.GetComponent<CarDrivetrain>().controlsEnabled);
+		Assert.Contains("#2 ClearEnterRPCS(#2005)", Network.Buffer);
+		Comandos("button BotaoEntrar", "frames 1");
+		Assert.Same(carro, player.GetComponent<UserInterface>().VeiculoQueEntrei);
+		SemErros();
 	}
 
 	[Fact]
@@ -150,7 +185,7 @@ public class PortasTestes : Jogo
 	public void DeDentroDoCarro_SoAPortaDoMotorista()
 	{
 		ComCarro();
-		Comandos("move Player(Clone) 75 1 -88", "button BotaoEntrar", "frames 1", "move Pajero 74 2.9 -82", "key e");
+		Comandos("move Player(Clone) 75 2.9 -88", "button BotaoEntrar", "frames 1", "move Pajero 74 2.9 -82", "key e");
 		Assert.Equal(ConfigurableJointMotion.Limited, Comp<ConfigurableJoint>("PortaMotorista").angularXMotion);
 		Comandos("move Pajero 80 2.9 -83.63", "move Player(Clone) 81.7 3.9 -87.2", "key e");
 		Assert.Equal(ConfigurableJointMotion.Locked, Comp<ConfigurableJoint>("PortaLatDireita").angularXMotion);
@@ -161,17 +196,17 @@ public class PortasTestes : Jogo
 	{
 		GameObject carro = ComCarro();
 		GameObject motorista = Obj("PortaMotorista"), malas = Obj("PortaMalas"), carona = Obj("PortaCarona");
-		Comandos("collide PortaMotorista CarSpawnerIcon 35", "frames 1");
+		Comandos("collide PortaMotorista Plataforma 35", "frames 1");
 		Assert.Same(carro.transform, motorista.transform.parent);
-		Comandos("collide PortaMotorista CarSpawnerIcon 36", "frames 1");
+		Comandos("collide PortaMotorista Plataforma 36", "frames 1");
 		Assert.Null(motorista.transform.parent);
 		Assert.Null(motorista.GetComponent<ConfigurableJoint>());
 		Assert.True(motorista.GetComponent<Rigidbody>().useGravity);
-		Comandos("collide PortaMalas CarSpawnerIcon 40", "frames 1");
+		Comandos("collide PortaMalas Plataforma 40", "frames 1");
 		Assert.NotNull(malas.GetComponent<ConfigurableJoint>());
-		Comandos("collide PortaMalas CarSpawnerIcon 41", "frames 1");
+		Comandos("collide PortaMalas Plataforma 41", "frames 1");
 		Assert.Null(malas.transform.parent);
-		Comandos("collide Pajero/PortaCarona/OutsideRB CarSpawnerIcon 21", "frames 1");
+		Comandos("collide Pajero/PortaCarona/OutsideRB Plataforma 21", "frames 1");
 		Assert.Null(carona.transform.parent);
 
 		Ragdolly boneco = Comp<MP_Menu>("NetworkManager").myChar.GetComponent<Ragdolly>();
@@ -181,6 +216,7 @@ public class PortasTestes : Jogo
 		Comandos("collide PortaLatEsquerda Player(Clone) 3");
 		Assert.True(boneco.caiuNoChao);
 		Assert.False(boneco.ragdollParada);
+		SemErros();
 	}
 }
 

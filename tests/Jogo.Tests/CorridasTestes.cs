@@ -48,6 +48,26 @@ public class CorridasTestes : Jogo
 	}
 
 	[Fact]
+	public void Duelo_UmClienteAceitaACorridaQueOHostCriou()
+	{
+		// A host listed with no players yet: the client is still player 1.
+		NoMenu();
+		Comandos("remote-host 10.1.2.3 Sala 0 3");
+		EntrarPorIP("10.1.2.3");
+		Assert.Equal("1", Network.player.ToString());
+		Comandos("remote-rpc Servidor AvisarMaxVeiculos 1", "click CarSpawnerIcon SpawnPajero");
+		Entrar(Obj("Pajero"));
+		// The host gets in its Pajero (#1004) on lane 1 and creates the race.
+		Comandos("remote-spawn 0 Player 300 0 -5", "remote-spawn 0 Pajero 300 0 0", "remote-rpc #1002 TargetPass #1005 #1001",
+			"remote-rpc #1005 FuckIn", "remote-rpc RaceIcon SetCriador #1001", "frames 1");
+		Assert.Same(Obj("#1004"), Corridas.veiculo1);
+		Comandos("move #2004 310 0 0", "wait 1.2", "net", "button AceitarCorrida", "frames 1");
+		Assert.Contains("RPC MandarOponente(#2001)", Comandos("net"));
+		Assert.Contains("GO: 3", Comandos("screen"));
+		SemErros();
+	}
+
+	[Fact]
 	public void Duelo_OPrimeiroACruzarGanha250_EOTempoDeCadaFaixaFicaNosMarcadores()
 	{
 		GameObject player = CriaACorrida();
@@ -55,7 +75,7 @@ public class CorridasTestes : Jogo
 		Comandos("remote-join 127.0.0.2", "remote-spawn 1 Player 310 0 -5", "remote-spawn 1 Pajero 310 0 0",
 			"remote-rpc OponentIcon MandarOponente #2001", "remote-rpc RaceIcon SetVeiculo2 #2004", "frames 1");
 		Assert.Same(Obj("Pajero"), Corridas.veiculo1);
-		Assert.Same(Obj("Pajero(Clone)"), Corridas.veiculo2);
+		Assert.Same(Obj("#2004"), Corridas.veiculo2);
 		Assert.Contains("GO: 3", Comandos("screen"));
 		Assert.True(Obj("AmareloAlinhado2").GetComponent<Light>().enabled);
 		Comandos("wait 2.5");
@@ -74,7 +94,7 @@ public class CorridasTestes : Jogo
 		Assert.Equal(250, player.GetComponent<UserInterface>().grana);
 		Assert.InRange(Corridas.tempoVeiculo1, 1f, 1.3f);
 		Comandos("wait 1");
-		Assert.Contains("MarcadorVelocidade2: 108", Cruza("Pajero(Clone)", 310, 30));
+		Assert.Contains("MarcadorVelocidade2: 108", Cruza("#2004", 310, 30));
 		Assert.InRange(Corridas.tempoVeiculo2 - Corridas.tempoVeiculo1, 1f, 1.1f);
 		Assert.False(Corridas.corridaIniciada);
 		Assert.False(Ativo("Sensores"));
@@ -88,7 +108,7 @@ public class CorridasTestes : Jogo
 		Assert.Contains("MensagensCorrida: Já existe uma chamada para correr!", Comandos("button MenuCorrida", "screen"));
 		Assert.Same(Obj("Player(Clone)[2]"), Corridas.criadorCorrida);
 		Comandos("wait 4");
-		Cruza("Pajero(Clone)", 300, 30);
+		Cruza("#2004", 300, 30);
 		Assert.Equal(108f, Corridas.velocidadeVeiculo1, 2);
 		Assert.Contains("GO: Perdedor +R$0", Comandos("remote-rpc RaceIcon ConvocarPerdedor1", "screen"));
 		Assert.True(Corridas.corridaIniciada);
@@ -106,7 +126,7 @@ public class CorridasTestes : Jogo
 		Assert.Contains("MensagensCorrida: Você Saiu do Veículo", Comandos("button SaiCarro", "frames 2", "screen"));
 		Assert.False(Corridas.veiculo2Correndo);
 		Assert.True(Corridas.veiculo1Correndo);
-		Cruza("Pajero(Clone)", 300, 30);
+		Cruza("#2004", 300, 30);
 		Assert.Equal(108f, Corridas.velocidadeVeiculo1, 2);
 		Assert.False(Corridas.corridaIniciada);
 		SemErros();
@@ -187,7 +207,7 @@ public class CorridasTestes : Jogo
 		Assert.False(Obj("AmareloAlinhado1").GetComponent<Light>().enabled);
 		Assert.False(Ativo("OponentIcon"));
 
-		Comandos("move Player(Clone) 300 -1.9 -4.4", "button BotaoEntrar", "frames 1", "button MenuCorrida", "frames 1", "button CorrerSozinho", "wait 3.1");
+		Comandos("move Player(Clone) 300 0 -4.3", "button BotaoEntrar", "frames 1", "button MenuCorrida", "frames 1", "button CorrerSozinho", "wait 3.1");
 		Assert.Same(Obj("Pajero"), Corridas.veiculo1);
 		Assert.Contains("MensagensCorrida: Você não completou a puxada!", Comandos("wait 60.1", "screen"));
 		Assert.Null(Corridas.criadorCorrida);

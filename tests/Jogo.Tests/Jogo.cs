@@ -60,7 +60,7 @@ public abstract class Jogo
 	/// <summary>The player, looking at the car's trigger from behind it, gets in.</summary>
 	protected GameObject Entrar(GameObject carro)
 	{
-		Comandos("move Player(Clone) 75 1 -88", "button BotaoEntrar", "frames 1");
+		Comandos("move Player(Clone) 75 2.9 -88", "button BotaoEntrar", "frames 1");
 		Assert.Same(carro, Comp<MP_Menu>("NetworkManager").myChar.GetComponent<UserInterface>().VeiculoQueEntrei);
 		return carro;
 	}

@@ -16,7 +16,7 @@ public class MundoTestes : Jogo
 	{
 		GameObject player = Hospedar();
 		Comandos("remote-join 127.0.0.2", "remote-spawn 1 Palio 80 2.9 -83.63", "click CarSpawnerIcon SpawnPajero",
-			"move MainCamera 77.5 3 -83.63", "move Player(Clone) 75 1 -88", "button BotaoEntrar", "wait 1");
+			"move MainCamera 77.5 3 -83.63", "move Player(Clone) 75 2.9 -88", "button BotaoEntrar", "wait 1");
 		Assert.Same(Obj("Pajero"), player.GetComponent<UserInterface>().VeiculoQueEntrei);
 		return player;
 	}
@@ -30,7 +30,7 @@ public class MundoTestes : Jogo
 		Assert.False(Liga("Turn Swipe Touchpad") || Liga("UpDown"));
 
 		Comandos("slide ViewSlider 0.5", "slide TextureSlider 0", "toggle BotaoAntiAliasing on", "toggle BotaoFiltro off", "slide DesconstrucaoSlider 0.5");
-		foreach (string c in new[] { "MainCamera", "First Person Camera", "Pajero/EnterTrigger/interiorCamera", "Pajero/EnterTrigger/rearCamera", "Palio(Clone)/EnterTrigger/interiorCamera2" })
+		foreach (string c in new[] { "MainCamera", "First Person Camera", "Pajero/EnterTrigger/interiorCamera", "Pajero/EnterTrigger/rearCamera", "Palio/EnterTrigger/interiorCamera2" })
 			Assert.Equal(650, Longe(c));
 		Assert.Equal(3, QualitySettings.masterTextureLimit);
 		Assert.Equal(2, QualitySettings.antiAliasing);
@@ -40,7 +40,7 @@ public class MundoTestes : Jogo
 		// Interiors off: details hidden, dark glass, the driver taken out of the interior camera.
 		Comandos("set Pajero/EnterTrigger/interiorCamera Camera.enabled true", "set MainCamera Camera.enabled false",
 			"set Pajero EspecificoPajero.vidroInstalado 3", "toggle BotaoInterior off", "frames 1");
-		foreach (string carro in new[] { "Pajero", "Palio(Clone)" })
+		foreach (string carro in new[] { "Pajero", "Palio" })
 		{
 			Assert.False(Obj(carro).transform.Find("Interior").gameObject.activeSelf || Obj(carro).transform.Find("Acessorios").gameObject.activeSelf);
 			Assert.Equal("vidro8", Vidro(carro));
@@ -48,24 +48,24 @@ public class MundoTestes : Jogo
 		Assert.False(Comp<Camera>("Pajero/EnterTrigger/interiorCamera").enabled);
 		Assert.True(Comp<Camera>("MainCamera").enabled);
 		Comandos("toggle BotaoInterior on", "frames 1");
-		Assert.True(Liga("Pajero/Interior") && Liga("Palio(Clone)/Acessorios"));
+		Assert.True(Liga("Pajero/Interior") && Liga("Palio/Acessorios"));
 		Assert.Equal("vidro3", Vidro("Pajero"));
 
 		// Drivers inside, tyre smoke, steering.
 		Comandos("toggle BotaoBoneco off", "toggle BotaoBoneco on");
 		Assert.True(Liga("Pajero/EnterTrigger/humanoInside"));
-		Assert.False(Obj("Palio(Clone)").transform.Find("EnterTrigger/humanoInside").gameObject.activeSelf);
+		Assert.False(Obj("Palio").transform.Find("EnterTrigger/humanoInside").gameObject.activeSelf);
 		Comandos("toggle BotaoBoneco off");
 		Assert.False(Obj("Pajero").transform.Find("EnterTrigger/humanoInside").gameObject.activeSelf);
 		Comandos("toggle BotaoFumaca off");
-		Assert.All(Rodas("Pajero").Concat(Rodas("Palio(Clone)")), Assert.False);
+		Assert.All(Rodas("Pajero").Concat(Rodas("Palio")), Assert.False);
 		Comandos("toggle BotaoTilt on");
 		Assert.False(Comp<Toggle>("BotaoSetas").isOn);
-		Assert.True(Comp<CarInput>("Pajero").tiltSteer && Comp<CarInput>("Palio(Clone)").tiltSteer);
+		Assert.True(Comp<CarInput>("Pajero").tiltSteer && Comp<CarInput>("Palio").tiltSteer);
 		Assert.False(Liga("setaEsquerda") || Liga("pedalFreioSetas"));
 		Assert.True(Liga("pedalFreioTilt"));
 		Comandos("toggle BotaoSetas on");
-		Assert.False(Comp<Toggle>("BotaoTilt").isOn || Comp<CarInput>("Palio(Clone)").tiltSteer);
+		Assert.False(Comp<Toggle>("BotaoTilt").isOn || Comp<CarInput>("Palio").tiltSteer);
 		Assert.True(Liga("setaEsquerda") && Liga("setaDireita") && Liga("pedalFreioSetas"));
 
 		Comandos("key escape");
@@ -260,13 +260,15 @@ public class MundoTestes : Jogo
 		Assert.Equal(new Vector3(75, 3.4f, -83.63f), player.transform.position);
 		Comandos("button Reseter");
 		Assert.Equal(new Vector3(64.07f, 2.9f, -83.63f), player.transform.position);
-		Comandos("move Player(Clone) 75 1 -88", "button BotaoEntrar", "frames 1", "button Reseter");
+		Comandos("move Player(Clone) 75 2.9 -88", "button BotaoEntrar", "frames 1", "button Reseter");
 		Assert.Equal(new Vector3(75, 2.9f, -83.63f), player.transform.position);
 		Assert.Equal(player.transform.position, Obj("Marcador").transform.position);
 		Comandos("button SaiCarro", "frames 1");
 
-		// Another player: its touch controls hidden here, its name tag turned to our camera.
-		Comandos("remote-join 127.0.0.2", "remote-spawn 1 Player 70 1 -60", "set #2002 Camera.enabled false", "frames 1");
+		// Another player: its touch controls and camera off here, its name tag turned to our camera, not reset by our button.
+		Comandos("remote-join 127.0.0.2", "remote-spawn 1 Player 70 1 -60", "frames 1", "button Reseter");
+		Assert.False(Comp<Camera>("#2002").enabled);
+		Assert.Equal(new Vector3(70, 1, -60), Obj("#2001").transform.position);
 		Assert.False(Obj("#2001").transform.Find("Turn Swipe Touchpad").gameObject.activeSelf || Obj("#2001").transform.Find("CarAccelerator").gameObject.activeSelf);
 		Assert.True(Liga("Player(Clone)/Turn Swipe Touchpad") && Liga("Player(Clone)/TiltSteerInput"));
 		Transform nome = Obj("#2003").transform, camera = Obj("Player(Clone)/First Person Camera").transform;

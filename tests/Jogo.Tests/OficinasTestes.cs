@@ -33,7 +33,7 @@ public class OficinasTestes : Jogo
 		player = Hospedar();
 		Comandos("move Player(Clone) 40 0 35", "wait 1");
 		Assert.False(Mostrado("BotaoTuning"));
-		Comandos("move Player(Clone) 64 2.9 -83.63", "click CarSpawnerIcon SpawnPalio", "move Player(Clone) 75 1 -88", "frames 2",
+		Comandos("move Player(Clone) 64 2.9 -83.63", "click CarSpawnerIcon SpawnPalio", "move Player(Clone) 75 2.9 -88", "frames 2",
 			"button BotaoEntrar", "frames 3", "move Palio 40 0 35", "wait 1");
 		Assert.True(Mostrado("BotaoTuning"));
 		Assert.Same(player, Comp<GerenciadorDeTuning>("Palio").player);
@@ -159,6 +159,30 @@ public class OficinasTestes : Jogo
 		SemErros();
 	}
 
+	[Theory]
+	[InlineData("Gg1")]
+	[InlineData("Palio")]
+	[InlineData("Opala")]
+	[InlineData("Gg4")]
+	[InlineData("Uno")]
+	[InlineData("Fusca")]
+	[InlineData("Pajero")]
+	public void CorDaRoda_SemCorComprada_SairDoMostruarioDevolveOConjuntoComoEra(string m)
+	{
+		GerenciadorDeTuning t = Dirigir(m).GetComponent<GerenciadorDeTuning>();
+		// Each set, with two colours paged through: leaving gives back the set's own materials ("RodaFL.0", "Mesh6.1").
+		foreach (string s in new[] { "1", "5", "8", "BB", "9", "BBCH" })
+		{
+			Comandos("click " + m + " HabilitarRodas" + s + " 1", "set " + m + " GerenciadorDeTuning.paginaCores 7", "click " + m + " CorRodaMostruario",
+				"set " + m + " GerenciadorDeTuning.paginaCores 8", "click " + m + " CorRodaMostruario");
+			GameObject conjunto = (GameObject)typeof(GerenciadorDeTuning).GetField("rodas" + s).GetValue(t);
+			Assert.True(Quantos(conjunto, "cor8") > 0);
+			Comandos("click " + m + " SairCorRodaMostruario");
+			Assert.All(conjunto.GetComponentsInChildren<MeshRenderer>(), r => Assert.All(r.materials, x => Assert.StartsWith(r.name + ".", x.name)));
+		}
+		SemErros();
+	}
+
 	[Fact]
 	public void OficinaDeAjustes_BotaoDeCarroPerto_EOCarroRecebeOJogador()
 	{
@@ -231,5 +255,14 @@ public class OficinasTestes : Jogo
 		em(tras, 0.7f);
 		Comandos(Vezes(80, "click " + m + " AbaixarSusp"));
 		em(frente.Concat(tras).ToArray(), 0.05f);
+	}
+
+	[Fact]
+	public void Suspensao_OPajeroDeOutraMaquinaSobeAlemDe07()
+	{
+		Hospedar();
+		Comandos("remote-join 127.0.0.2", "remote-spawn 1 Pajero 80 2.9 -80");
+		Comandos(Vezes(100, "remote-rpc Pajero LevantarSusp"));
+		Assert.InRange(Comp<WheelCollider>("Pajero/WheelFL").suspensionDistance, 1.19f, 1.21f);
 	}
 }
