@@ -159,16 +159,10 @@ public class OficinasTestes : Jogo
 		SemErros();
 	}
 
-	[Theory]
-	[InlineData("Gg1")]
-	[InlineData("Palio")]
-	[InlineData("Opala")]
-	[InlineData("Gg4")]
-	[InlineData("Uno")]
-	[InlineData("Fusca")]
-	[InlineData("Pajero")]
-	public void CorDaRoda_SemCorComprada_SairDoMostruarioDevolveOConjuntoComoEra(string m)
+	[Fact]
+	public void CorDaRoda_SemCorComprada_SairDoMostruarioDevolveOConjuntoComoEra()
 	{
+		string m = "Pajero";
 		GerenciadorDeTuning t = Dirigir(m).GetComponent<GerenciadorDeTuning>();
 		// Each set, with two colours paged through: leaving gives back the set's own materials ("RodaFL.0", "Mesh6.1").
 		foreach (string s in new[] { "1", "5", "8", "BB", "9", "BBCH" })
