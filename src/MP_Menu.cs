@@ -471,14 +471,13 @@ public class MP_Menu : MonoBehaviour {
 		var isTrue = true;
         // Security must be initialised before InitializeServer for it to apply.
         Network.InitializeSecurity();
-        if (password != string.Empty){ Network.incomingPassword = password; }
+        Network.incomingPassword = password;
 		// 32 connections are opened, then maxConnections narrows the limit to the chosen player
 		// count.
 		Network.InitializeServer(32, 25001, false);
 	    Network.maxConnections = maxPlayers;
-		// Listed publicly only when the toggle is on; the password is passed as the listing
-		// comment.
-		if(aparecerNaLista == isTrue){ MasterServer.RegisterHost(hostName, gamename, password); }
+		// Listed publicly only when the toggle is on, with no comment.
+		if(aparecerNaLista == isTrue){ MasterServer.RegisterHost(hostName, gamename); }
 	}
 	
 	public virtual void RecuperaNick(){

@@ -25,7 +25,7 @@ public class PlayerFollow : MonoBehaviour {
 		{
 		for(i=0; i<Player.Length;i++)
 		{
-			if (Player[i].networkView.isMine == euTenho)
+			if (Player[i] && Player[i].networkView.isMine == euTenho)
 			{
 				gameObject.transform.position = Player[i].transform.position;
 				achou= true;

@@ -17,6 +17,7 @@ public class ServidorTestes : Jogo
 		HostData host = Assert.Single(MasterServer.PollHostList());
 		Assert.Equal("Sala", host.gameName);
 		Assert.True(host.passwordProtected);
+		Assert.Empty(host.comment);
 		Assert.Equal(new Vector3(64.07f, 2.9f, -83.63f), player.transform.position);
 		Assert.True(player.networkView.isMine);
 		Assert.Same(player, Comp<CarSpawner>("CarSpawnerIcon").MeuPlayer);
@@ -100,6 +101,18 @@ public class ServidorTestes : Jogo
 		Assert.True(Network.isClient);
 		Assert.Equal("10.1.2.4", Network.connections[0].ipAddress);
 		Assert.NotNull(Comp<MP_Menu>("NetworkManager").myChar);
+		SemErros();
+	}
+
+	[Fact]
+	public void EntrarPorIP_OutroJogadorQueJaEstavaSai_OMarcadorSegueOMeu()
+	{
+		NoMenu();
+		Comandos("remote-host 10.1.2.3 Sala 1 3");
+		EntrarPorIP("10.1.2.3");
+		// Player 2 was in when ours arrived; then its copy here is destroyed.
+		Comandos("remote-spawn 2 Player 60 2.9 -80", "remote-rpc #3001 MeDestrua", "move Player(Clone) 10 2.9 10", "frames 1");
+		Assert.Equal(new Vector3(10, 2.9f, 10), Obj("Marcador").transform.position);
 		SemErros();
 	}
 
