@@ -276,6 +276,14 @@ public class GerenciadorDeAjustes : UnityEngine.MonoBehaviour
         // this RPC is called.
         this.wheelRRCO.radius = this.customDragRadius;
         this.wheelRLCO.radius = this.customDragRadius;
+        // The rear colliders shift the opposite way to DesinstalarDragWheel, which puts them back.
+        if (this.direcaoCollider == 0) {
+            this.wheelRRCO.transform.localPosition = new UnityEngine.Vector3(this.wheelRRCO.transform.localPosition.x, this.wheelRRCO.transform.localPosition.y, this.wheelRRCO.transform.localPosition.z - this.dragWheelOffset);
+            this.wheelRLCO.transform.localPosition = new UnityEngine.Vector3(this.wheelRLCO.transform.localPosition.x, this.wheelRLCO.transform.localPosition.y, this.wheelRLCO.transform.localPosition.z + this.dragWheelOffset);
+        } else if (this.direcaoCollider == 1) {
+            this.wheelRRCO.transform.localPosition = new UnityEngine.Vector3(this.wheelRRCO.transform.localPosition.x - this.dragWheelOffset, this.wheelRRCO.transform.localPosition.y, this.wheelRRCO.transform.localPosition.z);
+            this.wheelRLCO.transform.localPosition = new UnityEngine.Vector3(this.wheelRLCO.transform.localPosition.x + this.dragWheelOffset, this.wheelRLCO.transform.localPosition.y, this.wheelRLCO.transform.localPosition.z);
+        }
         ((CarDrivetrain)this.gameObject.GetComponent(typeof(CarDrivetrain))).temRodasDrag = true;
         this.dragWheelInstalada = true;
         this.dragWheelMostruario = false;

@@ -186,14 +186,18 @@ public class GerenciadorDeTuning : MonoBehaviour {
 		PegarMaterialOriginalRoda ();
 	}
 	/// <summary>
-	/// Installs the original wheels. Passing voltarPotencia as 1 resets torque to the Start value.
-	/// Passing 0 keeps the current torque, which is what SairRodasMostruario uses when it reapplies
-	/// the installed set after a preview.
+	/// Installs the original wheels. Passing voltarPotencia as 1 resets torque to the Start value,
+	/// less 15 for each step the set was resized. Passing 0 keeps the current torque, which is what
+	/// SairRodasMostruario uses when it reapplies the installed set after a preview.
 	/// </summary>
 	[RPC]
 	public virtual void HabilitarRodasOriginais(int voltarPotencia){
-		if (voltarPotencia == 1)
+		if (voltarPotencia == 1) {
 			PotenciaOriginal ();
+			// The set keeps the size it was given, so its 15-per-step cost is charged again.
+			for (int i = 0; i < rodasOriginaisScalePoints; i++) DiminuirPotencia ();
+			for (int i = 0; i > rodasOriginaisScalePoints; i--) AumentarPotencia ();
+		}
 		rodasOriginaisMostruario = false;
 		// Rear forward stiffness is forced to 0.1 and rear sideways asymptote is reset to the
 		// Start value. Every wheel install and most previews repeat this.
@@ -226,8 +230,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 		rodasBBCH.SetActive (false);
 		rodasBBCHInstalada = false;
         rodasOriginaisInstalada = true;
-		// The radius applies only if the set was resized before. Otherwise the colliders keep
-		// whatever radius they currently have.
+		// The stock radius, then the set's own if it was resized before, so that the colliders
+		// never keep the radius of the set they replace.
+		wheelFRCO.radius = radiusOriginal;
+		wheelFLCO.radius = radiusOriginal;
+		wheelRRCO.radius = radiusOriginal;
+		wheelRLCO.radius = radiusOriginal;
 		if (rodasOriginaisRadius != 0) {
 			wheelRLCO.radius = rodasOriginaisRadius;
 			wheelRRCO.radius = rodasOriginaisRadius;
@@ -243,8 +251,11 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	/// </summary>
 	[RPC]
 	public virtual void HabilitarRodas1(int voltarPotencia){
-		if (voltarPotencia == 1)
+		if (voltarPotencia == 1) {
 			PotenciaOriginal ();
+			for (int i = 0; i < rodas1ScalePoints; i++) DiminuirPotencia ();
+			for (int i = 0; i > rodas1ScalePoints; i--) AumentarPotencia ();
+		}
 		// Stock radius first, so that an unresized set never inherits the size of the set it
 		// replaces.
 		wheelFRCO.radius = radiusOriginal;
@@ -289,8 +300,11 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	}
 	[RPC]
 	public virtual void HabilitarRodas5(int voltarPotencia){
-		if (voltarPotencia == 1)
+		if (voltarPotencia == 1) {
 			PotenciaOriginal ();
+			for (int i = 0; i < rodas5ScalePoints; i++) DiminuirPotencia ();
+			for (int i = 0; i > rodas5ScalePoints; i--) AumentarPotencia ();
+		}
 		wheelFRCO.radius = radiusOriginal;
 		wheelFLCO.radius = radiusOriginal;
 		wheelRRCO.radius = radiusOriginal;
@@ -332,8 +346,11 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	}
 	[RPC]
 	public virtual void HabilitarRodas8(int voltarPotencia){
-		if (voltarPotencia == 1)
+		if (voltarPotencia == 1) {
 			PotenciaOriginal ();
+			for (int i = 0; i < rodas8ScalePoints; i++) DiminuirPotencia ();
+			for (int i = 0; i > rodas8ScalePoints; i--) AumentarPotencia ();
+		}
 		wheelFRCO.radius = radiusOriginal;
 		wheelFLCO.radius = radiusOriginal;
 		wheelRRCO.radius = radiusOriginal;
@@ -376,8 +393,11 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	}
 	[RPC]
 	public virtual void HabilitarRodasBB(int voltarPotencia){
-		if (voltarPotencia == 1)
+		if (voltarPotencia == 1) {
 			PotenciaOriginal ();
+			for (int i = 0; i < rodasBBScalePoints; i++) DiminuirPotencia ();
+			for (int i = 0; i > rodasBBScalePoints; i--) AumentarPotencia ();
+		}
 		wheelFRCO.radius = radiusOriginal;
 		wheelFLCO.radius = radiusOriginal;
 		wheelRRCO.radius = radiusOriginal;
@@ -419,8 +439,11 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	}
 	[RPC]
 	public virtual void HabilitarRodas9(int voltarPotencia){
-		if (voltarPotencia == 1)
+		if (voltarPotencia == 1) {
 			PotenciaOriginal ();
+			for (int i = 0; i < rodas9ScalePoints; i++) DiminuirPotencia ();
+			for (int i = 0; i > rodas9ScalePoints; i--) AumentarPotencia ();
+		}
 		wheelFRCO.radius = radiusOriginal;
 		wheelFLCO.radius = radiusOriginal;
 		wheelRRCO.radius = radiusOriginal;
@@ -462,8 +485,11 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	}
 	[RPC]
 	public virtual void HabilitarRodasBBCH(int voltarPotencia){
-		if (voltarPotencia == 1)
+		if (voltarPotencia == 1) {
 			PotenciaOriginal ();
+			for (int i = 0; i < rodasBBCHScalePoints; i++) DiminuirPotencia ();
+			for (int i = 0; i > rodasBBCHScalePoints; i--) AumentarPotencia ();
+		}
 		wheelFRCO.radius = radiusOriginal;
 		wheelFLCO.radius = radiusOriginal;
 		wheelRRCO.radius = radiusOriginal;
@@ -820,8 +846,8 @@ public class GerenciadorDeTuning : MonoBehaviour {
 		if (rodasOriginaisInstalada){
 			if (rodasOriginaisScalePoints < 1){
 				rodasOriginaisScalePoints ++;
-				// Scales every transform under todasAsRodas that carries WheelAlignment, whether
-				// or not its set is visible. Only y and z grow, so x keeps its size.
+				// Scales every active transform under todasAsRodas that carries WheelAlignment, so
+				// the hidden sets keep their own size. Only y and z grow, so x keeps its size.
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
 				foreach (Transform ua in rodas) {
 					if (ua.GetComponent(typeof(WheelAlignment))!=null){
@@ -1215,6 +1241,7 @@ public class GerenciadorDeTuning : MonoBehaviour {
 				materiaisRoda = ua.materials;
 				materiaisRoda [0] = cores [paginaCores];
 				materiaisRoda [1] = cores [paginaCores];
+				materiaisRoda [2] = cores [paginaCores];
 				materiaisRoda [3] = cores [paginaCores];
 				materiaisRoda [4] = cores [paginaCores];
 				materiaisRoda [5] = cores [paginaCores];
@@ -1671,8 +1698,6 @@ public class GerenciadorDeTuning : MonoBehaviour {
 					ua.materials = materiaisRoda;
 				}
 			}
-			// The restore path here paints slots 0 to 5 on rodas8, while ChangeCorRoda paints 0,
-			// 1, 3, 4 and 5.
 			if (rodas8Instalada) {
 				rodas = rodas8.GetComponentsInChildren (typeof(MeshRenderer));
 				foreach (MeshRenderer ua in rodas) {

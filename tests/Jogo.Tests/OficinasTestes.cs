@@ -81,6 +81,7 @@ public class OficinasTestes : Jogo
 		};
 		// 1 then 9 (the set-9 preview kept set 1 installed), 9 and BBCH each way (they hid each other).
 		int anterior = 0;
+		int[] passos = new int[nomes.Length]; // each set's rim steps, which cost 15 torque each
 		foreach (int i in new[] { 1, 5, 6, 5, 2, 3, 4, 0 })
 		{
 			Comandos("click Palio Rodas" + nomes[i] + "Mostruario");
@@ -88,8 +89,9 @@ public class OficinasTestes : Jogo
 			Comandos("click Palio SairRodasMostruario");
 			soEste(anterior, anterior);
 			Comandos("click Palio AumentaAroRoda", "click Palio InstalarDragWheel", "click Palio HabilitarRodas" + nomes[i] + " 1");
+			passos[anterior]++;
 			soEste(i, i);
-			Assert.Equal(200, Comp<CarDrivetrain>("Palio").EngineTorque);
+			Assert.Equal(200 - 15 * passos[i], Comp<CarDrivetrain>("Palio").EngineTorque);
 			Assert.Equal(0.1f, Eixo("Palio", "WheelRL").forwardFriction.stiffness);
 			Assert.Equal(5000, Eixo("Palio", "WheelRR").sidewaysFriction.asymptoteValue);
 			anterior = i;
@@ -115,6 +117,11 @@ public class OficinasTestes : Jogo
 		Assert.Equal(0.3f, Eixo("Palio", "WheelRL").radius, 4);
 		Comandos("click Palio HabilitarRodas5 0");
 		Assert.Equal(0.27f, Eixo("Palio", "WheelRL").radius, 4);
+		Assert.Equal(230, Comp<CarDrivetrain>("Palio").EngineTorque);
+		// The stock wheels bought back: the stock radius; a resized set bought again: its steps cost again.
+		Comandos("click Palio HabilitarRodasOriginais 1");
+		Assert.Equal(0.3f, Eixo("Palio", "WheelRL").radius, 4);
+		Comandos("click Palio HabilitarRodas5 1");
 		Assert.Equal(230, Comp<CarDrivetrain>("Palio").EngineTorque);
 	}
 
@@ -211,7 +218,8 @@ public class OficinasTestes : Jogo
 		Assert.False(motor.nitroBottle.activeSelf || motor.temNitro);
 
 		GerenciadorDeAjustes a = Comp<GerenciadorDeAjustes>("Gg4");
-		Comandos("click Gg4 InstalarDragWheel");
+		Vector3 rr = a.wheelRRCO.transform.localPosition, rl = a.wheelRLCO.transform.localPosition;
+		Comandos("set Gg4 GerenciadorDeAjustes.dragWheelOffset 0.1", "click Gg4 InstalarDragWheel");
 		Assert.True(a.rodasDrag.activeSelf && motor.temRodasDrag && a.dragWheelInstalada);
 		Assert.False(a.rodasOriginaisTraseiras.activeSelf);
 		Assert.Equal(0.4f, a.wheelRLCO.radius);
@@ -224,6 +232,9 @@ public class OficinasTestes : Jogo
 		Assert.Equal(0.3f, a.wheelRRCO.radius);
 		Assert.Equal(5000, a.wheelRLCO.sidewaysFriction.asymptoteValue);
 		Assert.Equal(0.1f, a.wheelRRCO.forwardFriction.stiffness);
+		// The rear colliders shifted by the offset are back where they were.
+		Assert.Equal(rr.z, a.wheelRRCO.transform.localPosition.z, 4);
+		Assert.Equal(rl.z, a.wheelRLCO.transform.localPosition.z, 4);
 		SemErros();
 	}
 
