@@ -101,6 +101,8 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 				}
 
 				criadorCorrida = null;
+				veiculo1 = null;
+				veiculo1Set = false;
 				tempoVeiculo1 = 0;
 				corridaSozinhoIniciada = false;
 				corridaSozinhoAcontecendo = false;
@@ -126,6 +128,8 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 				veiculo1Completou = false;
 				veiculo1Correndo = false;
 				criadorCorrida = null;
+				veiculo1 = null;
+				veiculo1Set = false;
 				tempoVeiculo1 = 0;
 			}		
 		}
@@ -380,6 +384,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 		
 		
 		criadorCorrida = null;
+		veiculo1 = null;
 		veiculo1Set = false;
 		if(oponente && oponente.networkView.isMine) {
 			ShowRaceMensagem("Seu oponente deixou a corrida!");
@@ -466,6 +471,8 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 
 	
 	public void IniciarCorrida() {
+		tempoVeiculo1 = 0;
+		tempoVeiculo2 = 0;
 		veiculo1Correndo = true;
 		veiculo2Correndo = true;
 		corridaIniciada = true;
@@ -514,6 +521,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 		CancelInvoke("IniciarCorrida");
 		oponente = null;
 		veiculo2 = null;
+		veiculo2Set = false;
 		ApagaAmareloAlinhadoDireita();
 	}
 

@@ -13,7 +13,7 @@ public class GerenciadorDeStunt : MonoBehaviour {
 	    public GameObject gerenciadorDeZonas;
 	    public GameObject VeiculoQueEntrei;
 	    public bool cancelarInvoke;
-	    public int bonus;
+	    public float bonus;
 	    public GameObject mensagemStunt;
 	    public bool checkRodando;
 	    // Use this for initialization
@@ -33,12 +33,11 @@ public class GerenciadorDeStunt : MonoBehaviour {
 	                checkRodando = true;
 	            }
 	            if(emSalto == true) {
-	                // Each physics step above y 18 adds y/45, truncated to int, so at y 30 every
-	                // step adds 0 because 30/45 is below 1 and the cast drops it; gains only start
-	                // at y 45 or more, where each step adds 1.
+	                // Each physics step above y 18 adds y/45, fractions kept, so at y 30 three
+	                // steps add 2; the whole part is what gets paid.
 	                if((VeiculoQueEntrei.transform.position.y > 18)) {
 	                    if(!(efetivouSalto)) efetivouSalto = true;
-	                    bonus = (int)(bonus + VeiculoQueEntrei.transform.position.y / 45);
+	                    bonus = bonus + VeiculoQueEntrei.transform.position.y / 45;
 	                }
 	                // The 17/18 gap keeps the jump from ending at the very height it was counted;
 	                // landing pays at once and drops the 10 s fallback timer.
@@ -110,8 +109,8 @@ public class GerenciadorDeStunt : MonoBehaviour {
 	    /// </summary>
 	    public virtual void  DarBonus (){
 	        string mensagem = null;
-	        ((UserInterface)GetComponent(typeof(UserInterface))).grana=((UserInterface)GetComponent(typeof(UserInterface))).grana+bonus;
-	        mensagem = String.Format("Bônus De Stunt Insano +R${0}", bonus);
+	        ((UserInterface)GetComponent(typeof(UserInterface))).grana=((UserInterface)GetComponent(typeof(UserInterface))).grana+(int)bonus;
+	        mensagem = String.Format("Bônus De Stunt Insano +R${0}", (int)bonus);
 	        mensagemStunt.guiText.text = mensagem;
 	        ((UserInterface)GetComponent(typeof(UserInterface))).AtualizarGranaUI();
 	        bonus = 0;

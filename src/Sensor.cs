@@ -61,15 +61,15 @@ public class Sensor : MonoBehaviour
                  }
              }
 
-             // In a solo race veiculo1 is not cleared, so its speed is written again on every
-             // frame it stays over the sensor.
+             // In a solo race veiculo1 stays set for the race manager to close the run, so only the
+             // first frame over the sensor records its speed.
              if(gerenScript.corridaSozinhoIniciada == true)
              {
                  if (Physics.Raycast (pos, fwd, out hit, maxRayDistance, layerMask.value))
                  {
                      target = hit.collider.gameObject.transform.root;
 
-                     if(target.gameObject.tag == "Carro" && target.gameObject == gerenScript.veiculo1)
+                     if(target.gameObject.tag == "Carro" && target.gameObject == gerenScript.veiculo1 && !gerenScript.veiculo1Completou)
                      {
                          gerenScript.velocidadeVeiculo1 = ((CarDrivetrain)(target.GetComponent(typeof(CarDrivetrain)))).Speed;
                          gerenScript.veiculo1Completou = true;

@@ -102,6 +102,21 @@ public class CorridasTestes : Jogo
 	}
 
 	[Fact]
+	public void Duelo_NaSegundaCorrida_OTempoDaFaixa2ComecaDoZero()
+	{
+		Duelo();
+		Comandos("wait 4");
+		Cruza("#2004", 300, 30);
+		Cruza("Pajero", 310, 30);
+		Assert.False(Corridas.corridaIniciada);
+		// Player 1 calls again from its start line, the host accepts from its own.
+		Comandos("move #2004 300 0 0", "move Pajero 310 0 0", "remote-rpc RaceIcon SetCriador #2001",
+			"remote-rpc RaceIcon SetVeiculo1 #2004", "wait 1.2", "button AceitarCorrida", "frames 1", "wait 4");
+		Assert.Contains("MarcadorTempo2: 1.0", Cruza("Pajero", 310, 30));
+		SemErros();
+	}
+
+	[Fact]
 	public void Duelo_ChamadaPendenteRecusa_PerdedorEFaixaQueNaoCompleta()
 	{
 		GameObject player = Duelo();
@@ -178,6 +193,12 @@ public class CorridasTestes : Jogo
 		Comandos("wait 4");
 		Assert.False(Corridas.corridaIniciada);
 		Assert.Null(Corridas.oponente);
+
+		// Player 1 leaves its car and calls again; the host, back in its car, accepts: its car takes lane 2.
+		Comandos("remote-rpc RaceIcon LimparCriador", "remote-rpc RaceIcon SetCriador #2001", "remote-rpc RaceIcon SetVeiculo1 #2004",
+			"move Player(Clone) 310 0 -4.3", "button BotaoEntrar", "frames 1", "wait 1.2", "button AceitarCorrida", "frames 1");
+		Assert.Same(Obj("Pajero"), Corridas.veiculo2);
+		Assert.Contains("GO: 3", Comandos("screen"));
 		SemErros();
 	}
 
@@ -289,6 +310,11 @@ public class CorridasTestes : Jogo
 		Assert.Contains("Grana: R$22", tela);
 		Assert.Equal(22, player.GetComponent<UserInterface>().grana);
 		Assert.DoesNotContain("MensagemStunt", Comandos("wait 3", "screen"));
+
+		// A jump between y 18 and 45 pays too, at y 30 each step adds two thirds of a real.
+		Comandos("move Pajero 2600 0 0", "wait 0.3", "move Pajero 2600 30 20", "frames 10");
+		Assert.Contains("MensagemStunt: Bônus De Stunt Insano +R$7", Comandos("move Pajero 2600 0 40", "screen"));
+		Assert.Equal(29, player.GetComponent<UserInterface>().grana);
 		SemErros();
 	}
 
