@@ -40,17 +40,18 @@ public class Fader : MonoBehaviour
 		if (fade == verdadeiro)
 			this.FadeOutLogo();
 
-		// carregando makes the menu load get scheduled only once, 1.3 s after the 6 s mark.
+		// carregando makes the menu load get scheduled only once, 1.3 s after the 6 s mark or a tap.
 		if (!(tempo < 6) && ! carregando)
 		{
 			Invoke("CarregarMenu", 1.3f);
 			carregando = true;
 		}
 		if (Input.touchCount > 0)
-			if (Input.GetTouch(0).phase == TouchPhase.Began)
+			if (Input.GetTouch(0).phase == TouchPhase.Began && ! carregando)
 			{
 				fade = true;
 				Invoke("CarregarMenu", 1.3f);
+				carregando = true;
 			}
 	}
 

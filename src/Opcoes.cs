@@ -434,7 +434,8 @@ public class Opcoes : MonoBehaviour {
                 // Dividing by 1300 reverses ChangeViewDistance, so a distance of 650 sets the
                 // slider to 0.5.
                 sliderView.value = fatorView / 1300;
-                ((Opcoes)gerenciadorCena1.GetComponent(typeof(Opcoes))).enabled = false;
+                if (gerenciadorCena1)
+                    ((Opcoes)gerenciadorCena1.GetComponent(typeof(Opcoes))).enabled = false;
             }
 		}
 	}

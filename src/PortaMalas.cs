@@ -151,11 +151,14 @@ public class PortaMalas : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Once the joint breaks, the trunk is unparented from the car, falls under gravity, and gets
-	/// mass 10.
+	/// Once the joint breaks, the trunk counts as broken and ends any swing, is unparented from the
+	/// car, falls under gravity, and gets mass 10.
 	/// </summary>
 	public void OnJointBreak(float breakForce)
 	{
+		portaQuebrada = true;
+		abriuPorta = false;
+		fechouPorta = false;
 		((Rigidbody)gameObject.GetComponent(typeof(Rigidbody))).useGravity = true;
 		portaMotoristaOutsideRB.SetActive(false);
 		portaMotoristaInsideRB.SetActive(true);
@@ -190,10 +193,10 @@ public class PortaMalas : MonoBehaviour
 			}
 		}
 		
-		if (other.gameObject.tag == "Player")
+		if (other.gameObject.tag == "Player" && gameObject.transform.root.tag == "Carro")
 		{
 			// A player hit harder than 5 units is reported to the car's drivetrain, using the
-			// player's view ID.
+			// player's view ID; a trunk that broke off is no longer under the car.
 			if (other.relativeVelocity.magnitude > 5)
 			{
 				((CarDrivetrain)gameObject.transform.root.GetComponent(typeof(CarDrivetrain))).PortaChamaDerrubaPlayer(other.gameObject.networkView.viewID);

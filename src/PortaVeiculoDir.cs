@@ -26,10 +26,7 @@ public class PortaVeiculoDir : MonoBehaviour
 		
 		if(abrirPorta == operaOk)
 		{
-			if (portaAberta == operaOk)
-				FecharPorta();
-			else if (portaAberta == false)
-				AbrirPorta();
+			OperarPorta();
 			
 			abrirPorta = false;
 		}

@@ -26,10 +26,7 @@ public class PortaVeiculoEsq : MonoBehaviour
 		
 		if(abrirPorta == operaOk)
 		{
-			if (portaAberta == operaOk)
-				FecharPorta();
-			else if (portaAberta == false)
-				AbrirPorta();
+			OperarPorta();
 			
 			abrirPorta = false;
 		}

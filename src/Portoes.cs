@@ -914,9 +914,8 @@ public class Portoes : MonoBehaviour {
 	}
 	public virtual void FecharPortao6 ()
 	{
-		// Sliding stops at 47.23873, but any stop below 47.71888 is then set to 47.71888. So the
-		// rest position after closing is 47.71888, not the bound in this check.
-		if(portaoCasa6.transform.localPosition.z > 47.23873f)
+		// Sliding stops at the rest position 47.71888, and a last step past it is set back to it.
+		if(portaoCasa6.transform.localPosition.z > 47.71888f)
 		{
 			float newZ = portaoCasa6.transform.localPosition.z - 0.0425f;
 			Vector3 newPos = portaoCasa6.transform.localPosition;

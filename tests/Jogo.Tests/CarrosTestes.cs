@@ -208,6 +208,9 @@ public class PortasTestes : Jogo
 		Assert.Null(malas.transform.parent);
 		Comandos("collide Pajero/PortaCarona/OutsideRB Plataforma 21", "frames 1");
 		Assert.Null(carona.transform.parent);
+		// Told to open once broken off, each door only counts as broken.
+		Comandos("set PortaMotorista PortaVeiculoEsq.abrirPorta true", "set PortaCarona PortaVeiculoDir.abrirPorta true", "frames 1");
+		Assert.True(motorista.GetComponent<PortaVeiculoEsq>().portaQuebrada && carona.GetComponent<PortaVeiculoDir>().portaQuebrada);
 
 		Ragdolly boneco = Comp<MP_Menu>("NetworkManager").myChar.GetComponent<Ragdolly>();
 		Comandos("collide PortaLatDireita Player(Clone) 3");
@@ -216,6 +219,18 @@ public class PortasTestes : Jogo
 		Comandos("collide PortaLatEsquerda Player(Clone) 3");
 		Assert.True(boneco.caiuNoChao);
 		Assert.False(boneco.ragdollParada);
+		SemErros();
+	}
+
+	[Fact]
+	public void PortaMalasArrancadaAoFechar_NaoUsaAJunta_ENaoDerrubaOJogador()
+	{
+		ComCarro();
+		PortaMalas malas = Comp<PortaMalas>("PortaMalas");
+		Comandos("move Player(Clone) 75 4 -89.5", "key e", "set PortaMalas Transform.localEulerAngles 80 0 0", "frames 1", "key e",
+			"collide PortaMalas Plataforma 41", "frames 1", "collide PortaMalas Plataforma 10", "collide PortaMalas Player(Clone) 6");
+		Assert.True(malas.portaQuebrada && malas.portaAberta);
+		Assert.False(Comp<MP_Menu>("NetworkManager").myChar.GetComponent<Ragdolly>().caiuNoChao);
 		SemErros();
 	}
 }
