@@ -192,12 +192,8 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	/// </summary>
 	[RPC]
 	public virtual void HabilitarRodasOriginais(int voltarPotencia){
-		if (voltarPotencia == 1) {
-			PotenciaOriginal ();
-			// The set keeps the size it was given, so its 15-per-step cost is charged again.
-			for (int i = 0; i < rodasOriginaisScalePoints; i++) DiminuirPotencia ();
-			for (int i = 0; i > rodasOriginaisScalePoints; i--) AumentarPotencia ();
-		}
+		if (voltarPotencia == 1)
+			PotenciaOriginal (rodasOriginaisScalePoints);
 		rodasOriginaisMostruario = false;
 		// Rear forward stiffness is forced to 0.1 and rear sideways asymptote is reset to the
 		// Start value. Every wheel install and most previews repeat this.
@@ -251,11 +247,8 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	/// </summary>
 	[RPC]
 	public virtual void HabilitarRodas1(int voltarPotencia){
-		if (voltarPotencia == 1) {
-			PotenciaOriginal ();
-			for (int i = 0; i < rodas1ScalePoints; i++) DiminuirPotencia ();
-			for (int i = 0; i > rodas1ScalePoints; i--) AumentarPotencia ();
-		}
+		if (voltarPotencia == 1)
+			PotenciaOriginal (rodas1ScalePoints);
 		// Stock radius first, so that an unresized set never inherits the size of the set it
 		// replaces.
 		wheelFRCO.radius = radiusOriginal;
@@ -300,11 +293,8 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	}
 	[RPC]
 	public virtual void HabilitarRodas5(int voltarPotencia){
-		if (voltarPotencia == 1) {
-			PotenciaOriginal ();
-			for (int i = 0; i < rodas5ScalePoints; i++) DiminuirPotencia ();
-			for (int i = 0; i > rodas5ScalePoints; i--) AumentarPotencia ();
-		}
+		if (voltarPotencia == 1)
+			PotenciaOriginal (rodas5ScalePoints);
 		wheelFRCO.radius = radiusOriginal;
 		wheelFLCO.radius = radiusOriginal;
 		wheelRRCO.radius = radiusOriginal;
@@ -346,11 +336,8 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	}
 	[RPC]
 	public virtual void HabilitarRodas8(int voltarPotencia){
-		if (voltarPotencia == 1) {
-			PotenciaOriginal ();
-			for (int i = 0; i < rodas8ScalePoints; i++) DiminuirPotencia ();
-			for (int i = 0; i > rodas8ScalePoints; i--) AumentarPotencia ();
-		}
+		if (voltarPotencia == 1)
+			PotenciaOriginal (rodas8ScalePoints);
 		wheelFRCO.radius = radiusOriginal;
 		wheelFLCO.radius = radiusOriginal;
 		wheelRRCO.radius = radiusOriginal;
@@ -393,11 +380,8 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	}
 	[RPC]
 	public virtual void HabilitarRodasBB(int voltarPotencia){
-		if (voltarPotencia == 1) {
-			PotenciaOriginal ();
-			for (int i = 0; i < rodasBBScalePoints; i++) DiminuirPotencia ();
-			for (int i = 0; i > rodasBBScalePoints; i--) AumentarPotencia ();
-		}
+		if (voltarPotencia == 1)
+			PotenciaOriginal (rodasBBScalePoints);
 		wheelFRCO.radius = radiusOriginal;
 		wheelFLCO.radius = radiusOriginal;
 		wheelRRCO.radius = radiusOriginal;
@@ -439,11 +423,8 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	}
 	[RPC]
 	public virtual void HabilitarRodas9(int voltarPotencia){
-		if (voltarPotencia == 1) {
-			PotenciaOriginal ();
-			for (int i = 0; i < rodas9ScalePoints; i++) DiminuirPotencia ();
-			for (int i = 0; i > rodas9ScalePoints; i--) AumentarPotencia ();
-		}
+		if (voltarPotencia == 1)
+			PotenciaOriginal (rodas9ScalePoints);
 		wheelFRCO.radius = radiusOriginal;
 		wheelFLCO.radius = radiusOriginal;
 		wheelRRCO.radius = radiusOriginal;
@@ -485,11 +466,8 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	}
 	[RPC]
 	public virtual void HabilitarRodasBBCH(int voltarPotencia){
-		if (voltarPotencia == 1) {
-			PotenciaOriginal ();
-			for (int i = 0; i < rodasBBCHScalePoints; i++) DiminuirPotencia ();
-			for (int i = 0; i > rodasBBCHScalePoints; i--) AumentarPotencia ();
-		}
+		if (voltarPotencia == 1)
+			PotenciaOriginal (rodasBBCHScalePoints);
 		wheelFRCO.radius = radiusOriginal;
 		wheelFLCO.radius = radiusOriginal;
 		wheelRRCO.radius = radiusOriginal;
@@ -1925,13 +1903,13 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			player.GetComponent<UserInterface>().AtualizarGranaUI ();
 	}
 	/// <summary>
-	/// Resets both the drivetrain's stored base and its live torque to the Start value. This
-	/// discards every 15-per-step resize adjustment.
+	/// Resets both the drivetrain's stored base and its live torque to the Start value, less 15 for
+	/// each step the set being installed was resized (more for a shrunk set).
 	/// </summary>
 	[RPC]
-	public virtual void PotenciaOriginal(){
-		gameObject.GetComponent<CarDrivetrain>().potenciaOriginal = potenciaOriginal;
-		gameObject.GetComponent<CarDrivetrain>().EngineTorque = potenciaOriginal;
+	public virtual void PotenciaOriginal(int scalePoints){
+		gameObject.GetComponent<CarDrivetrain>().potenciaOriginal = potenciaOriginal - 15 * scalePoints;
+		gameObject.GetComponent<CarDrivetrain>().EngineTorque = potenciaOriginal - 15 * scalePoints;
 	}
 	/// <summary>
 	/// The drivetrain's base and live torque both change by 15 so they stay in step. Nothing stops
