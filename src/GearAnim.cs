@@ -1,8 +1,5 @@
 using UnityEngine;
 using System;
-using System.Collections;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 /// <summary>
 /// Holds the gearbox animation on the frame for the chosen gear.
@@ -18,62 +15,50 @@ public class GearAnim : MonoBehaviour
 
 	public virtual void Start()
 	{
-		anim = (Animation)GetComponent<Animation>();
+		anim = GetComponent<Animation>();
 	}
 
 	public virtual void Update()
 	{
-		AnimationState g;
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator((object)anim);
-		while (enumerator.MoveNext())
+		foreach (AnimationState g in anim)
 		{
-			object obj = enumerator.Current;
-			if (!(obj is AnimationState))
-				obj = RuntimeServices.Coerce(obj, typeof(AnimationState));
-			g = (AnimationState)obj;
 			// trocouMarcha allows only one jump. Something else must clear it before a new Marcha
 			// takes effect.
 			if (Marcha == 0 && !trocouMarcha)
 			{
 				anim.Play();
 				// Gears 0 to 5 map to the clip time in seconds equal to the gear number.
-				g.time = Convert.ToSingle(0);
-				UnityRuntimeServices.Update(enumerator, (object)g);
+				g.time = 0;
 				trocouMarcha = true;
 			}
 			if (Marcha == 1 && !trocouMarcha)
 			{
 				anim.Play();
 				g.time = 1;
-				UnityRuntimeServices.Update(enumerator, (object)g);
 				trocouMarcha = true;
 			}
 			if (Marcha == 2 && !trocouMarcha)
 			{
 				anim.Play();
 				g.time = 2;
-				UnityRuntimeServices.Update(enumerator, (object)g);
 				trocouMarcha = true;
 			}
 			if (Marcha == 3 && !trocouMarcha)
 			{
 				anim.Play();
 				g.time = 3;
-				UnityRuntimeServices.Update(enumerator, (object)g);
 				trocouMarcha = true;
 			}
 			if (Marcha == 4 && !trocouMarcha)
 			{
 				anim.Play();
 				g.time = 4;
-				UnityRuntimeServices.Update(enumerator, (object)g);
 				trocouMarcha = true;
 			}
 			if (Marcha == 5 && !trocouMarcha)
 			{
 				anim.Play();
 				g.time = 5;
-				UnityRuntimeServices.Update(enumerator, (object)g);
 				trocouMarcha = true;
 			}
 			// Gear 7 maps to time 6. Gear 6 and any other value get no jump.
@@ -81,13 +66,11 @@ public class GearAnim : MonoBehaviour
 			{
 				anim.Play();
 				g.time = 6;
-				UnityRuntimeServices.Update(enumerator, (object)g);
 				trocouMarcha = true;
 			}
 			// Speed 0 on every frame freezes the clip at the chosen time instead of letting it
 			// play on.
-			g.speed = Convert.ToSingle(0);
-			UnityRuntimeServices.Update(enumerator, (object)g);
+			g.speed = 0;
 		}
 	}
 }
