@@ -26,24 +26,20 @@ public class PortaMalas : MonoBehaviour
 	
 	void FixedUpdate ()
 	{
-		bool operaOk = true;
-		
 		// A request is handled once, then cleared, so each request toggles only one time.
-		if(abrirPorta == operaOk)
+		if(abrirPorta)
 		{
 			OperarPorta();
 			abrirPorta = false;
 		}
 		
-		if (portaAberta == operaOk && abriuPorta == false)
+		if (portaAberta && !abriuPorta)
 		{
 			// Open and settled back near 0 degrees: the joint is locked shut. If the joint is
 			// gone, the trunk counts as broken.
 			if (transform.localEulerAngles.x <= 0.01f)
 			{
-				ConfigurableJoint jointP;
-				jointP = null;
-				jointP = (ConfigurableJoint)gameObject.GetComponent(typeof(ConfigurableJoint)); 
+				ConfigurableJoint jointP = (ConfigurableJoint)gameObject.GetComponent(typeof(ConfigurableJoint));
 				
 				if(jointP)
 				{
@@ -59,7 +55,7 @@ public class PortaMalas : MonoBehaviour
 			
 		}
 		
-		if (abriuPorta == operaOk)
+		if (abriuPorta)
 		{
 			// Pushes upward while the angle is between 0 and 77, or wrapped past 300 (below 0
 			// degrees).
@@ -81,7 +77,7 @@ public class PortaMalas : MonoBehaviour
 			}
 		}
 		
-		if(fechouPorta == operaOk)
+		if(fechouPorta)
 		{
 			// Low limit -80 and high limit 0 let it swing back down to shut.
 			limite.limit = -80;
@@ -104,8 +100,7 @@ public class PortaMalas : MonoBehaviour
 	
 	public void OperarPorta ()
 	{
-		ConfigurableJoint joint = null;
-		joint = (ConfigurableJoint)gameObject.GetComponent(typeof(ConfigurableJoint));
+		ConfigurableJoint joint = (ConfigurableJoint)gameObject.GetComponent(typeof(ConfigurableJoint));
 		
 		// A missing joint means the trunk has already broken off, so it cannot open or close
 		// again.
@@ -140,8 +135,7 @@ public class PortaMalas : MonoBehaviour
 	/// </summary>
 	public void FecharPorta ()
 	{
-		bool operaOk = true;
-		if(portaAberta == operaOk)
+		if(portaAberta)
 		{
 			((Rigidbody)gameObject.GetComponent(typeof(Rigidbody))).useGravity = false;
 			((ConfigurableJoint)gameObject.GetComponent(typeof(ConfigurableJoint))).breakForce = Mathf.Infinity;
@@ -168,12 +162,10 @@ public class PortaMalas : MonoBehaviour
 	
 	public void OnCollisionEnter(Collision other)
 	{
-		bool operaOk = true;
-		
 		if(portaQuebrada == false)
 		{
 			// A hit while open opens the limits again so the trunk can swing.
-			if(portaAberta == operaOk)
+			if(portaAberta)
 			{
 				limite.limit = -80;
 				((ConfigurableJoint)gameObject.GetComponent(typeof(ConfigurableJoint))).lowAngularXLimit = limite;

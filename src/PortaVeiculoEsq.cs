@@ -22,16 +22,14 @@ public class PortaVeiculoEsq : MonoBehaviour
 	
 	void FixedUpdate ()
 	{
-		bool operaOk = true;
-		
-		if(abrirPorta == operaOk)
+		if(abrirPorta)
 		{
 			OperarPorta();
 			
 			abrirPorta = false;
 		}
 		
-		if(abriuPorta == operaOk)
+		if(abriuPorta)
 		{
 			// Y above 95 after the push counts as opened.
 			if(transform.localEulerAngles.y > 95)
@@ -44,16 +42,14 @@ public class PortaVeiculoEsq : MonoBehaviour
 			}
 		}
 		
-		if(portaAberta == operaOk && abriuPorta == false)
+		if(portaAberta && !abriuPorta)
 		{
 			// Back within 89 to 91 degrees it counts as closed, and the joint is locked.
 			if (transform.localEulerAngles.y > 89)
 			{
 				if (transform.localEulerAngles.y < 91)
 				{
-					ConfigurableJoint jointP;
-					jointP = null;
-					jointP = (ConfigurableJoint)gameObject.GetComponent(typeof(ConfigurableJoint)); 
+					ConfigurableJoint jointP = (ConfigurableJoint)gameObject.GetComponent(typeof(ConfigurableJoint));
 					
 					if(jointP)
 					{
@@ -73,8 +69,7 @@ public class PortaVeiculoEsq : MonoBehaviour
 	
 	public void OperarPorta ()
 	{
-		ConfigurableJoint joint = null;
-		joint = (ConfigurableJoint)gameObject.GetComponent(typeof(ConfigurableJoint));
+		ConfigurableJoint joint = (ConfigurableJoint)gameObject.GetComponent(typeof(ConfigurableJoint));
 		
 		if(!joint)
 			portaQuebrada = true;
@@ -109,8 +104,7 @@ public class PortaVeiculoEsq : MonoBehaviour
 	/// </summary>
 	public void FecharPorta ()
 	{
-		bool operaOk = true;
-		if(portaAberta == operaOk)
+		if(portaAberta)
 		{
 			((Rigidbody)gameObject.GetComponent(typeof(Rigidbody))).AddRelativeForce(Vector3.right*1500);
 			((ConfigurableJoint)gameObject.GetComponent(typeof(ConfigurableJoint))).breakForce = Mathf.Infinity;
