@@ -23,17 +23,14 @@ public class GerenciadorDePortas : MonoBehaviour
         {
             if (player == null)
             {
-                int i = default(int);
-                GameObject[] players = null;
-                players = GameObject.FindGameObjectsWithTag("Player");
-                for (i = 0; i < players.Length; i++)
+                GameObject[] players = GameObject.FindGameObjectsWithTag("Player");
+                for (int i = 0; i < players.Length; i++)
                     if (players[i].networkView.isMine == true) player = players[i];
             }
             if (player)
             {
-                float dist = default(float);
-                dist = Vector3.Distance(portaMotorista.transform.position, player.transform.position);
-                if (dist < 4)
+                float distMotorista = Vector3.Distance(portaMotorista.transform.position, player.transform.position);
+                if (distMotorista < 4)
                 {
                     GetComponent<NetworkView>().RPC("OperarPortaMotorista", RPCMode.All);
                     return;
@@ -42,32 +39,28 @@ public class GerenciadorDePortas : MonoBehaviour
                 if (((UserInterface)(player.GetComponent(typeof(UserInterface)))).VeiculoQueEntrei != null)
                     return;
 
-                float distEsq = default(float);
-                distEsq = Vector3.Distance(portaLatEsquerda.transform.position, player.transform.position);
+                float distEsq = Vector3.Distance(portaLatEsquerda.transform.position, player.transform.position);
                 if (distEsq < 3.5f)
                 {
                     GetComponent<NetworkView>().RPC("OperarPortaCaronaEsq", RPCMode.All);
                     return;
                 }
 
-                float distCarona = default(float);
-                distCarona = Vector3.Distance(portaCarona.transform.position, player.transform.position);
+                float distCarona = Vector3.Distance(portaCarona.transform.position, player.transform.position);
                 if (distCarona < 3.5f)
                 {
                     GetComponent<NetworkView>().RPC("OperarPortaCarona", RPCMode.All);
                     return;
                 }
 
-                float distDir = default(float);
-                distDir = Vector3.Distance(portaLatDireita.transform.position, player.transform.position);
+                float distDir = Vector3.Distance(portaLatDireita.transform.position, player.transform.position);
                 if (distDir < 3.5f)
                 {
                     GetComponent<NetworkView>().RPC("OperarPortaCaronaDir", RPCMode.All);
                     return;
                 }
 
-                float distMalas = default(float);
-                distMalas = Vector3.Distance(portaMalas.transform.position, player.transform.position);
+                float distMalas = Vector3.Distance(portaMalas.transform.position, player.transform.position);
                 if (distMalas <= 4.5f)
                 {
                     GetComponent<NetworkView>().RPC("OperarPortaMalas", RPCMode.All);
