@@ -13,9 +13,4 @@ public class Acompanhar : MonoBehaviour {
 	    void  FixedUpdate (){
 	        transform.position = PolyMesh.transform.position;
 	    }
-
-
-			public void Main(){
-				
-			}
 	}

@@ -99,12 +99,4 @@ public class GerenciadorDePortas : MonoBehaviour
     {
         ((PortaVeiculoDir)portaCarona.GetComponent(typeof(PortaVeiculoDir))).OperarPorta();
     }
-
-    public virtual void Main()
-    {
-    }
-
-    public GerenciadorDePortas()
-    {
-    }
 }

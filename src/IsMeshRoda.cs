@@ -11,8 +11,4 @@ public class IsMeshRoda : MonoBehaviour {
     public virtual void Update() {
     
     }
-    
-    public virtual void Main() {
-		
-	}
 }

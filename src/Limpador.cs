@@ -18,7 +18,4 @@ public class Limpador : MonoBehaviour {
         // immediately.
         foreach (AnimationState state in anim) state.speed = velolimpador;
     }
-    public virtual void Main() {
-		
-	}
 }

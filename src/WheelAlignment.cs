@@ -42,6 +42,4 @@ public class WheelAlignment : MonoBehaviour
 
             }
     }
-
-    public virtual void  Main (){}
 }
