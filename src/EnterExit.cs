@@ -245,11 +245,10 @@ public class EnterExit : MonoBehaviour{
 	}
 
 	public void ForceOutCar(){
-		GameObject script;
-		script = GameObject.Find("GerenciadorDeViews");
+		GameObject gerenciadorDeViews = GameObject.Find("GerenciadorDeViews");
 		// AllBuffered also reaches players who join later; this car's viewID identifies which
 		// enter RPCs to clear.
-		script.networkView.RPC("ClearEnterRPCS",RPCMode.AllBuffered,gameObject.networkView.viewID);
+		gerenciadorDeViews.networkView.RPC("ClearEnterRPCS",RPCMode.AllBuffered,gameObject.networkView.viewID);
 		opened = false;
 		temp = false;
 		Player = null;
