@@ -25,8 +25,6 @@ public class OficinaAjustes : MonoBehaviour {
 	
 	void PlayerToPoint(){
 		
-		bool verdadeiro = true;
-		
 			if(MeuPlayer!= null){
 				// The radius is 10 units from this workshop's pivot.
 				float distancia = Vector3.Distance(MeuPlayer.transform.position, transform.position);
@@ -34,7 +32,7 @@ public class OficinaAjustes : MonoBehaviour {
 				{
 					// The button appears only while driving a car that has a GerenciadorDeAjustes;
 					// on foot, nothing changes.
-					if(((UserInterface)MeuPlayer.GetComponent(typeof(UserInterface))).EmVeiculo == verdadeiro && ((GerenciadorDeAjustes)((UserInterface)MeuPlayer.GetComponent(typeof(UserInterface))).VeiculoQueEntrei.GetComponent(typeof(GerenciadorDeAjustes))) != null)
+					if(((UserInterface)MeuPlayer.GetComponent(typeof(UserInterface))).EmVeiculo && ((GerenciadorDeAjustes)((UserInterface)MeuPlayer.GetComponent(typeof(UserInterface))).VeiculoQueEntrei.GetComponent(typeof(GerenciadorDeAjustes))) != null)
 					{
 						((GerenciadorDeAjustes)((UserInterface)MeuPlayer.GetComponent(typeof(UserInterface))).VeiculoQueEntrei.GetComponent(typeof(GerenciadorDeAjustes))).player = MeuPlayer;
 						((UserInterface)MeuPlayer.GetComponent(typeof(UserInterface))).ShowBotaoAjusteMenu();
@@ -43,7 +41,7 @@ public class OficinaAjustes : MonoBehaviour {
                         BotaoMostrado = true;
 					}
 				}
-				else if(distancia >= 10 && BotaoMostrado == verdadeiro)
+				else if(distancia >= 10 && BotaoMostrado)
 				{
 					// Leaving the radius hides the button even if the player has left the car
 					// meanwhile.

@@ -23,8 +23,6 @@ public class OficinaTuning : MonoBehaviour {
 	
 	void PlayerToPoint(){
 		
-		bool verdadeiro = true;
-		
 			if(MeuPlayer!= null){
 				float distancia = Vector3.Distance(MeuPlayer.transform.position, transform.position);
 				// The button shows within 10 units, and only once, while BotaoMostrado is false.
@@ -32,14 +30,14 @@ public class OficinaTuning : MonoBehaviour {
 				{
 					// It needs the player driving a car with a GerenciadorDeTuning; that component
 					// also receives the player.
-					if(((UserInterface)MeuPlayer.GetComponent(typeof(UserInterface))).EmVeiculo == verdadeiro && ((GerenciadorDeTuning)((UserInterface)MeuPlayer.GetComponent(typeof(UserInterface))).VeiculoQueEntrei.GetComponent(typeof(GerenciadorDeTuning))) != null)
+					if(((UserInterface)MeuPlayer.GetComponent(typeof(UserInterface))).EmVeiculo && ((GerenciadorDeTuning)((UserInterface)MeuPlayer.GetComponent(typeof(UserInterface))).VeiculoQueEntrei.GetComponent(typeof(GerenciadorDeTuning))) != null)
 					{
 						((GerenciadorDeTuning)((UserInterface)MeuPlayer.GetComponent(typeof(UserInterface))).VeiculoQueEntrei.GetComponent(typeof(GerenciadorDeTuning))).player = MeuPlayer;
 						((UserInterface)MeuPlayer.GetComponent(typeof(UserInterface))).ShowBotaoTuning();
                         BotaoMostrado = true;
 					}
 				}
-				else if(distancia >= 10 && BotaoMostrado == verdadeiro)
+				else if(distancia >= 10 && BotaoMostrado)
 				{
 					// Clearing the flag before hiding lets the next approach show the button
 					// again.
