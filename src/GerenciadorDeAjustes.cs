@@ -46,13 +46,13 @@ public class GerenciadorDeAjustes : UnityEngine.MonoBehaviour
     public UnityEngine.GameObject rodasOriginaisTraseiras = null;
     public UnityEngine.GameObject rodasDrag = null;
     private float radiusOriginal = 0f;
-    private float sizewaysAsymptoteOriginal = 0f;
+    private float sidewaysAsymptoteOriginal = 0f;
     public virtual void Start()
     {
         // The originals are read from the rear-right collider only, and both rear wheels are later
         // restored to them. This must run before any drag wheel install, or the drag values would
         // be saved as the originals.
-        this.sizewaysAsymptoteOriginal = this.wheelRRCO.sidewaysFriction.asymptoteValue;
+        this.sidewaysAsymptoteOriginal = this.wheelRRCO.sidewaysFriction.asymptoteValue;
         this.radiusOriginal = this.wheelRRCO.radius;
         // These objects are looked up by exact name once. Each one must exist in the scene when
         // Start runs, because the calls below use the results without a null check.
@@ -256,22 +256,22 @@ public class GerenciadorDeAjustes : UnityEngine.MonoBehaviour
         this.rodasOriginaisTraseiras.SetActive(false);
         // WheelFrictionCurve is a struct, so each curve is copied, edited and assigned back.
         // Editing the property in place would not change the collider.
-        UnityEngine.WheelFrictionCurve wheelFrictionCurve = this.wheelRLCO.forwardFriction;
+        UnityEngine.WheelFrictionCurve atritoLongitudinalRL = this.wheelRLCO.forwardFriction;
         // Drag wheels get forward stiffness 0.105. DesinstalarDragWheel sets it back to a fixed
         // 0.1, not to a saved value.
-        wheelFrictionCurve.stiffness = 0.105f;
-        this.wheelRLCO.forwardFriction = wheelFrictionCurve;
-        UnityEngine.WheelFrictionCurve wheelFrictionCurve2 = this.wheelRRCO.forwardFriction;
-        wheelFrictionCurve2.stiffness = 0.105f;
-        this.wheelRRCO.forwardFriction = wheelFrictionCurve2;
-        UnityEngine.WheelFrictionCurve wheelFrictionCurve3 = this.wheelRLCO.sidewaysFriction;
+        atritoLongitudinalRL.stiffness = 0.105f;
+        this.wheelRLCO.forwardFriction = atritoLongitudinalRL;
+        UnityEngine.WheelFrictionCurve atritoLongitudinalRR = this.wheelRRCO.forwardFriction;
+        atritoLongitudinalRR.stiffness = 0.105f;
+        this.wheelRRCO.forwardFriction = atritoLongitudinalRR;
+        UnityEngine.WheelFrictionCurve atritoLateralRL = this.wheelRLCO.sidewaysFriction;
         // A sideways asymptote of 10000 on both rear wheels gives them far more lateral grip than
         // the saved original.
-        wheelFrictionCurve3.asymptoteValue = 10000f;
-        this.wheelRLCO.sidewaysFriction = wheelFrictionCurve3;
-        UnityEngine.WheelFrictionCurve wheelFrictionCurve4 = this.wheelRRCO.sidewaysFriction;
-        wheelFrictionCurve4.asymptoteValue = 10000f;
-        this.wheelRRCO.sidewaysFriction = wheelFrictionCurve4;
+        atritoLateralRL.asymptoteValue = 10000f;
+        this.wheelRLCO.sidewaysFriction = atritoLateralRL;
+        UnityEngine.WheelFrictionCurve atritoLateralRR = this.wheelRRCO.sidewaysFriction;
+        atritoLateralRR.asymptoteValue = 10000f;
+        this.wheelRRCO.sidewaysFriction = atritoLateralRR;
         // Both rear colliders take customDragRadius, so that field must be set above zero before
         // this RPC is called.
         this.wheelRRCO.radius = this.customDragRadius;
@@ -295,20 +295,20 @@ public class GerenciadorDeAjustes : UnityEngine.MonoBehaviour
         // The stock rear wheels come back and the drag set is hidden.
         this.rodasDrag.SetActive(false);
         this.rodasOriginaisTraseiras.SetActive(true);
-        UnityEngine.WheelFrictionCurve wheelFrictionCurve = this.wheelRLCO.forwardFriction;
-        wheelFrictionCurve.stiffness = 0.1f;
-        this.wheelRLCO.forwardFriction = wheelFrictionCurve;
-        UnityEngine.WheelFrictionCurve wheelFrictionCurve2 = this.wheelRRCO.forwardFriction;
-        wheelFrictionCurve2.stiffness = 0.1f;
-        this.wheelRRCO.forwardFriction = wheelFrictionCurve2;
-        UnityEngine.WheelFrictionCurve wheelFrictionCurve3 = this.wheelRLCO.sidewaysFriction;
+        UnityEngine.WheelFrictionCurve atritoLongitudinalRL = this.wheelRLCO.forwardFriction;
+        atritoLongitudinalRL.stiffness = 0.1f;
+        this.wheelRLCO.forwardFriction = atritoLongitudinalRL;
+        UnityEngine.WheelFrictionCurve atritoLongitudinalRR = this.wheelRRCO.forwardFriction;
+        atritoLongitudinalRR.stiffness = 0.1f;
+        this.wheelRRCO.forwardFriction = atritoLongitudinalRR;
+        UnityEngine.WheelFrictionCurve atritoLateralRL = this.wheelRLCO.sidewaysFriction;
         // The sideways asymptote and radius come back from the values saved in Start, while
         // forward stiffness uses a constant.
-        wheelFrictionCurve3.asymptoteValue = this.sizewaysAsymptoteOriginal;
-        this.wheelRLCO.sidewaysFriction = wheelFrictionCurve3;
-        UnityEngine.WheelFrictionCurve wheelFrictionCurve4 = this.wheelRRCO.sidewaysFriction;
-        wheelFrictionCurve4.asymptoteValue = this.sizewaysAsymptoteOriginal;
-        this.wheelRRCO.sidewaysFriction = wheelFrictionCurve4;
+        atritoLateralRL.asymptoteValue = this.sidewaysAsymptoteOriginal;
+        this.wheelRLCO.sidewaysFriction = atritoLateralRL;
+        UnityEngine.WheelFrictionCurve atritoLateralRR = this.wheelRRCO.sidewaysFriction;
+        atritoLateralRR.asymptoteValue = this.sidewaysAsymptoteOriginal;
+        this.wheelRRCO.sidewaysFriction = atritoLateralRR;
         this.wheelRRCO.radius = this.radiusOriginal;
         this.wheelRLCO.radius = this.radiusOriginal;
         // direcaoCollider picks the axis for the rear collider shift. A value of 0 moves them
