@@ -452,8 +452,4 @@ public class GerenciadorDeAjustes : UnityEngine.MonoBehaviour
     {
         ((UnityEngine.GUIText)this.desinstaleUI.GetComponent(typeof(UnityEngine.GUIText))).enabled = false;
     }
-
-    public virtual void Main()
-    {
-    }
 }
