@@ -736,15 +736,15 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	/// </summary>
 	public virtual void HabilitarInterfaceTuning(){
 		interfaceGeralComponents = interfaceGeralTuning.GetComponentsInChildren(typeof(GUITexture));
-		foreach (GUITexture ua in interfaceGeralComponents) {
-			ua.enabled = true;
+		foreach (GUITexture textura in interfaceGeralComponents) {
+			textura.enabled = true;
 		}
 		interfaceTuningHabilitada = true;
 	}
 	public virtual void DesabilitarInterfaceTuning(){
 		interfaceGeralComponents = interfaceGeralTuning.GetComponentsInChildren(typeof(GUITexture));
-		foreach (GUITexture ua in interfaceGeralComponents) {
-			ua.enabled = false;
+		foreach (GUITexture textura in interfaceGeralComponents) {
+			textura.enabled = false;
 		}
 		interfaceTuningHabilitada = false;
 	}
@@ -754,24 +754,24 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	/// </summary>
 	public virtual void HabilitarInterfaceRodas(){
 		interfaceRodasComponents = interfaceGeralRodas.GetComponentsInChildren(typeof(GUITexture));
-		foreach (GUITexture ua in interfaceRodasComponents) {
-			ua.enabled = true;
+		foreach (GUITexture textura in interfaceRodasComponents) {
+			textura.enabled = true;
 		}
 		interfaceRodasComponents = interfaceGeralRodas.GetComponentsInChildren(typeof(GUIText));
-		foreach (GUIText ub in interfaceRodasComponents) {
-			ub.enabled = true;
+		foreach (GUIText texto in interfaceRodasComponents) {
+			texto.enabled = true;
 		}
 		botaoInstalar.GetComponent<GUITexture>().enabled = true;
 		interfaceRodasHabilitada = true;
 	}
 	public virtual void DesabilitarInterfaceRodas(){
 		interfaceRodasComponents = interfaceGeralRodas.GetComponentsInChildren(typeof(GUITexture));
-		foreach (GUITexture ua in interfaceRodasComponents) {
-			ua.enabled = false;
+		foreach (GUITexture textura in interfaceRodasComponents) {
+			textura.enabled = false;
 		}
 		interfaceRodasComponents = interfaceGeralRodas.GetComponentsInChildren(typeof(GUIText));
-		foreach (GUIText ub in interfaceRodasComponents) {
-			ub.enabled = false;
+		foreach (GUIText texto in interfaceRodasComponents) {
+			texto.enabled = false;
 		}
 		botaoInstalar.GetComponent<GUITexture>().enabled = false;
 		interfaceRodasHabilitada = false;
@@ -782,12 +782,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	/// </summary>
 	public virtual void HabilitarInterfaceAro(){
 		aroRodaComponents = interfaceGeralAro.GetComponentsInChildren(typeof(GUITexture));
-		foreach (GUITexture ua in aroRodaComponents) {
-			ua.enabled = true;
+		foreach (GUITexture textura in aroRodaComponents) {
+			textura.enabled = true;
 		}
 		aroRodaComponents = interfaceGeralAro.GetComponentsInChildren(typeof(GUIText));
-		foreach (GUIText ub in aroRodaComponents) {
-			ub.enabled = true;
+		foreach (GUIText texto in aroRodaComponents) {
+			texto.enabled = true;
 		}
 		interfaceAroHabilitada = true;
 		botaoInstalar.GetComponent<GUITexture>().enabled = false;
@@ -795,12 +795,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	}
 	public virtual void DesabilitarInterfaceAro(){
 		aroRodaComponents = interfaceGeralAro.GetComponentsInChildren(typeof(GUITexture));
-		foreach (GUITexture ua in aroRodaComponents) {
-			ua.enabled = false;
+		foreach (GUITexture textura in aroRodaComponents) {
+			textura.enabled = false;
 		}
 		aroRodaComponents = interfaceGeralAro.GetComponentsInChildren(typeof(GUIText));
-		foreach (GUIText ub in aroRodaComponents) {
-			ub.enabled = false;
+		foreach (GUIText texto in aroRodaComponents) {
+			texto.enabled = false;
 		}
 		interfaceAroHabilitada = false;
 	}
