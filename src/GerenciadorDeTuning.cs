@@ -827,12 +827,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 				// Scales every active transform under todasAsRodas that carries WheelAlignment, so
 				// the hidden sets keep their own size. Only y and z grow, so x keeps its size.
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y+0.04f;
 						escala.z = escala.z+0.04f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				// All four colliders shift by the same amount, so they stay equal only if they
@@ -853,12 +853,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodas1ScalePoints < 5){
 				rodas1ScalePoints ++;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y+0.01f;
 						escala.z = escala.z+0.01f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius+0.02f;
@@ -873,12 +873,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodas5ScalePoints < 4){
 				rodas5ScalePoints ++;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y+0.05f;
 						escala.z = escala.z+0.05f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius+0.015f;
@@ -893,12 +893,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodas8ScalePoints < 5){
 				rodas8ScalePoints ++;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y+0.05f;
 						escala.z = escala.z+0.05f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius+0.025f;
@@ -913,12 +913,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodas9ScalePoints < 6){
 				rodas9ScalePoints ++;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y+0.02f;
 						escala.z = escala.z+0.02f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius+0.025f;
@@ -933,12 +933,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodasBBScalePoints < 5){
 				rodasBBScalePoints ++;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y+0.06f;
 						escala.z = escala.z+0.06f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius+0.025f;
@@ -953,12 +953,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodasBBCHScalePoints < 5){
 				rodasBBCHScalePoints ++;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y+0.035f;
 						escala.z = escala.z+0.035f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius+0.025f;
@@ -983,12 +983,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodasOriginaisScalePoints > -1){
 				rodasOriginaisScalePoints --;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y-0.04f;
 						escala.z = escala.z-0.04f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius-0.025f;
@@ -1003,12 +1003,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodas1ScalePoints > -3){
 				rodas1ScalePoints --;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y-0.01f;
 						escala.z = escala.z-0.01f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius-0.02f;
@@ -1023,12 +1023,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodas5ScalePoints > -2){
 				rodas5ScalePoints --;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y-0.05f;
 						escala.z = escala.z-0.05f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius-0.015f;
@@ -1043,12 +1043,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodas8ScalePoints > -3){
 				rodas8ScalePoints --;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y-0.05f;
 						escala.z = escala.z-0.05f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius-0.025f;
@@ -1063,12 +1063,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodas9ScalePoints > -1){
 				rodas9ScalePoints --;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y-0.02f;
 						escala.z = escala.z-0.02f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius-0.025f;
@@ -1083,12 +1083,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodasBBScalePoints > -1){
 				rodasBBScalePoints --;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y-0.06f;
 						escala.z = escala.z-0.06f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius-0.025f;
@@ -1103,12 +1103,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodasBBCHScalePoints > -1){
 				rodasBBCHScalePoints --;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y-0.035f;
 						escala.z = escala.z-0.035f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius-0.025f;
