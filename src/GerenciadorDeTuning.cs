@@ -736,15 +736,15 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	/// </summary>
 	public virtual void HabilitarInterfaceTuning(){
 		interfaceGeralComponents = interfaceGeralTuning.GetComponentsInChildren(typeof(GUITexture));
-		foreach (GUITexture ua in interfaceGeralComponents) {
-			ua.enabled = true;
+		foreach (GUITexture textura in interfaceGeralComponents) {
+			textura.enabled = true;
 		}
 		interfaceTuningHabilitada = true;
 	}
 	public virtual void DesabilitarInterfaceTuning(){
 		interfaceGeralComponents = interfaceGeralTuning.GetComponentsInChildren(typeof(GUITexture));
-		foreach (GUITexture ua in interfaceGeralComponents) {
-			ua.enabled = false;
+		foreach (GUITexture textura in interfaceGeralComponents) {
+			textura.enabled = false;
 		}
 		interfaceTuningHabilitada = false;
 	}
@@ -754,24 +754,24 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	/// </summary>
 	public virtual void HabilitarInterfaceRodas(){
 		interfaceRodasComponents = interfaceGeralRodas.GetComponentsInChildren(typeof(GUITexture));
-		foreach (GUITexture ua in interfaceRodasComponents) {
-			ua.enabled = true;
+		foreach (GUITexture textura in interfaceRodasComponents) {
+			textura.enabled = true;
 		}
 		interfaceRodasComponents = interfaceGeralRodas.GetComponentsInChildren(typeof(GUIText));
-		foreach (GUIText ub in interfaceRodasComponents) {
-			ub.enabled = true;
+		foreach (GUIText texto in interfaceRodasComponents) {
+			texto.enabled = true;
 		}
 		botaoInstalar.GetComponent<GUITexture>().enabled = true;
 		interfaceRodasHabilitada = true;
 	}
 	public virtual void DesabilitarInterfaceRodas(){
 		interfaceRodasComponents = interfaceGeralRodas.GetComponentsInChildren(typeof(GUITexture));
-		foreach (GUITexture ua in interfaceRodasComponents) {
-			ua.enabled = false;
+		foreach (GUITexture textura in interfaceRodasComponents) {
+			textura.enabled = false;
 		}
 		interfaceRodasComponents = interfaceGeralRodas.GetComponentsInChildren(typeof(GUIText));
-		foreach (GUIText ub in interfaceRodasComponents) {
-			ub.enabled = false;
+		foreach (GUIText texto in interfaceRodasComponents) {
+			texto.enabled = false;
 		}
 		botaoInstalar.GetComponent<GUITexture>().enabled = false;
 		interfaceRodasHabilitada = false;
@@ -782,12 +782,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	/// </summary>
 	public virtual void HabilitarInterfaceAro(){
 		aroRodaComponents = interfaceGeralAro.GetComponentsInChildren(typeof(GUITexture));
-		foreach (GUITexture ua in aroRodaComponents) {
-			ua.enabled = true;
+		foreach (GUITexture textura in aroRodaComponents) {
+			textura.enabled = true;
 		}
 		aroRodaComponents = interfaceGeralAro.GetComponentsInChildren(typeof(GUIText));
-		foreach (GUIText ub in aroRodaComponents) {
-			ub.enabled = true;
+		foreach (GUIText texto in aroRodaComponents) {
+			texto.enabled = true;
 		}
 		interfaceAroHabilitada = true;
 		botaoInstalar.GetComponent<GUITexture>().enabled = false;
@@ -795,12 +795,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 	}
 	public virtual void DesabilitarInterfaceAro(){
 		aroRodaComponents = interfaceGeralAro.GetComponentsInChildren(typeof(GUITexture));
-		foreach (GUITexture ua in aroRodaComponents) {
-			ua.enabled = false;
+		foreach (GUITexture textura in aroRodaComponents) {
+			textura.enabled = false;
 		}
 		aroRodaComponents = interfaceGeralAro.GetComponentsInChildren(typeof(GUIText));
-		foreach (GUIText ub in aroRodaComponents) {
-			ub.enabled = false;
+		foreach (GUIText texto in aroRodaComponents) {
+			texto.enabled = false;
 		}
 		interfaceAroHabilitada = false;
 	}
@@ -827,12 +827,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 				// Scales every active transform under todasAsRodas that carries WheelAlignment, so
 				// the hidden sets keep their own size. Only y and z grow, so x keeps its size.
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y+0.04f;
 						escala.z = escala.z+0.04f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				// All four colliders shift by the same amount, so they stay equal only if they
@@ -853,12 +853,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodas1ScalePoints < 5){
 				rodas1ScalePoints ++;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y+0.01f;
 						escala.z = escala.z+0.01f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius+0.02f;
@@ -873,12 +873,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodas5ScalePoints < 4){
 				rodas5ScalePoints ++;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y+0.05f;
 						escala.z = escala.z+0.05f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius+0.015f;
@@ -893,12 +893,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodas8ScalePoints < 5){
 				rodas8ScalePoints ++;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y+0.05f;
 						escala.z = escala.z+0.05f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius+0.025f;
@@ -913,12 +913,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodas9ScalePoints < 6){
 				rodas9ScalePoints ++;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y+0.02f;
 						escala.z = escala.z+0.02f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius+0.025f;
@@ -933,12 +933,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodasBBScalePoints < 5){
 				rodasBBScalePoints ++;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y+0.06f;
 						escala.z = escala.z+0.06f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius+0.025f;
@@ -953,12 +953,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodasBBCHScalePoints < 5){
 				rodasBBCHScalePoints ++;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y+0.035f;
 						escala.z = escala.z+0.035f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius+0.025f;
@@ -983,12 +983,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodasOriginaisScalePoints > -1){
 				rodasOriginaisScalePoints --;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y-0.04f;
 						escala.z = escala.z-0.04f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius-0.025f;
@@ -1003,12 +1003,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodas1ScalePoints > -3){
 				rodas1ScalePoints --;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y-0.01f;
 						escala.z = escala.z-0.01f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius-0.02f;
@@ -1023,12 +1023,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodas5ScalePoints > -2){
 				rodas5ScalePoints --;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y-0.05f;
 						escala.z = escala.z-0.05f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius-0.015f;
@@ -1043,12 +1043,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodas8ScalePoints > -3){
 				rodas8ScalePoints --;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y-0.05f;
 						escala.z = escala.z-0.05f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius-0.025f;
@@ -1063,12 +1063,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodas9ScalePoints > -1){
 				rodas9ScalePoints --;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y-0.02f;
 						escala.z = escala.z-0.02f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius-0.025f;
@@ -1083,12 +1083,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodasBBScalePoints > -1){
 				rodasBBScalePoints --;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y-0.06f;
 						escala.z = escala.z-0.06f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius-0.025f;
@@ -1103,12 +1103,12 @@ public class GerenciadorDeTuning : MonoBehaviour {
 			if (rodasBBCHScalePoints > -1){
 				rodasBBCHScalePoints --;
 				rodas = todasAsRodas.GetComponentsInChildren(typeof(Transform));
-				foreach (Transform ua in rodas) {
-					if (ua.GetComponent(typeof(WheelAlignment))!=null){
-						Vector3 escala = ua.localScale;
+				foreach (Transform filho in rodas) {
+					if (filho.GetComponent(typeof(WheelAlignment))!=null){
+						Vector3 escala = filho.localScale;
 						escala.y = escala.y-0.035f;
 						escala.z = escala.z-0.035f;
-						ua.localScale = escala;
+						filho.localScale = escala;
 					}
 				}
 				wheelRLCO.radius = wheelRLCO.radius-0.025f;
