@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -145,7 +144,6 @@ public class EspecificoUno : MonoBehaviour
 
 	public virtual void SairCorMostruario()
 	{
-		if (!RuntimeServices.EqualityOperator((object)pinturaInstalada, (object)new Action(this.PinturaMostruario)))
 			if (pinturaInstalada == 99)
 			{
 				// No paint installed, so the captured original paint goes back on.
