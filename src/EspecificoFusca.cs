@@ -69,10 +69,8 @@ public class EspecificoFusca : MonoBehaviour {
 	/// valid index into materiaisVidros.
 	/// </summary>
 	public virtual void ChangeCorVidrou (){ 
-		bool habilitado = true;
-		// Comparing with a local set to true is the same as testing interioresHabilitado directly.
 		// The method does nothing when interiors are off.
-		if (gerenciadorDeOpcoes.GetComponent<Opcoes>().interioresHabilitado == habilitado)
+		if (gerenciadorDeOpcoes.GetComponent<Opcoes>().interioresHabilitado)
 		{
 			// Windows 0, 1, 3 and 5 take the glass in slot 0, and windows 2, 4 and 6 in slot 1.
 			// Each renderer must have at least that many slots. The same slot map is repeated in

@@ -49,10 +49,9 @@ public class EspecificoGg1 : MonoBehaviour
 		// dereference it, so a scene without an object of that exact name fails with a null
 		// reference.
 		gerenciadorDeOpcoes = GameObject.Find("GerenciadorDeOpcoes");
-		Opcoes opcoes1 = ((Opcoes)gerenciadorDeOpcoes.GetComponent(typeof(Opcoes)));
 		// With interiors disabled, the dark glass is applied once at startup, and ChangeCorVidrou
 		// declines to replace it.
-		if (!opcoes1.interioresHabilitado)
+		if (!((Opcoes)gerenciadorDeOpcoes.GetComponent(typeof(Opcoes))).interioresHabilitado)
 		{
 			ForcaVidroEscuro();
 		}
@@ -66,9 +65,7 @@ public class EspecificoGg1 : MonoBehaviour
 	{
 		// The glass only changes while interiors are enabled; otherwise the dark glass forced in
 		// Start stays on.
-		bool habilitado = true;
-		Opcoes opcoes1 = ((Opcoes)gerenciadorDeOpcoes.GetComponent(typeof(Opcoes)));
-		if (opcoes1.interioresHabilitado == habilitado)
+		if (((Opcoes)gerenciadorDeOpcoes.GetComponent(typeof(Opcoes))).interioresHabilitado)
 		{
 			// Renderer.materials returns a copy of the per-renderer material array, so the slot is
 			// set on the copy and the whole array is written back; editing the returned array

@@ -43,8 +43,7 @@ public class EspecificoOpala : MonoBehaviour
 
     public virtual void ChangeCorVidrou()
     {
-        bool g = true;
-        if (((Opcoes)gerenciadorDeOpcoes.GetComponent(typeof(Opcoes))).interioresHabilitado == g)
+        if (((Opcoes)gerenciadorDeOpcoes.GetComponent(typeof(Opcoes))).interioresHabilitado)
         {
             vidrosMaterials =
                 ((MeshRenderer)janelas[0].GetComponent(typeof(MeshRenderer))).materials;

@@ -66,10 +66,9 @@ public class EspecificoUno : MonoBehaviour
 	/// </summary>
 	public virtual void ChangeCorVidrou()
 	{
-		var verdadeiro = true;
 		gerenciadorDeOpcoes = GameObject.Find("GerenciadorDeOpcoes");
 
-		if (((Opcoes)gerenciadorDeOpcoes.GetComponent(typeof(Opcoes))).interioresHabilitado == verdadeiro) {
+		if (((Opcoes)gerenciadorDeOpcoes.GetComponent(typeof(Opcoes))).interioresHabilitado) {
 			vidrosMaterials = ((Renderer)janelas[0].GetComponent(typeof(MeshRenderer))).materials;
 			// The glass slots are 0 and 1 on janelas[0] and 16 on janelas[1]. All glass methods
 			// here write the same three slots.
