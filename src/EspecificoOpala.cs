@@ -138,8 +138,4 @@ public class EspecificoOpala : MonoBehaviour
         vidrosMaterials[7] = materiaisVidros[vidroInstalado];
         ((MeshRenderer)janelas[0].GetComponent(typeof(MeshRenderer))).materials = vidrosMaterials;
     }
-
-    public virtual void Main()
-    {
-    }
 }

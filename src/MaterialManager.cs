@@ -11,7 +11,4 @@ public class MaterialManager : MonoBehaviour {
     public virtual void Update() {
     
     }
-    
-    public virtual void Main() {
-    }
 }
