@@ -40,10 +40,9 @@ public class EspecificoGg1 : MonoBehaviour
 		pinturaInstalada = 99;
 		// Slot 1 of panels[0] is the slot the paint methods overwrite, so it is read here before
 		// anything repaints and kept as the factory paint that SairCorMostruario restores.
-		MeshRenderer renderer1 = ((MeshRenderer)panels[0].GetComponent(typeof(MeshRenderer)));
 		// This reads the per-renderer material array. Unity instantiates those materials, so the
 		// saved reference is the renderer's own instance of the factory paint.
-		panelsMaterials = renderer1.materials;
+		panelsMaterials = ((MeshRenderer)panels[0].GetComponent(typeof(MeshRenderer))).materials;
 		pinturaOriginalMaterial = panelsMaterials[1];
 		// The options object is looked up by name once and cached. Start and ChangeCorVidrou both
 		// dereference it, so a scene without an object of that exact name fails with a null
@@ -70,23 +69,19 @@ public class EspecificoGg1 : MonoBehaviour
 			// Renderer.materials returns a copy of the per-renderer material array, so the slot is
 			// set on the copy and the whole array is written back; editing the returned array
 			// alone would leave the window unchanged.
-			MeshRenderer renderer1 = ((MeshRenderer)janelas[0].GetComponent(typeof(MeshRenderer)));
-			vidrosMaterials = renderer1.materials;
+			vidrosMaterials = ((MeshRenderer)janelas[0].GetComponent(typeof(MeshRenderer))).materials;
 			// Each window mesh keeps its glass in a different submesh slot: 3 for janelas[0] and
 			// janelas[2], 4 for janelas[1], 5 for janelas[3]. Those meshes must have at least that
 			// many materials, and paginaVidros must be a valid index into materiaisVidros.
 			vidrosMaterials[3] = materiaisVidros[paginaVidros];
 			((MeshRenderer)janelas[0].GetComponent(typeof(MeshRenderer))).materials = vidrosMaterials;
-			MeshRenderer renderer2 = ((MeshRenderer)janelas[1].GetComponent(typeof(MeshRenderer)));
-			vidrosMaterials = renderer2.materials;
+			vidrosMaterials = ((MeshRenderer)janelas[1].GetComponent(typeof(MeshRenderer))).materials;
 			vidrosMaterials[4] = materiaisVidros[paginaVidros];
 			((MeshRenderer)janelas[1].GetComponent(typeof(MeshRenderer))).materials = vidrosMaterials;
-			MeshRenderer renderer3 = ((MeshRenderer)janelas[2].GetComponent(typeof(MeshRenderer)));
-			vidrosMaterials = renderer3.materials;
+			vidrosMaterials = ((MeshRenderer)janelas[2].GetComponent(typeof(MeshRenderer))).materials;
 			vidrosMaterials[3] = materiaisVidros[paginaVidros];
 			((MeshRenderer)janelas[2].GetComponent(typeof(MeshRenderer))).materials = vidrosMaterials;
-			MeshRenderer renderer4 = ((MeshRenderer)janelas[3].GetComponent(typeof(MeshRenderer)));
-			vidrosMaterials = renderer4.materials;
+			vidrosMaterials = ((MeshRenderer)janelas[3].GetComponent(typeof(MeshRenderer))).materials;
 			vidrosMaterials[5] = materiaisVidros[paginaVidros];
 			((MeshRenderer)janelas[3].GetComponent(typeof(MeshRenderer))).materials = vidrosMaterials;
 		}
@@ -103,20 +98,16 @@ public class EspecificoGg1 : MonoBehaviour
 		// page that was previewed when the preview is left.
 		if (paginaVidros != vidroInstalado)
 		{
-			MeshRenderer renderer1 = ((MeshRenderer)janelas[0].GetComponent(typeof(MeshRenderer)));
-			vidrosMaterials = renderer1.materials;
+			vidrosMaterials = ((MeshRenderer)janelas[0].GetComponent(typeof(MeshRenderer))).materials;
 			vidrosMaterials[3] = materiaisVidros[vidroInstalado];
 			((MeshRenderer)janelas[0].GetComponent(typeof(MeshRenderer))).materials = vidrosMaterials;
-			MeshRenderer renderer2 = ((MeshRenderer)janelas[1].GetComponent(typeof(MeshRenderer)));
-			vidrosMaterials = renderer2.materials;
+			vidrosMaterials = ((MeshRenderer)janelas[1].GetComponent(typeof(MeshRenderer))).materials;
 			vidrosMaterials[4] = materiaisVidros[vidroInstalado];
 			((MeshRenderer)janelas[1].GetComponent(typeof(MeshRenderer))).materials = vidrosMaterials;
-			MeshRenderer renderer3 = ((MeshRenderer)janelas[2].GetComponent(typeof(MeshRenderer)));
-			vidrosMaterials = renderer3.materials;
+			vidrosMaterials = ((MeshRenderer)janelas[2].GetComponent(typeof(MeshRenderer))).materials;
 			vidrosMaterials[3] = materiaisVidros[vidroInstalado];
 			((MeshRenderer)janelas[2].GetComponent(typeof(MeshRenderer))).materials = vidrosMaterials;
-			MeshRenderer renderer4 = ((MeshRenderer)janelas[3].GetComponent(typeof(MeshRenderer)));
-			vidrosMaterials = renderer4.materials;
+			vidrosMaterials = ((MeshRenderer)janelas[3].GetComponent(typeof(MeshRenderer))).materials;
 			vidrosMaterials[5] = materiaisVidros[vidroInstalado];
 			((MeshRenderer)janelas[3].GetComponent(typeof(MeshRenderer))).materials = vidrosMaterials;
 		}
@@ -133,46 +124,36 @@ public class EspecificoGg1 : MonoBehaviour
 		// panels 0, 6, 7 and 8, 2 for panels 1, 3 and 4, 3 for panel 2, and both 2 and 3 for panel
 		// 5. The panels array must hold at least nine entries, and paginaCores must be a valid
 		// index into cores.
-		MeshRenderer renderer1 = ((MeshRenderer)panels[0].GetComponent(typeof(MeshRenderer)));
-		panelsMaterials = renderer1.materials;
+		panelsMaterials = ((MeshRenderer)panels[0].GetComponent(typeof(MeshRenderer))).materials;
 		panelsMaterials[1] = cores[paginaCores];
 		((MeshRenderer)panels[0].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-		MeshRenderer renderer2 = ((MeshRenderer)panels[1].GetComponent(typeof(MeshRenderer)));
-		panelsMaterials = renderer2.materials;
+		panelsMaterials = ((MeshRenderer)panels[1].GetComponent(typeof(MeshRenderer))).materials;
 		panelsMaterials[2] = cores[paginaCores];
 		((MeshRenderer)panels[1].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-		MeshRenderer renderer3 = ((MeshRenderer)panels[2].GetComponent(typeof(MeshRenderer)));
-		panelsMaterials = renderer3.materials;
+		panelsMaterials = ((MeshRenderer)panels[2].GetComponent(typeof(MeshRenderer))).materials;
 		panelsMaterials[3] = cores[paginaCores];
 		((MeshRenderer)panels[2].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-		MeshRenderer renderer4 = ((MeshRenderer)panels[3].GetComponent(typeof(MeshRenderer)));
-		panelsMaterials = renderer4.materials;
+		panelsMaterials = ((MeshRenderer)panels[3].GetComponent(typeof(MeshRenderer))).materials;
 		panelsMaterials[2] = cores[paginaCores];
 		((MeshRenderer)panels[3].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-		MeshRenderer renderer5 = ((MeshRenderer)panels[4].GetComponent(typeof(MeshRenderer)));
-		panelsMaterials = renderer5.materials;
+		panelsMaterials = ((MeshRenderer)panels[4].GetComponent(typeof(MeshRenderer))).materials;
 		panelsMaterials[2] = cores[paginaCores];
 		((MeshRenderer)panels[4].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-		MeshRenderer renderer6 = ((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer)));
-		panelsMaterials = renderer6.materials;
+		panelsMaterials = ((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer))).materials;
 		panelsMaterials[2] = cores[paginaCores];
 		((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
 		// Panel 5 is read again after its slot 2 was written back, so slot 3 is added to the array
 		// that already holds the new paint.
-		MeshRenderer renderer7 = ((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer)));
-		panelsMaterials = renderer7.materials;
+		panelsMaterials = ((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer))).materials;
 		panelsMaterials[3] = cores[paginaCores];
 		((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-		MeshRenderer renderer8 = ((MeshRenderer)panels[6].GetComponent(typeof(MeshRenderer)));
-		panelsMaterials = renderer8.materials;
+		panelsMaterials = ((MeshRenderer)panels[6].GetComponent(typeof(MeshRenderer))).materials;
 		panelsMaterials[1] = cores[paginaCores];
 		((MeshRenderer)panels[6].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-		MeshRenderer renderer9 = ((MeshRenderer)panels[7].GetComponent(typeof(MeshRenderer)));
-		panelsMaterials = renderer9.materials;
+		panelsMaterials = ((MeshRenderer)panels[7].GetComponent(typeof(MeshRenderer))).materials;
 		panelsMaterials[1] = cores[paginaCores];
 		((MeshRenderer)panels[7].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-		MeshRenderer renderer10 = ((MeshRenderer)panels[8].GetComponent(typeof(MeshRenderer)));
-		panelsMaterials = renderer10.materials;
+		panelsMaterials = ((MeshRenderer)panels[8].GetComponent(typeof(MeshRenderer))).materials;
 		panelsMaterials[1] = cores[paginaCores];
 		((MeshRenderer)panels[8].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
 	}
@@ -182,44 +163,34 @@ public class EspecificoGg1 : MonoBehaviour
 	/// </summary>
 	public virtual void PinturaMostruario()
 	{
-		MeshRenderer renderer1 = ((MeshRenderer)panels[0].GetComponent(typeof(MeshRenderer)));
-		panelsMaterials = renderer1.materials;
+		panelsMaterials = ((MeshRenderer)panels[0].GetComponent(typeof(MeshRenderer))).materials;
 		panelsMaterials[1] = cores[paginaCores];
 		((MeshRenderer)panels[0].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-		MeshRenderer renderer2 = ((MeshRenderer)panels[1].GetComponent(typeof(MeshRenderer)));
-		panelsMaterials = renderer2.materials;
+		panelsMaterials = ((MeshRenderer)panels[1].GetComponent(typeof(MeshRenderer))).materials;
 		panelsMaterials[2] = cores[paginaCores];
 		((MeshRenderer)panels[1].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-		MeshRenderer renderer3 = ((MeshRenderer)panels[2].GetComponent(typeof(MeshRenderer)));
-		panelsMaterials = renderer3.materials;
+		panelsMaterials = ((MeshRenderer)panels[2].GetComponent(typeof(MeshRenderer))).materials;
 		panelsMaterials[3] = cores[paginaCores];
 		((MeshRenderer)panels[2].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-		MeshRenderer renderer4 = ((MeshRenderer)panels[3].GetComponent(typeof(MeshRenderer)));
-		panelsMaterials = renderer4.materials;
+		panelsMaterials = ((MeshRenderer)panels[3].GetComponent(typeof(MeshRenderer))).materials;
 		panelsMaterials[2] = cores[paginaCores];
 		((MeshRenderer)panels[3].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-		MeshRenderer renderer5 = ((MeshRenderer)panels[4].GetComponent(typeof(MeshRenderer)));
-		panelsMaterials = renderer5.materials;
+		panelsMaterials = ((MeshRenderer)panels[4].GetComponent(typeof(MeshRenderer))).materials;
 		panelsMaterials[2] = cores[paginaCores];
 		((MeshRenderer)panels[4].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-		MeshRenderer renderer6 = ((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer)));
-		panelsMaterials = renderer6.materials;
+		panelsMaterials = ((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer))).materials;
 		panelsMaterials[2] = cores[paginaCores];
 		((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-		MeshRenderer renderer7 = ((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer)));
-		panelsMaterials = renderer7.materials;
+		panelsMaterials = ((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer))).materials;
 		panelsMaterials[3] = cores[paginaCores];
 		((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-		MeshRenderer renderer8 = ((MeshRenderer)panels[6].GetComponent(typeof(MeshRenderer)));
-		panelsMaterials = renderer8.materials;
+		panelsMaterials = ((MeshRenderer)panels[6].GetComponent(typeof(MeshRenderer))).materials;
 		panelsMaterials[1] = cores[paginaCores];
 		((MeshRenderer)panels[6].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-		MeshRenderer renderer9 = ((MeshRenderer)panels[7].GetComponent(typeof(MeshRenderer)));
-		panelsMaterials = renderer9.materials;
+		panelsMaterials = ((MeshRenderer)panels[7].GetComponent(typeof(MeshRenderer))).materials;
 		panelsMaterials[1] = cores[paginaCores];
 		((MeshRenderer)panels[7].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-		MeshRenderer renderer10 = ((MeshRenderer)panels[8].GetComponent(typeof(MeshRenderer)));
-		panelsMaterials = renderer10.materials;
+		panelsMaterials = ((MeshRenderer)panels[8].GetComponent(typeof(MeshRenderer))).materials;
 		panelsMaterials[1] = cores[paginaCores];
 		((MeshRenderer)panels[8].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
 	}
@@ -234,87 +205,67 @@ public class EspecificoGg1 : MonoBehaviour
 		// previewed colour would remain on a panel that was not restored.
 		if (pinturaInstalada == 99)
 		{
-			MeshRenderer renderer1 = ((MeshRenderer)panels[0].GetComponent(typeof(MeshRenderer)));
-			panelsMaterials = renderer1.materials;
+			panelsMaterials = ((MeshRenderer)panels[0].GetComponent(typeof(MeshRenderer))).materials;
 			panelsMaterials[1] = pinturaOriginalMaterial;
 			((MeshRenderer)panels[0].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-			MeshRenderer renderer2 = ((MeshRenderer)panels[1].GetComponent(typeof(MeshRenderer)));
-			panelsMaterials = renderer2.materials;
+			panelsMaterials = ((MeshRenderer)panels[1].GetComponent(typeof(MeshRenderer))).materials;
 			panelsMaterials[2] = pinturaOriginalMaterial;
 			((MeshRenderer)panels[1].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-			MeshRenderer renderer3 = ((MeshRenderer)panels[2].GetComponent(typeof(MeshRenderer)));
-			panelsMaterials = renderer3.materials;
+			panelsMaterials = ((MeshRenderer)panels[2].GetComponent(typeof(MeshRenderer))).materials;
 			panelsMaterials[3] = pinturaOriginalMaterial;
 			((MeshRenderer)panels[2].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-			MeshRenderer renderer4 = ((MeshRenderer)panels[3].GetComponent(typeof(MeshRenderer)));
-			panelsMaterials = renderer4.materials;
+			panelsMaterials = ((MeshRenderer)panels[3].GetComponent(typeof(MeshRenderer))).materials;
 			panelsMaterials[2] = pinturaOriginalMaterial;
 			((MeshRenderer)panels[3].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-			MeshRenderer renderer5 = ((MeshRenderer)panels[4].GetComponent(typeof(MeshRenderer)));
-			panelsMaterials = renderer5.materials;
+			panelsMaterials = ((MeshRenderer)panels[4].GetComponent(typeof(MeshRenderer))).materials;
 			panelsMaterials[2] = pinturaOriginalMaterial;
 			((MeshRenderer)panels[4].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-			MeshRenderer renderer6 = ((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer)));
-			panelsMaterials = renderer6.materials;
+			panelsMaterials = ((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer))).materials;
 			panelsMaterials[2] = pinturaOriginalMaterial;
 			((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-			MeshRenderer renderer7 = ((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer)));
-			panelsMaterials = renderer7.materials;
+			panelsMaterials = ((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer))).materials;
 			panelsMaterials[3] = pinturaOriginalMaterial;
 			((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-			MeshRenderer renderer8 = ((MeshRenderer)panels[6].GetComponent(typeof(MeshRenderer)));
-			panelsMaterials = renderer8.materials;
+			panelsMaterials = ((MeshRenderer)panels[6].GetComponent(typeof(MeshRenderer))).materials;
 			panelsMaterials[1] = pinturaOriginalMaterial;
 			((MeshRenderer)panels[6].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-			MeshRenderer renderer9 = ((MeshRenderer)panels[7].GetComponent(typeof(MeshRenderer)));
-			panelsMaterials = renderer9.materials;
+			panelsMaterials = ((MeshRenderer)panels[7].GetComponent(typeof(MeshRenderer))).materials;
 			panelsMaterials[1] = pinturaOriginalMaterial;
 			((MeshRenderer)panels[7].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-			MeshRenderer renderer10 = ((MeshRenderer)panels[8].GetComponent(typeof(MeshRenderer)));
-			panelsMaterials = renderer10.materials;
+			panelsMaterials = ((MeshRenderer)panels[8].GetComponent(typeof(MeshRenderer))).materials;
 			panelsMaterials[1] = pinturaOriginalMaterial;
 			((MeshRenderer)panels[8].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
 		}
 		else
 		{
-			MeshRenderer renderer1 = ((MeshRenderer)panels[0].GetComponent(typeof(MeshRenderer)));
-			panelsMaterials = renderer1.materials;
+			panelsMaterials = ((MeshRenderer)panels[0].GetComponent(typeof(MeshRenderer))).materials;
 			panelsMaterials[1] = cores[pinturaInstalada];
 			((MeshRenderer)panels[0].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-			MeshRenderer renderer2 = ((MeshRenderer)panels[1].GetComponent(typeof(MeshRenderer)));
-			panelsMaterials = renderer2.materials;
+			panelsMaterials = ((MeshRenderer)panels[1].GetComponent(typeof(MeshRenderer))).materials;
 			panelsMaterials[2] = cores[pinturaInstalada];
 			((MeshRenderer)panels[1].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-			MeshRenderer renderer3 = ((MeshRenderer)panels[2].GetComponent(typeof(MeshRenderer)));
-			panelsMaterials = renderer3.materials;
+			panelsMaterials = ((MeshRenderer)panels[2].GetComponent(typeof(MeshRenderer))).materials;
 			panelsMaterials[3] = cores[pinturaInstalada];
 			((MeshRenderer)panels[2].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-			MeshRenderer renderer4 = ((MeshRenderer)panels[3].GetComponent(typeof(MeshRenderer)));
-			panelsMaterials = renderer4.materials;
+			panelsMaterials = ((MeshRenderer)panels[3].GetComponent(typeof(MeshRenderer))).materials;
 			panelsMaterials[2] = cores[pinturaInstalada];
 			((MeshRenderer)panels[3].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-			MeshRenderer renderer5 = ((MeshRenderer)panels[4].GetComponent(typeof(MeshRenderer)));
-			panelsMaterials = renderer5.materials;
+			panelsMaterials = ((MeshRenderer)panels[4].GetComponent(typeof(MeshRenderer))).materials;
 			panelsMaterials[2] = cores[pinturaInstalada];
 			((MeshRenderer)panels[4].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-			MeshRenderer renderer6 = ((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer)));
-			panelsMaterials = renderer6.materials;
+			panelsMaterials = ((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer))).materials;
 			panelsMaterials[2] = cores[pinturaInstalada];
 			((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-			MeshRenderer renderer7 = ((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer)));
-			panelsMaterials = renderer7.materials;
+			panelsMaterials = ((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer))).materials;
 			panelsMaterials[3] = cores[pinturaInstalada];
 			((MeshRenderer)panels[5].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-			MeshRenderer renderer8 = ((MeshRenderer)panels[6].GetComponent(typeof(MeshRenderer)));
-			panelsMaterials = renderer8.materials;
+			panelsMaterials = ((MeshRenderer)panels[6].GetComponent(typeof(MeshRenderer))).materials;
 			panelsMaterials[1] = cores[pinturaInstalada];
 			((MeshRenderer)panels[6].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-			MeshRenderer renderer9 = ((MeshRenderer)panels[7].GetComponent(typeof(MeshRenderer)));
-			panelsMaterials = renderer9.materials;
+			panelsMaterials = ((MeshRenderer)panels[7].GetComponent(typeof(MeshRenderer))).materials;
 			panelsMaterials[1] = cores[pinturaInstalada];
 			((MeshRenderer)panels[7].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-			MeshRenderer renderer10 = ((MeshRenderer)panels[8].GetComponent(typeof(MeshRenderer)));
-			panelsMaterials = renderer10.materials;
+			panelsMaterials = ((MeshRenderer)panels[8].GetComponent(typeof(MeshRenderer))).materials;
 			panelsMaterials[1] = cores[pinturaInstalada];
 			((MeshRenderer)panels[8].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
 		}
@@ -326,20 +277,16 @@ public class EspecificoGg1 : MonoBehaviour
 	/// </summary>
 	public virtual void ForcaVidroEscuro()
 	{
-		MeshRenderer renderer1 = ((MeshRenderer)janelas[0].GetComponent(typeof(MeshRenderer)));
-		vidrosMaterials = renderer1.materials;
+		vidrosMaterials = ((MeshRenderer)janelas[0].GetComponent(typeof(MeshRenderer))).materials;
 		vidrosMaterials[3] = materiaisVidros[1];
 		((MeshRenderer)janelas[0].GetComponent(typeof(MeshRenderer))).materials = vidrosMaterials;
-		MeshRenderer renderer2 = ((MeshRenderer)janelas[1].GetComponent(typeof(MeshRenderer)));
-		vidrosMaterials = renderer2.materials;
+		vidrosMaterials = ((MeshRenderer)janelas[1].GetComponent(typeof(MeshRenderer))).materials;
 		vidrosMaterials[4] = materiaisVidros[1];
 		((MeshRenderer)janelas[1].GetComponent(typeof(MeshRenderer))).materials = vidrosMaterials;
-		MeshRenderer renderer3 = ((MeshRenderer)janelas[2].GetComponent(typeof(MeshRenderer)));
-		vidrosMaterials = renderer3.materials;
+		vidrosMaterials = ((MeshRenderer)janelas[2].GetComponent(typeof(MeshRenderer))).materials;
 		vidrosMaterials[3] = materiaisVidros[1];
 		((MeshRenderer)janelas[2].GetComponent(typeof(MeshRenderer))).materials = vidrosMaterials;
-		MeshRenderer renderer4 = ((MeshRenderer)janelas[3].GetComponent(typeof(MeshRenderer)));
-		vidrosMaterials = renderer4.materials;
+		vidrosMaterials = ((MeshRenderer)janelas[3].GetComponent(typeof(MeshRenderer))).materials;
 		vidrosMaterials[5] = materiaisVidros[1];
 		((MeshRenderer)janelas[3].GetComponent(typeof(MeshRenderer))).materials = vidrosMaterials;
 	}
@@ -351,20 +298,16 @@ public class EspecificoGg1 : MonoBehaviour
 	/// </summary>
 	public virtual void RetornaVidro()
 	{
-		MeshRenderer renderer1 = ((MeshRenderer)janelas[0].GetComponent(typeof(MeshRenderer)));
-		vidrosMaterials = renderer1.materials;
+		vidrosMaterials = ((MeshRenderer)janelas[0].GetComponent(typeof(MeshRenderer))).materials;
 		vidrosMaterials[3] = materiaisVidros[vidroInstalado];
 		((MeshRenderer)janelas[0].GetComponent(typeof(MeshRenderer))).materials = vidrosMaterials;
-		MeshRenderer renderer2 = ((MeshRenderer)janelas[1].GetComponent(typeof(MeshRenderer)));
-		vidrosMaterials = renderer2.materials;
+		vidrosMaterials = ((MeshRenderer)janelas[1].GetComponent(typeof(MeshRenderer))).materials;
 		vidrosMaterials[4] = materiaisVidros[vidroInstalado];
 		((MeshRenderer)janelas[1].GetComponent(typeof(MeshRenderer))).materials = vidrosMaterials;
-		MeshRenderer renderer3 = ((MeshRenderer)janelas[2].GetComponent(typeof(MeshRenderer)));
-		vidrosMaterials = renderer3.materials;
+		vidrosMaterials = ((MeshRenderer)janelas[2].GetComponent(typeof(MeshRenderer))).materials;
 		vidrosMaterials[3] = materiaisVidros[vidroInstalado];
 		((MeshRenderer)janelas[2].GetComponent(typeof(MeshRenderer))).materials = vidrosMaterials;
-		MeshRenderer renderer4 = ((MeshRenderer)janelas[3].GetComponent(typeof(MeshRenderer)));
-		vidrosMaterials = renderer4.materials;
+		vidrosMaterials = ((MeshRenderer)janelas[3].GetComponent(typeof(MeshRenderer))).materials;
 		vidrosMaterials[5] = materiaisVidros[vidroInstalado];
 		((MeshRenderer)janelas[3].GetComponent(typeof(MeshRenderer))).materials = vidrosMaterials;
 	}
