@@ -43,8 +43,7 @@ public class EspecificoOpala : MonoBehaviour
 
     public virtual void ChangeCorVidrou()
     {
-        bool g = true;
-        if (((Opcoes)gerenciadorDeOpcoes.GetComponent(typeof(Opcoes))).interioresHabilitado == g)
+        if (((Opcoes)gerenciadorDeOpcoes.GetComponent(typeof(Opcoes))).interioresHabilitado)
         {
             vidrosMaterials =
                 ((MeshRenderer)janelas[0].GetComponent(typeof(MeshRenderer))).materials;
@@ -138,9 +137,5 @@ public class EspecificoOpala : MonoBehaviour
         // preview.
         vidrosMaterials[7] = materiaisVidros[vidroInstalado];
         ((MeshRenderer)janelas[0].GetComponent(typeof(MeshRenderer))).materials = vidrosMaterials;
-    }
-
-    public virtual void Main()
-    {
     }
 }
