@@ -98,12 +98,11 @@ public class Opcoes : MonoBehaviour {
 
     public void ShowOpcoesUI()
     {
-        bool verdadeiro = true;
         // The touch controls are found again each time, because they may only exist in the current
         // scene.
         turnSwipe = GameObject.Find("Turn Swipe Touchpad");
         upDown = GameObject.Find("UpDown");
-        opcoesUI.SetActive(verdadeiro);
+        opcoesUI.SetActive(true);
         // Touch controls are hidden while the menu is open, so touches on the menu do not also
         // steer or look.
         if(turnSwipe)
@@ -112,16 +111,15 @@ public class Opcoes : MonoBehaviour {
             upDown.SetActive(false);
         }
         // The admin panel button appears only on the server.
-        if (Network.isServer == verdadeiro)
+        if (Network.isServer)
             botaoPainelAdmin.SetActive(true);
     }
 
     public void HideOpcoesUI()
     {
-        bool verdadeiro = true;
         // Restoring the touch controls only when the menu was open stops them from reappearing by
         // mistake.
-        if (opcoesUI.activeInHierarchy == verdadeiro)
+        if (opcoesUI.activeInHierarchy)
         {
             opcoesUI.SetActive(false);
             if (turnSwipe)
@@ -136,7 +134,6 @@ public class Opcoes : MonoBehaviour {
 
     void Update()
     {
-        bool verdadeiro = true;
         // The cursor is forced visible and unlocked every frame, overriding any other script that
         // locks it.
         Screen.showCursor = true;
@@ -145,7 +142,7 @@ public class Opcoes : MonoBehaviour {
         // blocks together.
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            if (opcoesUI.activeInHierarchy == verdadeiro)
+            if (opcoesUI.activeInHierarchy)
             {
                 opcoesUI.SetActive(false);
                 if (turnSwipe)
@@ -168,14 +165,14 @@ public class Opcoes : MonoBehaviour {
                     turnSwipe.SetActive(false);
                     upDown.SetActive(false);
                 }
-                if (Network.isServer == verdadeiro)
+                if (Network.isServer)
                     botaoPainelAdmin.SetActive(true);
             }
         }
         
         if (CrossPlatformInput.GetButtonDown("Opiciones"))
         {
-            if (opcoesUI.activeInHierarchy == verdadeiro)
+            if (opcoesUI.activeInHierarchy)
             {
                 opcoesUI.SetActive(false);
                 if (turnSwipe)
@@ -196,7 +193,7 @@ public class Opcoes : MonoBehaviour {
                     turnSwipe.SetActive(false);
                     upDown.SetActive(false);
                 }
-                if (Network.isServer == verdadeiro)
+                if (Network.isServer)
                     botaoPainelAdmin.SetActive(true);
             }
         }
@@ -204,8 +201,7 @@ public class Opcoes : MonoBehaviour {
 
     public void CloseOptions()
     {
-        bool verdadeiro = true;
-        if (opcoesUI.activeInHierarchy == verdadeiro)
+        if (opcoesUI.activeInHierarchy)
         {
             opcoesUI.SetActive(false);
             if (turnSwipe)
@@ -236,11 +232,10 @@ public class Opcoes : MonoBehaviour {
 
     public void ReloadTiltOption()
     {
-        bool verdadeiro = true;
         // The tilt toggle is checked last, so if both toggles are on, tilt wins.
-        if (botaoSetas.GetComponent<Toggle>().isOn == verdadeiro)
+        if (botaoSetas.GetComponent<Toggle>().isOn)
             tiltSteer = false;
-        if (botaoTilt.GetComponent<Toggle>().isOn == verdadeiro)
+        if (botaoTilt.GetComponent<Toggle>().isOn)
             tiltSteer = true;
 
 
@@ -330,18 +325,16 @@ public class Opcoes : MonoBehaviour {
     public void ChamarSetasController()
     {
         //função chamada apenas pelo botao das setas
-        bool verdade = true;
         // The two toggles act as a pair: turning the arrows on clears tilt before reloading.
-        if (botaoSetas.GetComponent<Toggle>().isOn == verdade && botaoTilt.GetComponent<Toggle>().isOn == verdade) //so faz o tilt estar falso se o botao de setas estiver ativado pelo Toggle
+        if (botaoSetas.GetComponent<Toggle>().isOn && botaoTilt.GetComponent<Toggle>().isOn) //so faz o tilt estar falso se o botao de setas estiver ativado pelo Toggle
             botaoTilt.GetComponent<Toggle>().isOn = false;
         ReloadTiltOption();
     }
     public void ChamarTiltController()
     {
         //função chamada apenas pelo botao de tilt
-        bool verdade = true;
         // Turning tilt on clears the arrows; turning one off leaves the other as it was.
-        if (botaoTilt.GetComponent<Toggle>().isOn == verdade && botaoSetas.GetComponent<Toggle>().isOn == verdade) //so faz o controller de setas estar falso se o tilt estiver ativado pelo Toggle
+        if (botaoTilt.GetComponent<Toggle>().isOn && botaoSetas.GetComponent<Toggle>().isOn) //so faz o controller de setas estar falso se o tilt estiver ativado pelo Toggle
             botaoSetas.GetComponent<Toggle>().isOn = false;
         ReloadTiltOption();
     }
