@@ -662,9 +662,7 @@ public class Portoes : MonoBehaviour {
 	
 	public virtual void DescerElevador2Remoto()
 	{
-		// This compares against true, which is the same as the guard in DescerElevadorRemoto.
-		bool temp = true;
-		if(elevadorAjustesPos == temp && descerElevador2 == false)
+		if(elevadorAjustesPos == true && descerElevador2 == false)
 		{
 			networkView.RPC("DescerElevador2RPC", RPCMode.AllBuffered, new object[0]);
 		}
