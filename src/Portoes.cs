@@ -517,16 +517,16 @@ public class Portoes : MonoBehaviour {
 		if(portaoConce.transform.position.y < 5.76f)
 		{
 			float newY = portaoConce.transform.position.y + 0.0125f;
-			Vector3 newRot = portaoConce.transform.position;
-			newRot.y = newY;
-			portaoConce.transform.position = newRot;	
+			Vector3 newPos = portaoConce.transform.position;
+			newPos.y = newY;
+			portaoConce.transform.position = newPos;	
 		}
 		if(portaoConce.transform.position.y >= 5.76f)
 		{
 			float newY = 5.76f;
-			Vector3 newRot = portaoConce.transform.position;
-			newRot.y = newY;
-			portaoConce.transform.position = newRot;
+			Vector3 newPos = portaoConce.transform.position;
+			newPos.y = newY;
+			portaoConce.transform.position = newPos;
 		}
 		
 		if (portaoConce.transform.rotation.z >= 0.7f)
@@ -563,9 +563,9 @@ public class Portoes : MonoBehaviour {
 		if(portaoConce.transform.position.y > 3.02f)
 		{
 			float newY = portaoConce.transform.position.y - 0.0125f;
-			Vector3 newRot = portaoConce.transform.position;
-			newRot.y = newY;
-			portaoConce.transform.position = newRot;	
+			Vector3 newPos = portaoConce.transform.position;
+			newPos.y = newY;
+			portaoConce.transform.position = newPos;	
 		}
 		
 		if (portaoConce.transform.rotation.z <= 0)
@@ -1070,16 +1070,16 @@ public class Portoes : MonoBehaviour {
 		if(portaoPredio.transform.position.y < 5.36f)
 		{
 			float newY = portaoPredio.transform.position.y + 0.0125f;
-			Vector3 newRot = portaoPredio.transform.position;
-			newRot.y = newY;
-			portaoPredio.transform.position = newRot;
+			Vector3 newPos = portaoPredio.transform.position;
+			newPos.y = newY;
+			portaoPredio.transform.position = newPos;
 		}
 		if(portaoPredio.transform.position.y >= 5.36f)
 		{
 			float newY = 5.36f;
-			Vector3 newRot = portaoPredio.transform.position;
-			newRot.y = newY;
-			portaoPredio.transform.position = newRot;
+			Vector3 newPos = portaoPredio.transform.position;
+			newPos.y = newY;
+			portaoPredio.transform.position = newPos;
 		}
 		
 		if (portaoPredio.transform.rotation.x >= 0.7f)
@@ -1169,16 +1169,16 @@ public class Portoes : MonoBehaviour {
 		if(portaoFundo.transform.position.y < 5.36f)
 		{
 			float newY = portaoFundo.transform.position.y + 0.0125f;
-			Vector3 newRot = portaoFundo.transform.position;
-			newRot.y = newY;
-			portaoFundo.transform.position = newRot;
+			Vector3 newPos = portaoFundo.transform.position;
+			newPos.y = newY;
+			portaoFundo.transform.position = newPos;
 		}
 		if(portaoFundo.transform.position.y >= 5.36f)
 		{
 			float newY = 5.36f;
-			Vector3 newRot = portaoFundo.transform.position;
-			newRot.y = newY;
-			portaoFundo.transform.position = newRot;
+			Vector3 newPos = portaoFundo.transform.position;
+			newPos.y = newY;
+			portaoFundo.transform.position = newPos;
 		}
 		
 		if (portaoFundo.transform.rotation.x >= 0.7f)
@@ -1265,16 +1265,16 @@ public class Portoes : MonoBehaviour {
 		if(portaoCF.transform.position.y < 12.11f)
 		{
 			float newY = portaoCF.transform.position.y + 0.0125f;
-			Vector3 newRot = portaoCF.transform.position;
-			newRot.y = newY;
-			portaoCF.transform.position = newRot;
+			Vector3 newPos = portaoCF.transform.position;
+			newPos.y = newY;
+			portaoCF.transform.position = newPos;
 		}
 		if(portaoCF.transform.position.y >= 12.11f)
 		{
 			float newY = 12.11f;
-			Vector3 newRot = portaoCF.transform.position;
-			newRot.y = newY;
-			portaoCF.transform.position = newRot;
+			Vector3 newPos = portaoCF.transform.position;
+			newPos.y = newY;
+			portaoCF.transform.position = newPos;
 		}
 		
 		if (portaoCF.transform.rotation.x >= 0.7f)
