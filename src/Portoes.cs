@@ -225,9 +225,9 @@ public class Portoes : MonoBehaviour {
 		{
 			// Only the door is measured from its handle rather than from the door object, so the
 			// tight 2.5 radius is centred on the handle.
-			float dist = Vector3.Distance(macanetaPortaConce.transform.position, transform.position);
+			float distanciaMacaneta = Vector3.Distance(macanetaPortaConce.transform.position, transform.position);
 			
-			if (dist <= 2.5f)
+			if (distanciaMacaneta <= 2.5f)
 			{
 				// Each check needs the object to be at rest in the opposite state and not already
 				// moving that way. A second press while it is moving sends nothing.
@@ -244,9 +244,9 @@ public class Portoes : MonoBehaviour {
 				}
 			}
 			
-			float dist2 = Vector3.Distance(portaoConce.transform.position, transform.position);
+			float distanciaPortaoConce = Vector3.Distance(portaoConce.transform.position, transform.position);
 			
-			if (dist2 <= 15)
+			if (distanciaPortaoConce <= 15)
 			{
 				if (portaoConceAberto == false && abrirPortaoConce == false)
 				{
@@ -258,9 +258,9 @@ public class Portoes : MonoBehaviour {
 				}
 			}
 			
-			float dist3 = Vector3.Distance(portaoCasa2.transform.position, transform.position);
+			float distanciaPortao2 = Vector3.Distance(portaoCasa2.transform.position, transform.position);
 			
-			if (dist3 <= 15)
+			if (distanciaPortao2 <= 15)
 			{
 				if (portao2Aberto == false && abrirPortao2 == false)
 				{
@@ -273,9 +273,9 @@ public class Portoes : MonoBehaviour {
 			}
 			
 			
-			float dist4 = Vector3.Distance(elevadorTuning.transform.position, transform.position);
+			float distanciaElevadorTuning = Vector3.Distance(elevadorTuning.transform.position, transform.position);
 			
-			if (dist4 <= 15)
+			if (distanciaElevadorTuning <= 15)
 			{
 				// The lifts use their Pos flag rather than a finished flag. SubirElevador and
 				// DescerElevador flip it on their first step, so a press during travel reverses
@@ -290,9 +290,9 @@ public class Portoes : MonoBehaviour {
 				}
 			}
 			
-			float dist5 = Vector3.Distance(elevadorAjustes.transform.position, transform.position);
+			float distanciaElevadorAjustes = Vector3.Distance(elevadorAjustes.transform.position, transform.position);
 			
-			if (dist5 <= 15)
+			if (distanciaElevadorAjustes <= 15)
 			{
 				if (elevadorAjustesPos == false && subirElevador2 == false)
 				{
@@ -305,9 +305,9 @@ public class Portoes : MonoBehaviour {
 			}
 			
 			
-			float dist6 = Vector3.Distance(portaoCasa5.transform.position, transform.position);
+			float distanciaPortao5 = Vector3.Distance(portaoCasa5.transform.position, transform.position);
 			
-			if (dist6 <= 15)
+			if (distanciaPortao5 <= 15)
 			{
 				if (portao5Aberto == false && abrirPortao5 == false)
 				{
@@ -319,9 +319,9 @@ public class Portoes : MonoBehaviour {
 				}
 			}
 			
-			float dist7 = Vector3.Distance(portaoCasa6.transform.position, transform.position);
+			float distanciaPortao6 = Vector3.Distance(portaoCasa6.transform.position, transform.position);
 			
-			if (dist7 <= 15)
+			if (distanciaPortao6 <= 15)
 			{
 				if (portao6Aberto == false && abrirPortao6 == false)
 				{
@@ -334,9 +334,9 @@ public class Portoes : MonoBehaviour {
 			}
 			
 			
-			float dist8 = Vector3.Distance(portao3.transform.position, transform.position);
+			float distanciaPortao3 = Vector3.Distance(portao3.transform.position, transform.position);
 			
-			if (dist8 <= 15)
+			if (distanciaPortao3 <= 15)
 			{
 				if (portao3Aberto == false && abrirPortao3 == false)
 				{
@@ -348,9 +348,9 @@ public class Portoes : MonoBehaviour {
 				}
 			}
 			
-			float dist9 = Vector3.Distance(portaoPredio.transform.position, transform.position);
+			float distanciaPortaoPredio = Vector3.Distance(portaoPredio.transform.position, transform.position);
 			
-			if (dist9 <= 10)
+			if (distanciaPortaoPredio <= 10)
 			{
 				if (portaoPredioAberto == false && abrirPortaoPredio == false)
 				{
@@ -362,9 +362,9 @@ public class Portoes : MonoBehaviour {
 				}
 			}
 			
-			float dist10 = Vector3.Distance(portaoFundo.transform.position, transform.position);
+			float distanciaPortaoFundo = Vector3.Distance(portaoFundo.transform.position, transform.position);
 			
-			if (dist10 <= 10)
+			if (distanciaPortaoFundo <= 10)
 			{
 				if (portaoFundoAberto == false && abrirPortaoFundo == false)
 				{
@@ -376,9 +376,9 @@ public class Portoes : MonoBehaviour {
 				}
 			}
 			
-			float dist11 = Vector3.Distance(portaoCF.transform.position, transform.position);
+			float distanciaPortaoCF = Vector3.Distance(portaoCF.transform.position, transform.position);
 			
-			if (dist11 <= 10)
+			if (distanciaPortaoCF <= 10)
 			{
 				if (portaoCFAberto == false && abrirPortaoCF == false)
 				{
