@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Behaviour with no logic; Start, Update and Main are empty.
+/// Behaviour with no logic; Start and Update are empty.
 /// </summary>
 public class Graficos : MonoBehaviour {
     public virtual void Start() {
@@ -11,8 +11,4 @@ public class Graficos : MonoBehaviour {
     public virtual void Update() {
     
     }
-    
-    public virtual void Main() {
-		
-	}
 }

@@ -35,9 +35,4 @@ public class ScriptQuebraPlaca : MonoBehaviour {
 	    public virtual void  FoiTriggered (){
 	        ((Rigidbody)gameObject.GetComponent(typeof(Rigidbody))).isKinematic = false;
 	    }
-
-
-			public void Main(){
-				
-			}
 	}

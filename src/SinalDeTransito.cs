@@ -31,6 +31,4 @@ public class SinalDeTransito : MonoBehaviour
 
         Invoke("AcenderAmarelo", 1F);
     }
-
-    public virtual void Main (){}
 }
