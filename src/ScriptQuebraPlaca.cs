@@ -18,7 +18,7 @@ public class ScriptQuebraPlaca : MonoBehaviour {
 	    /// sign in triggerOutro is released too, without its own speed check.
 	    /// </summary>
 	    public virtual void  OnCollisionEnter (Collision collision){
-	        int i = default(int);
+	        int i;
 	        if((collision.relativeVelocity.magnitude > intensidadeColisao)) {
 	            ((Rigidbody)gameObject.GetComponent(typeof(Rigidbody))).isKinematic = false;
 	            // Each entry in triggerOutro must carry a ScriptQuebraPlaca.
