@@ -46,9 +46,4 @@ public class AntiChao : MonoBehaviour {
 				transform.position = destin;		
 			}
 		}
-
-
-			public void Main(){
-				
-			}
 	}

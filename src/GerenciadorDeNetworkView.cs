@@ -70,10 +70,6 @@ public class GerenciadorDeNetworkView : MonoBehaviour
         Network.RemoveRPCs(triggerNetID);
     }
 
-    public virtual void Main()
-    {
-    }
-
     public GerenciadorDeNetworkView()
     {
     }

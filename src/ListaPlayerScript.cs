@@ -73,6 +73,4 @@ public class ListaPlayerScript : MonoBehaviour {
         if (Network.isClient){ (servidor.GetComponent(typeof(ScriptServidor)) as ScriptServidor).stringsDaLista.Clear();
         }
     }
-    public virtual void Main() {
-	}
 }

@@ -9,7 +9,4 @@ public class LoadLevel : MonoBehaviour {
     public virtual void Update() {
     
     }
-    
-    public virtual void Main() {
-    }
 }

@@ -589,6 +589,4 @@ public class MP_Menu : MonoBehaviour {
     {
 		(erroServidor.GetComponent(typeof(Text)) as Text).text = string.Empty;
     }
-    public virtual void Main() {
-	}
 }

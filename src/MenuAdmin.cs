@@ -43,7 +43,4 @@ public class MenuAdmin : MonoBehaviour {
         conjuntoKick.SetActive(false);
         conjuntoBan.SetActive(true);
     }
-
-    public virtual void Main() {
-    }
 }

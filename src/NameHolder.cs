@@ -12,7 +12,4 @@ public class NameHolder : MonoBehaviour {
     public virtual void Update() {
     
     }
-    
-    public virtual void Main() {
-    }
 }

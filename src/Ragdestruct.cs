@@ -21,6 +21,4 @@ public class Ragdestruct : MonoBehaviour
         }
 
     }
-
-    public virtual void  Main (){}
 }

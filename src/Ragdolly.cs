@@ -80,6 +80,4 @@ public class Ragdolly : MonoBehaviour
     {
         return Physics.Raycast(transform.position, -Vector3.up, distToGround + 0.1F);
     }
-
-    public virtual void  Main (){}
 }

@@ -61,6 +61,4 @@ public class RespostaBotao : MonoBehaviour
         gerenciadorDePainel = GameObject.Find("GerenciadorPainelAdmin");
         ((MenuAdmin)gerenciadorDePainel.GetComponent(typeof(MenuAdmin))).FecharPainelAdmin();
     }
-
-    public virtual void  Main (){}
 }

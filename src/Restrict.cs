@@ -1,10 +1,9 @@
 using UnityEngine;
 
+/// <summary>
+/// This class holds no behaviour.
+/// </summary>
 [System.Serializable]
 public class Restrict : MonoBehaviour
 {
-    /// <summary>
-    /// This class holds no behaviour besides the empty Main.
-    /// </summary>
-    public virtual void  Main (){}
 }

@@ -436,6 +436,4 @@ public class ScriptServidor : MonoBehaviour
     {
         cooldown = false;
     }
-
-    public virtual void Main (){}
 }

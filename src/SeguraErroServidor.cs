@@ -16,6 +16,4 @@ public class SeguraErroServidor : MonoBehaviour
     {
 
     }
-
-    public virtual void Main (){}
 }

@@ -46,6 +46,4 @@ public class SomRagdoll : MonoBehaviour
     {
         delay = false;
     }
-
-    public virtual void Main (){}
 }
