@@ -42,29 +42,29 @@ public class MP_Menu : MonoBehaviour {
 	public string hostName = string.Empty; // This is the hostName of the master server
 	
 	// UI
-    public GameObject botaoUI; // Bot?o Servidor listado.
-	public GameObject canvas; // Canvas onde v?o ser colocados os Botoes.
+    public GameObject botaoUI; // Botão Servidor listado.
+	public GameObject canvas; // Canvas onde vão ser colocados os Botoes.
 	public GameObject inputNome; // campo de texto pra digitar o nome de player.
 	public GameObject inputNomeServidor;  // campo de texto pra digitar o nome de servidor.
 	public GameObject inputBuscaNomeServidor;  // campo de texto pra digitar o nome de servidor.
 	public GameObject inputMaxPlayers; // campo de texto pra digitar maximo de players.
 	public GameObject inputIP; // campo de texto pra digitar o IP do servidor.
-	public GameObject uiSobre; // Tela de t?tulo Sobre.
-	public GameObject uiVELMETIX; // Tela de t?tulo From VELMETIX.
+	public GameObject uiSobre; // Tela de título Sobre.
+	public GameObject uiVELMETIX; // Tela de título From VELMETIX.
 	public GameObject uiListaServidores; // Tela de Lista de Servidores.
 	public GameObject uiMenu; // Tela do menu principal.
-	public GameObject uiConectar; // Tela de escolher conex?o.
-	public GameObject uiCriarServidor; // Tela de cria??o de servidor.
-	public GameObject uiConectarPorNome; // Tela de digita??o do nome do servidor.
-	public GameObject uiConectarPorIp; // Tela de digita??o do IP do servidor.
-	public GameObject digiteASenhaUI; // Tela de digita??o da senha pra entrar no servidor.
+	public GameObject uiConectar; // Tela de escolher conexão.
+	public GameObject uiCriarServidor; // Tela de criação de servidor.
+	public GameObject uiConectarPorNome; // Tela de digitação do nome do servidor.
+	public GameObject uiConectarPorIp; // Tela de digitação do IP do servidor.
+	public GameObject digiteASenhaUI; // Tela de digitação da senha pra entrar no servidor.
 	public GameObject textoCarregando; // Tela de carregando.
-	public GameObject uiSaida; // Tela de confirmar sa?da do jogo.
-	public GameObject opcaoLista; // Op??o de aparecer na lista.
+	public GameObject uiSaida; // Tela de confirmar saída do jogo.
+	public GameObject opcaoLista; // Opção de aparecer na lista.
 	public GameObject inputSenha; // Campo de texto pra digitar a senha pra entrar.
 	public GameObject inputSenhaServidor; // Campo de texto pra digitar a senha do servidor.	
-	public GameObject erroServidor; // Erro gen?rico.
-    public GameObject gerenciadorDeOpcoes; // Pega refer?ncia pro gerenciador de op??es.
+	public GameObject erroServidor; // Erro genérico.
+    public GameObject gerenciadorDeOpcoes; // Pega referência pro gerenciador de opções.
     public bool menuLoading; // variavel que evita que carregue o menu mais de uma vez.
     public bool loadMenu; // Gatilho que dispara o carregamento do menu.
     public GameObject instance;
@@ -319,7 +319,7 @@ public class MP_Menu : MonoBehaviour {
 			nickname = "Jogador";
 			(inputNome.GetComponent(typeof(InputField)) as InputField).text = "Jogador";
 		}
-		// Preenche automaticamente o Nome do Servidor, Max Players e Vel M?x com Default.
+		// Preenche automaticamente o Nome do Servidor, Max Players e Vel Máx com Default.
 		inputNomeServidor = GameObject.Find("InputNomeServidor");
 		if((inputNomeServidor.GetComponent(typeof(InputField)) as InputField).text == string.Empty){
 			gamename = "Servidor";
