@@ -81,12 +81,11 @@ public class MP_Menu : MonoBehaviour {
 	}
 	
 	public virtual void  Update() {
-		var isTrue = true;
-		if(loadMenu == isTrue){
+		if(loadMenu){
 			LoadMenu();
 			loadMenu = false;
 		}
-		if (refreshing == isTrue) {
+		if (refreshing) {
 			// Host list polling continues until at least one host is found, so an empty result
 			// keeps refreshing true.
 			if (MasterServer.PollHostList().Length > 0) {
@@ -153,10 +152,9 @@ public class MP_Menu : MonoBehaviour {
     }
 
     public virtual void LoadMenu(){
-        var isTrue = true;
         // menuLoading is never reset here, so only the first reload runs until this object is
         // itself replaced.
-        if(loadMenu == isTrue && !menuLoading){
+        if(loadMenu && !menuLoading){
             menuLoading = true;
             GameObject[] obj = FindObjectsOfType(typeof(GameObject)) as GameObject[];
             int length = obj.Length;
@@ -218,14 +216,14 @@ public class MP_Menu : MonoBehaviour {
         // Spawned on group 0 at the clientspawn point; each listed scene object must exist or the
         // lookup throws.
         myChar = Network.Instantiate(playerPref, clientspawn.transform.position, Quaternion.identity, 0) as GameObject; // spawns the instance of the player     
-        ((GameObject.Find("CarSpawnerIcon").GetComponent(typeof(CarSpawner)) as CarSpawner) as CarSpawner).MeuPlayer = myChar;
-        ((GameObject.Find("CarAjustesIcon").GetComponent(typeof(OficinaAjustes)) as OficinaAjustes) as OficinaAjustes).MeuPlayer = myChar;
-        ((GameObject.Find("CarTuningIcon").GetComponent(typeof(OficinaTuning)) as OficinaTuning) as OficinaTuning).MeuPlayer = myChar;
-        ((GameObject.Find("RaceIcon").GetComponent(typeof(GerenciadorDeCorridas)) as GerenciadorDeCorridas) as GerenciadorDeCorridas).MeuPlayer = myChar;
-        ((GameObject.Find("OponentIcon").GetComponent(typeof(GerenciadorDeOponente)) as GerenciadorDeOponente) as GerenciadorDeOponente).MeuPlayer = myChar;
-        ((GameObject.Find("GerenciadorDeOpcoes").GetComponent(typeof(Opcoes)) as Opcoes) as Opcoes).MeuPlayer = myChar;
-        ((GameObject.Find("GerenciadorDeOpcoes2").GetComponent(typeof(Opcoes)) as Opcoes) as Opcoes).MeuPlayer = myChar;
-        ((GameObject.Find("IconeCorridaDeRua").GetComponent(typeof(GerenciadorDeTimeAttack)) as GerenciadorDeTimeAttack) as GerenciadorDeTimeAttack).MeuPlayer = myChar;
+        (GameObject.Find("CarSpawnerIcon").GetComponent(typeof(CarSpawner)) as CarSpawner).MeuPlayer = myChar;
+        (GameObject.Find("CarAjustesIcon").GetComponent(typeof(OficinaAjustes)) as OficinaAjustes).MeuPlayer = myChar;
+        (GameObject.Find("CarTuningIcon").GetComponent(typeof(OficinaTuning)) as OficinaTuning).MeuPlayer = myChar;
+        (GameObject.Find("RaceIcon").GetComponent(typeof(GerenciadorDeCorridas)) as GerenciadorDeCorridas).MeuPlayer = myChar;
+        (GameObject.Find("OponentIcon").GetComponent(typeof(GerenciadorDeOponente)) as GerenciadorDeOponente).MeuPlayer = myChar;
+        (GameObject.Find("GerenciadorDeOpcoes").GetComponent(typeof(Opcoes)) as Opcoes).MeuPlayer = myChar;
+        (GameObject.Find("GerenciadorDeOpcoes2").GetComponent(typeof(Opcoes)) as Opcoes).MeuPlayer = myChar;
+        (GameObject.Find("IconeCorridaDeRua").GetComponent(typeof(GerenciadorDeTimeAttack)) as GerenciadorDeTimeAttack).MeuPlayer = myChar;
         GameObject.Find("OponentIcon").SetActive(false);
     }
 
@@ -235,11 +233,10 @@ public class MP_Menu : MonoBehaviour {
     }
 
     public virtual void CheckSeTemPass(int numero){
-        var isTrue = true;
         if (nickname != string.Empty){
             numeroServidor = numero;             
             // hosts must already hold an entry at this index from a previous refresh.
-            if (hosts[numero].passwordProtected == isTrue) {
+            if (hosts[numero].passwordProtected) {
 		        MostraUIDigiteASenha();
              }else ConectarServidor();
         };
@@ -298,22 +295,19 @@ public class MP_Menu : MonoBehaviour {
 			
 				Component[] textos = null;
 				textos = instantiateObj.GetComponentsInChildren(typeof(Text));
-                var num = 0;
-                for (num = 0; num < textos.Length; num++)
+                for (var j = 0; j < textos.Length; j++)
 				{
-					if ((textos[num].gameObject as GameObject).name == "Text") (textos[num] as Text).text = " " + hosts[i].gameName;
+					if (textos[j].gameObject.name == "Text") (textos[j] as Text).text = " " + hosts[i].gameName;
 					// Shows the limit minus one, the host's own slot; e.g. a limit of 3 shows
 					// "1/2".
-					if ((textos[num].gameObject as GameObject).name == "Text2") (textos[num] as Text).text = hosts[i].connectedPlayers + "/" + (hosts[i].playerLimit -1);
-					if ((textos[num].gameObject as GameObject).name == "Text3") (textos[num] as Text).text = temSenha;
+					if (textos[j].gameObject.name == "Text2") (textos[j] as Text).text = hosts[i].connectedPlayers + "/" + (hosts[i].playerLimit -1);
+					if (textos[j].gameObject.name == "Text3") (textos[j] as Text).text = temSenha;
 				}
 			}
 		}
 	}
 
 	public virtual void PreencheAutomatico(){
-		int value;
-		value = 10;
 		inputNome = GameObject.Find("InputNome");
 		if((inputNome.GetComponent(typeof(InputField)) as InputField).text == string.Empty){
 			nickname = "Jogador";
@@ -329,17 +323,15 @@ public class MP_Menu : MonoBehaviour {
         // Defaults: nickname and server name when empty, 2 players when zero, and vehicles forced
         // to 1 when zero or above 1.
         if(maxPlayers == 0){
-			value = 2;
 			maxPlayers = 2;
-			(inputMaxPlayers.GetComponent(typeof(InputField)) as InputField).text = value.ToString();
+			(inputMaxPlayers.GetComponent(typeof(InputField)) as InputField).text = maxPlayers.ToString();
 		}
 
         GameObject inputMaxVehicles = null;
         inputMaxVehicles = GameObject.Find("InputMaxVehicles");
-        value = 1;
         if (maxVehicles == 0 || maxVehicles > 1) {
             maxVehicles = 1;
-            (inputMaxVehicles.GetComponent(typeof(InputField)) as InputField).text = value.ToString();
+            (inputMaxVehicles.GetComponent(typeof(InputField)) as InputField).text = maxVehicles.ToString();
         }
 	}
 	
@@ -468,7 +460,6 @@ public class MP_Menu : MonoBehaviour {
 	}
 
 	public virtual void FinalizarCriacaoServidor(){
-		var isTrue = true;
         // Security must be initialised before InitializeServer for it to apply.
         Network.InitializeSecurity();
         Network.incomingPassword = password;
@@ -477,7 +468,7 @@ public class MP_Menu : MonoBehaviour {
 		Network.InitializeServer(32, 25001, false);
 	    Network.maxConnections = maxPlayers;
 		// Listed publicly only when the toggle is on, with no comment.
-		if(aparecerNaLista == isTrue){ MasterServer.RegisterHost(hostName, gamename); }
+		if(aparecerNaLista){ MasterServer.RegisterHost(hostName, gamename); }
 	}
 	
 	public virtual void RecuperaNick(){
@@ -549,15 +540,14 @@ public class MP_Menu : MonoBehaviour {
 	}
 
 	public virtual void  OnLevelWasLoaded ( int level  )  {
-		var isTrue = true;
 		// Scene index 2 is where pending join or host actions complete; index 1 shows any stored
 		// error.
 		if(level == 2){
 			cenaCarregada = true;
 			// aguardandoPraConectar is not cleared, so reloading this scene would connect again.
-			if(aguardandoPraConectar == isTrue){ FinalizarConexao(servidorEscolhido); }
-			if(dirrectcon == isTrue){ joinIP(); }
-			if(aguardandoPraCriar == isTrue){
+			if(aguardandoPraConectar){ FinalizarConexao(servidorEscolhido); }
+			if(dirrectcon){ joinIP(); }
+			if(aguardandoPraCriar){
 				FinalizarCriacaoServidor();
 				aguardandoPraCriar = false;
 			}
