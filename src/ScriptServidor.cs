@@ -129,9 +129,8 @@ public class ScriptServidor : MonoBehaviour
 
     public virtual void  OnServerInitialized ()
     {
-        GameObject getScriptMenu = null;
-        getScriptMenu = GameObject.Find("NetworkManager");
-        maxVeiculos = ((MP_Menu)getScriptMenu.GetComponent(typeof(MP_Menu))).maxVehicles;
+        GameObject networkManager = GameObject.Find("NetworkManager");
+        maxVeiculos = ((MP_Menu)networkManager.GetComponent(typeof(MP_Menu))).maxVehicles;
         // Sent AllBuffered so that clients who join later still get the vehicle limit.
         networkView.RPC("AvisarMaxVeiculos",RPCMode.AllBuffered, maxVeiculos);
     }
@@ -139,9 +138,8 @@ public class ScriptServidor : MonoBehaviour
     [RPC]
     public virtual void AvisarMaxVeiculos ( int maxVehicles )
     {
-        GameObject getScriptVehicleAmount = null;
-        getScriptVehicleAmount = GameObject.Find("CarSpawnerIcon");
-        ((CarSpawner)getScriptVehicleAmount.GetComponent(typeof(CarSpawner))).limiteVeiculosServidor = maxVehicles;
+        GameObject carSpawnerIcon = GameObject.Find("CarSpawnerIcon");
+        ((CarSpawner)carSpawnerIcon.GetComponent(typeof(CarSpawner))).limiteVeiculosServidor = maxVehicles;
     }
 
     /// <summary>
@@ -153,7 +151,6 @@ public class ScriptServidor : MonoBehaviour
     {
         int i;
 
-        int indexForRemove;
         bool playerExist = false;
 
         for(i = 0; i < listaCarroPlayerID.Count ; i++)
@@ -162,7 +159,6 @@ public class ScriptServidor : MonoBehaviour
             {
                 playerCarQuantidade[i] += 1;
                 playerExist = true;
-                indexForRemove = i;
 
                     if(playerCarQuantidade[i] > maxVeiculos)
                     {
@@ -282,23 +278,22 @@ public class ScriptServidor : MonoBehaviour
         *   9 times out of 10, he will, unfortunately. So this way we also check if it's not him. :) <3
         *
         */
-        NetworkView carrinho = null;
-        GameObject carrinho2 = null;
+        NetworkView entregador = null;
+        GameObject playerPrefab = null;
 
-        carrinho = NetworkView.Find(networkEntregadorCarro);
-        if(carrinho)
+        entregador = NetworkView.Find(networkEntregadorCarro);
+        if(entregador)
         {
-            carrinho2 = carrinho.gameObject;
-            if(carrinho2)
+            playerPrefab = entregador.gameObject;
+            if(playerPrefab)
             {
                 for(i = 0; i < listaDono.Count; i++)
                 {
                     if(listaDono[i] == idDonoCarro)
                     {
-                        if(playerPrefabs[i] == carrinho2)
+                        if(playerPrefabs[i] == playerPrefab)
                         {
-                            existe = false;
-                            return existe;
+                            return false;
                         }
                         break;
                     }
@@ -364,16 +359,16 @@ public class ScriptServidor : MonoBehaviour
 
             if(titulo)
             {
-                string excelente = null;
+                string nomeComID = null;
 
                 // Negative IDs are shown as 0 in the tag.
                 if(donoID < 0)
                     donoID = 0;
 
-                excelente = "(" + donoID + ") " + playername;
+                nomeComID = "(" + donoID + ") " + playername;
 
                 // Buffered so that players who join later also see the renamed tag.
-                titulo.networkView.RPC("RenameComID", RPCMode.AllBuffered, excelente);
+                titulo.networkView.RPC("RenameComID", RPCMode.AllBuffered, nomeComID);
                 stringsDaLista.Add("ID: " + donoID + "     " + "Nick: " + playername);
             }
         }
@@ -392,7 +387,7 @@ public class ScriptServidor : MonoBehaviour
     [RPC]
     public virtual void ColetarInformacaoPlayers ( int totalRecebido )
     {
-        if(Network.isClient == true)
+        if(Network.isClient)
         {
             totalPlayers = totalRecebido;
         }
@@ -420,7 +415,7 @@ public class ScriptServidor : MonoBehaviour
     [RPC]
     public virtual void SincronizarLista ( string stringCompleta, int tamanhoLista )
     {
-        if(Network.isClient == true)
+        if(Network.isClient)
         {
             stringsDaLista.Add(stringCompleta);
             GameObject menuListaPlayers = null;
