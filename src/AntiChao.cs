@@ -9,10 +9,9 @@ public class AntiChao : MonoBehaviour {
 		}
 		 void  Update () {
 		 
-			var verdade = true;
 			// Only while this camera is enabled, tagged objects owned by others are turned to face
 			// it.
-			if (gameObject.camera.enabled == verdade)
+			if (gameObject.camera.enabled)
 			{
 				GameObject[] marcados = GameObject.FindGameObjectsWithTag("TagName");
 				for (int i=0,j=marcados.Length; i<j; i++)
@@ -23,9 +22,8 @@ public class AntiChao : MonoBehaviour {
 			// Never lets the position go below y 0.3.
 			if (transform.position.y < 0.3f)
 			{
-				var dist = 0.3f;
 				Vector3 dest = transform.position;
-				dest.y = dist;
+				dest.y = 0.3f;
 				transform.position  = dest;		
 			}
 			
@@ -39,10 +37,8 @@ public class AntiChao : MonoBehaviour {
 			// nothing is hit within 50, so no lift then.
 			if(distance < 1.1f && distance > 0)
 			  {
-				var distan = transform.position.y+ 1;
-			
 				Vector3 destin = transform.position;
-				destin.y = distan;
+				destin.y = transform.position.y + 1;
 				transform.position = destin;		
 			}
 		}

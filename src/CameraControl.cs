@@ -73,7 +73,6 @@ public class CameraControl : MonoBehaviour
 	[RPC]
 	public void TargetPass(NetworkViewID TargetID, NetworkViewID ID)
 	{
-		bool g = true;
 		view = NetworkView.Find(TargetID);
 		if (view)
 		{
@@ -89,7 +88,7 @@ public class CameraControl : MonoBehaviour
 				
 				// Only the copy owned by this machine triggers Action, so the action runs once
 				// rather than on every peer.
-				if (transform.root.networkView.isMine == g)
+				if (transform.root.networkView.isMine)
 						target.BroadcastMessage ("Action");
 			}
 

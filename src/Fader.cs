@@ -24,12 +24,11 @@ public class Fader : MonoBehaviour
 
 	public virtual void Update()
 	{
-		var verdadeiro = true;
 		// For the first 1.5 s the logo eases toward white. A Lerp factor of deltaTime*2 at 60 fps
 		// moves it about 3% of the remaining gap per frame.
 		if (!(tempo >= 1.5f))
 		{
-			((Graphic)painelCL).color = Color.Lerp(((Graphic)painelCL).color, new Color(Convert.ToSingle(1), Convert.ToSingle(1), Convert.ToSingle(1), Convert.ToSingle(1)), Time.deltaTime * 2);
+			painelCL.color = Color.Lerp(painelCL.color, new Color(1, 1, 1, 1), Time.deltaTime * 2);
 			tempo = tempo + Time.deltaTime;
 		}
 		if (!(tempo < 6))
@@ -37,7 +36,7 @@ public class Fader : MonoBehaviour
 		// Between 1.5 s and 6 s tempo keeps counting. After 6 s it stops growing.
 		if (!(tempo < 1.5f) && !(tempo > 6))
 			this.tempo += Time.deltaTime;
-		if (fade == verdadeiro)
+		if (fade)
 			this.FadeOutLogo();
 
 		// carregando makes the menu load get scheduled only once, 1.3 s after the 6 s mark or a tap.
@@ -57,7 +56,7 @@ public class Fader : MonoBehaviour
 
 	public virtual void FadeOutLogo()
 	{
-		((Graphic)painelCL).color = Color.Lerp(((Graphic)painelCL).color, new Color(Convert.ToSingle(0), Convert.ToSingle(0), Convert.ToSingle(0), Convert.ToSingle(1)), Time.deltaTime * 2);
+		painelCL.color = Color.Lerp(painelCL.color, new Color(0, 0, 0, 1), Time.deltaTime * 2);
 	}
 
 	public virtual void CarregarMenu()

@@ -15,7 +15,6 @@ public class PlayerFollow : MonoBehaviour {
 	void Update () 
 	{
 		// Marker is moved onto the player whose networkView is owned locally.
-		bool euTenho = true;
 		// Once the local player is found, the tag search stops and the cached array is reused each
 		// frame.
 		if(achou == false)
@@ -25,7 +24,7 @@ public class PlayerFollow : MonoBehaviour {
 		{
 		for(i=0; i<Player.Length;i++)
 		{
-			if (Player[i] && Player[i].networkView.isMine == euTenho)
+			if (Player[i] && Player[i].networkView.isMine)
 			{
 				gameObject.transform.position = Player[i].transform.position;
 				achou= true;

@@ -35,15 +35,15 @@ public class RestrictCharacterController : MonoBehaviour
 	                // The order of FindGameObjectsWithTag is not defined, so objetos[0] can be any
 	                // tagged car, not the nearest one.
 	                objetos = GameObject.FindGameObjectsWithTag ("Carro");
-	                float num;
+	                float novaAltura;
 	
 	                if(objetos.Length > 0){
 						gameObject.transform.position = objetos[0].transform.position;
 						gameObject.transform.rotation = objetos[0].transform.rotation;
 						// The player is lifted 0.5 above the car's pivot, e.g. a car at y 1.2 puts
 						// the player at y 1.7.
-						num = transform.position.y + 0.5f;
-	                    gameObject.transform.position = new Vector3(gameObject.transform.position.x,num,gameObject.transform.position.z);
+						novaAltura = transform.position.y + 0.5f;
+	                    gameObject.transform.position = new Vector3(gameObject.transform.position.x,novaAltura,gameObject.transform.position.z);
 	                }
 					else{
 						// With no car in the scene, the first press falls back to the spawn point,
