@@ -19,9 +19,7 @@ public class GerenciadorDeInstancia : MonoBehaviour {
 		if(Network.isServer == true) {
 			playerIDAQualPertence = int.Parse(info.sender.ToString ());
 			scriptServidor = GameObject.Find("Servidor");
-			int teste;
-			teste = int.Parse(info.sender.ToString());
-			((ScriptServidor) scriptServidor.GetComponent(typeof(ScriptServidor))).PlayerInstanciouCarro(teste,info.sender);
+			((ScriptServidor) scriptServidor.GetComponent(typeof(ScriptServidor))).PlayerInstanciouCarro(playerIDAQualPertence,info.sender);
 
 		}
 	}

@@ -34,7 +34,7 @@ public class GerenciadorDeNetworkView : MonoBehaviour
         Tagnameview = NetworkView.Find(tagNameID);
         if (Tagnameview)
         {
-            objetoTagName = ((Component)Tagnameview).gameObject;
+            objetoTagName = Tagnameview.gameObject;
             if (objetoTagName)
                 objetoTagName.networkView.viewID = novaViewTagName;
         }
@@ -46,21 +46,21 @@ public class GerenciadorDeNetworkView : MonoBehaviour
         Triggerview = NetworkView.Find(EnterTriggerTargetID);
         if (Triggerview != null)
         {
-            objetoTrigger = ((Component)Triggerview).gameObject;
+            objetoTrigger = Triggerview.gameObject;
             if (objetoTrigger != null)
                 objetoTrigger.networkView.viewID = novaViewTrigger;
         }
     }
 
     [RPC]
-    public virtual void ChangeView(NetworkViewID viewIjD, NetworkViewID CarTargetID)
+    public virtual void ChangeView(NetworkViewID novaViewCarro, NetworkViewID CarTargetID)
     {
         Carview = NetworkView.Find(CarTargetID);
         if (Carview)
         {
-            targeto = ((Component)Carview).gameObject;
+            targeto = Carview.gameObject;
             if (targeto)
-                targeto.networkView.viewID = viewIjD;
+                targeto.networkView.viewID = novaViewCarro;
         }
     }
 

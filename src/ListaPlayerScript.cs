@@ -36,13 +36,11 @@ public class ListaPlayerScript : MonoBehaviour {
 		}
     }
     public virtual void AtualizarLista() {
-        var isClient = true;
-		
 		servidor = GameObject.Find("Servidor");
 		
 		// A client has no player data locally and asks the server for it; rows are then built when
 		// the reply arrives, not here.
-		if(Network.isClient == isClient){
+		if(Network.isClient){
 			servidor.networkView.RPC("PedidoListaCompleta", RPCMode.Server);
 		}else{
 			(servidor.GetComponent(typeof(ScriptServidor)) as ScriptServidor).AtualizarPlayers();

@@ -38,18 +38,16 @@ public class PlayerNames : MonoBehaviour {
 	public void NamePerson(string nameP)
 	{
 		
-		bool isServer = true;
 		// Only the first name received is registered; later or duplicate RPCs do nothing.
 		if (enviouNome == false)
 		{
 			seguraNome = nameP;
 			
 			// Only the server adds the nick to the server list and hands out the view IDs.
-			if (Network.isServer == isServer)
+			if (Network.isServer)
 			{
-				GameObject Server = null;
-				Server = GameObject.Find("Servidor");
-				ScriptServidor serv = (ScriptServidor)Server.GetComponent(typeof(ScriptServidor));
+				GameObject servidor = GameObject.Find("Servidor");
+				ScriptServidor serv = (ScriptServidor)servidor.GetComponent(typeof(ScriptServidor));
 				serv.listaNicks.Add(seguraNome);
 				serv.ReceberEnvioNome(this.networkView.viewID,gameObject.transform.root.networkView.viewID, nameP);
 				enviouNome = true;
