@@ -73,10 +73,6 @@ public class GerenciadorDeOponente : MonoBehaviour
         ((Component)this).gameObject.SetActive(false);
     }
 
-    public virtual void Main()
-    {
-    }
-
     public GerenciadorDeOponente()
     {
     }

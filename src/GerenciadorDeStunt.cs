@@ -129,10 +129,4 @@ public class GerenciadorDeStunt : MonoBehaviour {
 	        zonaRampa4 = ((ObjetosDasZonas)gerenciadorDeZonas.GetComponent(typeof(ObjetosDasZonas))).zonaRampa4;
 	        zonaRampa5 = ((ObjetosDasZonas)gerenciadorDeZonas.GetComponent(typeof(ObjetosDasZonas))).zonaRampa5;
 	    }
-
-
-			public void Main(){
-				
-			}
-
 	}

@@ -275,9 +275,4 @@ public class GerenciadorDeTimeAttack : MonoBehaviour {
 	    public virtual void  SumirMensagem (){
 	        mensagemCorrida.guiText.text = string.Empty;
 	    }
-
-
-			public void Main(){
-				
-			}
 	}

@@ -9,8 +9,4 @@ public class IconeGiratorio : MonoBehaviour {
         // Spins about the world up axis at 100 degrees per second, independent of frame rate.
         transform.Rotate(Vector3.up * Time.deltaTime * 100);
     }
-    
-    public virtual void Main() {
-		
-	}
 }

@@ -78,6 +78,4 @@ public class Sensor : MonoBehaviour
              }
          }
      }
-
-    public virtual void Main (){}
 }
