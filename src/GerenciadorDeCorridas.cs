@@ -69,8 +69,6 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 		}
 	
 	void Update () {
-		bool allreadyset = true;
-
 
 		if (CrossPlatformInput.GetButtonDown ("CorrerSozinho") && criadorCorrida != null) {
 
@@ -83,7 +81,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 			corridaSozinhoIniciada = true;
 			sensores.gameObject.SetActive (true);
 
-			if(criadorCorrida.networkView.isMine == allreadyset){
+			if(criadorCorrida.networkView.isMine){
 				ShowVaiUI();
 			}
 			
@@ -91,12 +89,12 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 
 		}
 
-		if (corridaSozinhoAcontecendo == allreadyset && veiculo1 != null) {
+		if (corridaSozinhoAcontecendo && veiculo1 != null) {
 
 			if (tempoVeiculo1 > 60){
 				veiculo1Correndo = false;
 
-				if(criadorCorrida && criadorCorrida.networkView.isMine == allreadyset) {
+				if(criadorCorrida && criadorCorrida.networkView.isMine) {
 					ShowRaceMensagem("Você não completou a puxada!");
 				}
 
@@ -111,12 +109,12 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 			else {
 				tempoVeiculo1 += Time.deltaTime;
 			}
-			if (veiculo1Completou == allreadyset){
+			if (veiculo1Completou){
 
 				marcadorTempo1.GetComponent<TextMesh>().text = tempoVeiculo1.ToString("F2");
 				marcadorVelocidade1.GetComponent<TextMesh>().text = velocidadeVeiculo1.ToString("F2");
 
-				if(criadorCorrida.networkView.isMine == allreadyset) {
+				if(criadorCorrida.networkView.isMine) {
 					MostraTempoVelocidade1();
 				}
 
@@ -168,14 +166,14 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 			AmareloAlinhadoDireita();
 		}
 		
-		if(criadorCorrida && veiculo1 && veiculo2 && oponente && corridaPraIniciar == allreadyset && allset == allreadyset){
+		if(criadorCorrida && veiculo1 && veiculo2 && oponente && corridaPraIniciar && allset){
 			sensores.gameObject.SetActive (true);
 			allset = false;
 			
-			if(criadorCorrida.networkView.isMine == allreadyset) {
+			if(criadorCorrida.networkView.isMine) {
 				ShowVaiUI();
 			}
-			if(oponente.networkView.isMine == allreadyset) {
+			if(oponente.networkView.isMine) {
 				ShowVaiUI();
 			}
 			IniciarSinaleira();
@@ -183,7 +181,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 		}
 
 		if (criadorCorrida) {
-			if(!checkAtivado && criadorCorrida.networkView.isMine == allreadyset) {
+			if(!checkAtivado && criadorCorrida.networkView.isMine) {
 				checkAtivado = true;
 				CheckPertoIcone();
 			}
@@ -198,8 +196,8 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 			}
 		}
 			if (oponente) {
-				if (oponente.networkView.isMine == allreadyset) {
-					if(corridaPraIniciar == allreadyset && !checkAtivado) {
+				if (oponente.networkView.isMine) {
+					if(corridaPraIniciar && !checkAtivado) {
 						checkAtivado = true;
 						CheckPertoIcone();
 					}
@@ -215,7 +213,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 				}
 			}
 		}
-		if (corridaIniciada == allreadyset) {
+		if (corridaIniciada) {
 
 			if (veiculo1Correndo) {
 				if (criadorCorrida.networkView.isMine && criadorCorrida == MeuPlayer && ((UserInterface) MeuPlayer.GetComponent(typeof(UserInterface))).VeiculoQueEntrei == null) {
@@ -227,7 +225,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 				if (tempoVeiculo1 > 60){
 					veiculo1Correndo = false;
 		
-					if(criadorCorrida.networkView.isMine == allreadyset) {
+					if(criadorCorrida.networkView.isMine) {
 						ShowRaceMensagem("Você não completou a puxada!");
 						tempoVeiculo1 = 0;
 					}
@@ -249,7 +247,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 				if (tempoVeiculo2 > 60){
 					veiculo2Correndo = false;
 					
-					if(oponente.networkView.isMine == allreadyset) {
+					if(oponente.networkView.isMine) {
 						ShowRaceMensagem("Você não completou a puxada!");
 						tempoVeiculo2 = 0;
 					}
@@ -303,7 +301,6 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 	}
 		
 	public void PlayerToPoint () {
-		bool allreadyset = true;
 		if(MeuPlayer) {
 			float dist = Vector3.Distance(MeuPlayer.transform.position, transform.position);
 
@@ -313,7 +310,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 				botaoMostrado = true;
 
 			}else if(dist >= 7 || criadorCorrida != null){
-				if(botaoMostrado == allreadyset) {
+				if(botaoMostrado) {
 					botaoMenuCorrida.guiTexture.enabled = false;
 					botaoMenuCorrida.SetActive(false);
 					botaoMostrado = false;
@@ -327,7 +324,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 					
 				}
 			}else if(dist > 7 || oponente != null){
-				if(botaoCorrerSozinho.activeInHierarchy == allreadyset) {
+				if(botaoCorrerSozinho.activeInHierarchy) {
 					botaoCorrerSozinho.SetActive(false);
 					botaoCorrerSozinho.guiTexture.enabled = false;
 					
@@ -526,15 +523,14 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 	}
 
 	public void CheckPertoIcone(){
-		bool allreadyset = true;
 		if(!corridaIniciada && corridaSozinhoAcontecendo == false){
-			if(criadorCorrida == MeuPlayer && criadorCorrida.networkView.isMine == allreadyset){
+			if(criadorCorrida == MeuPlayer && criadorCorrida.networkView.isMine){
 				float dist = Vector3.Distance(criadorCorrida.transform.position, transform.position);
 				
 				if (dist > 7){
 					networkView.RPC("EncerrarLane1", RPCMode.All);
 					ShowRaceMensagem("Você Deixou a Largada!");
-					if (corridaSozinhoIniciada == allreadyset ) {
+					if (corridaSozinhoIniciada) {
 						corridaSozinhoIniciada = false;
 						
 					}
@@ -542,7 +538,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 					CancelInvoke("CheckPertoIcone");
 				}
 			}
-			if(oponente == MeuPlayer && oponente.networkView.isMine == allreadyset){
+			if(oponente == MeuPlayer && oponente.networkView.isMine){
 				float dist = Vector3.Distance(oponente.transform.position, oponentPosRef.transform.position);
 				
 				if (dist > 7){
@@ -553,7 +549,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 				}
 			}
 		}
-		if (checkAtivado == allreadyset) {
+		if (checkAtivado) {
 			Invoke("CheckPertoIcone", 0.5f);
 		}
 	}
