@@ -135,9 +135,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 		if (CrossPlatformInput.GetButtonDown("MenuCorrida") && MeuPlayer && MeuPlayer.networkView.isMine && ((UserInterface) MeuPlayer.GetComponent(typeof(UserInterface))).VeiculoQueEntrei != null) {
 			
 			if(!corridaIniciada && !corridaPraIniciar && criadorCorrida == null){
-				NetworkViewID tempCriador = new NetworkViewID();
-				tempCriador = MeuPlayer.networkView.viewID;
-				networkView.RPC("SetCriador", RPCMode.All, tempCriador);
+				networkView.RPC("SetCriador", RPCMode.All, MeuPlayer.networkView.viewID);
 				ShowRaceMensagem("Aguardando oponente");
 				checkAtivado = true;
 				CheckPertoIcone();
@@ -153,16 +151,12 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 		}
 		
 		if(criadorCorrida && veiculo1 == null  && !veiculo1Set) {
-			NetworkViewID tempVeiculo1 = new NetworkViewID();
-			tempVeiculo1 = criadorCorrida.transform.root.networkView.viewID;
-			networkView.RPC("SetVeiculo1", RPCMode.All, tempVeiculo1);
+			networkView.RPC("SetVeiculo1", RPCMode.All, criadorCorrida.transform.root.networkView.viewID);
 		}
 		
 		if(oponente && veiculo2 == null  && !veiculo2Set) {
 			veiculo2 = ((UserInterface) oponente.GetComponent(typeof(UserInterface))).VeiculoQueEntrei;
-			NetworkViewID tempVeiculo2 = new NetworkViewID();
-			tempVeiculo2 = oponente.transform.root.networkView.viewID;
-			networkView.RPC("SetVeiculo2", RPCMode.All, tempVeiculo2);
+			networkView.RPC("SetVeiculo2", RPCMode.All, oponente.transform.root.networkView.viewID);
 			AmareloAlinhadoDireita();
 		}
 		

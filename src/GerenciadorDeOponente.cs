@@ -34,11 +34,9 @@ public class GerenciadorDeOponente : MonoBehaviour
 
     public virtual void AceitarCorrida()
     {
-        NetworkViewID meuNetID = new NetworkViewID();
         if (MeuPlayer.networkView.isMine)
         {
-            meuNetID = MeuPlayer.networkView.viewID;
-            GetComponent<NetworkView>().RPC("MandarOponente", RPCMode.All, meuNetID);
+            GetComponent<NetworkView>().RPC("MandarOponente", RPCMode.All, MeuPlayer.networkView.viewID);
         }
     }
 
