@@ -65,10 +65,10 @@ public class GerenciadorDeOponente : MonoBehaviour
     public virtual void MandarOponente(NetworkViewID OponenteID)
     {
         NetworkView OponenteView = NetworkView.Find(OponenteID);
-        ((GerenciadorDeCorridas)gerenciadorDeCorridas.GetComponent(typeof(GerenciadorDeCorridas))).oponente = ((Component)OponenteView).gameObject;
+        ((GerenciadorDeCorridas)gerenciadorDeCorridas.GetComponent(typeof(GerenciadorDeCorridas))).oponente = OponenteView.gameObject;
         ((GerenciadorDeCorridas)gerenciadorDeCorridas.GetComponent(typeof(GerenciadorDeCorridas))).corridaPraIniciar = true;
         ((GerenciadorDeCorridas)gerenciadorDeCorridas.GetComponent(typeof(GerenciadorDeCorridas))).allset = true;
-        ((Component)this).gameObject.SetActive(false);
+        gameObject.SetActive(false);
     }
 
     public GerenciadorDeOponente()

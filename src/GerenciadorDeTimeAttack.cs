@@ -240,7 +240,7 @@ public class GerenciadorDeTimeAttack : MonoBehaviour {
 	    /// rechecks every 1.5 s for the object's whole life.
 	    /// </summary>
 	    public virtual void  CheckPos (){
-	        if((bool)(MeuPlayer)) {
+	        if(MeuPlayer) {
 	            float distancia = Vector3.Distance(MeuPlayer.transform.position, transform.position);
 	            if((distancia < 4) && !correndo && !prepararCorrida) {
 	                if(!(botaoMostrado)) MostrarBotao();
