@@ -95,8 +95,7 @@ public class GerenciadorDeStunt : MonoBehaviour {
 	    /// below y 17.
 	    /// </summary>
 	    public virtual void  DesSaltar (){
-	        bool verdade = true;
-	        if(emSalto == verdade) {
+	        if(emSalto) {
 	            emSalto = false;
 	            efetivouSalto = false;
 	            if((bonus > 0)) DarBonus();
@@ -108,10 +107,8 @@ public class GerenciadorDeStunt : MonoBehaviour {
 	    /// next jump starts from zero.
 	    /// </summary>
 	    public virtual void  DarBonus (){
-	        string mensagem = null;
 	        ((UserInterface)GetComponent(typeof(UserInterface))).grana=((UserInterface)GetComponent(typeof(UserInterface))).grana+(int)bonus;
-	        mensagem = String.Format("Bônus De Stunt Insano +R${0}", (int)bonus);
-	        mensagemStunt.guiText.text = mensagem;
+	        mensagemStunt.guiText.text = String.Format("Bônus De Stunt Insano +R${0}", (int)bonus);
 	        ((UserInterface)GetComponent(typeof(UserInterface))).AtualizarGranaUI();
 	        bonus = 0;
 	        Invoke("LimparMensagem", 3f);

@@ -52,8 +52,7 @@ public class GerenciadorDeTimeAttack : MonoBehaviour {
 	                indicadoresCorrida.SetActive(false);
 	                // Timeout puts every checkpoint back on for the next attempt and clears
 	                // progress without any prize.
-	                int i = default(int);
-	                i = 0;
+	                int i = 0;
 	                while ((i < checkPoints.Length)){
 	                    checkPoints[i].SetActive(true);
 	                    i++;
@@ -264,8 +263,7 @@ public class GerenciadorDeTimeAttack : MonoBehaviour {
 	    /// </summary>
 	    public virtual void  SumirInfo (){
 	        infoNaTela.guiText.text = string.Empty;
-	        int i = default(int);
-	        i = 0;
+	        int i = 0;
 	        while ((i < trofeis.Length)){
 	            trofeis[i].guiTexture.enabled = false;
 	            i++;
