@@ -565,14 +565,12 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 
 	// Funcao pra alinhar todos os amarelos
 	public void AmareloAlinhar() {
-		Component[] lights = null;
-		lights = amarelosInicial.GetComponentsInChildren(typeof(Light));
+		Component[] lights = amarelosInicial.GetComponentsInChildren(typeof(Light));
 		foreach (Light l in lights) { l.enabled = true;	}
 	}
 	// Funcao pra apagar todos os amarelos
 	public void ApagaAmareloInicial() {
-		Component[] lights = null;
-		lights = amarelosInicial.GetComponentsInChildren(typeof(Light));
+		Component[] lights = amarelosInicial.GetComponentsInChildren(typeof(Light));
 		foreach (Light l in lights) { l.enabled = false;
 		}
 	}
@@ -594,14 +592,12 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 	}
 	public void IniciarSinaleira () {
 		ApagaAmareloInicial();
-		Component[] lights = null;
-		lights = amarelos3.GetComponentsInChildren(typeof(Light));
+		Component[] lights = amarelos3.GetComponentsInChildren(typeof(Light));
 		foreach (Light l in lights) { l.enabled = true; 
 		} Invoke("SegundoAmarelo", 1);
 	}
 	public void SegundoAmarelo () {
-		Component[] lights = null;
-		lights = amarelos3.GetComponentsInChildren(typeof(Light));
+		Component[] lights = amarelos3.GetComponentsInChildren(typeof(Light));
 		foreach (Light l in lights) { l.enabled = false; 
 		}
 		lights = amarelos4.GetComponentsInChildren(typeof(Light));
@@ -610,8 +606,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 		Invoke("TerceiroAmarelo", 1);
 	}
 	public void TerceiroAmarelo () {
-		Component[] lights = null;
-		lights = amarelos4.GetComponentsInChildren(typeof(Light));
+		Component[] lights = amarelos4.GetComponentsInChildren(typeof(Light));
 		foreach (Light l in lights) { l.enabled = false; 
 		}
 		lights = amarelos5.GetComponentsInChildren(typeof(Light));
@@ -619,8 +614,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 		} Invoke("LuzVerde", 1);
 	}
 	public void LuzVerde () {
-		Component[] lights = null;
-		lights = amarelos5.GetComponentsInChildren(typeof(Light));
+		Component[] lights = amarelos5.GetComponentsInChildren(typeof(Light));
 		foreach (Light l in lights) { l.enabled = false; 
 		}lights = verde.GetComponentsInChildren(typeof(Light));
 		foreach (Light l in lights) { l.enabled = true; } 
@@ -630,8 +624,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 
 	}
 	public void ApagarLuzVerde () {
-		Component[] lights = null;
-		lights = verde.GetComponentsInChildren(typeof(Light));
+		Component[] lights = verde.GetComponentsInChildren(typeof(Light));
 		foreach (Light l in lights) { l.enabled = false; }
 		
 	}
