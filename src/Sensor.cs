@@ -31,12 +31,12 @@ public class Sensor : MonoBehaviour
          if(gerenScript)
          {
              RaycastHit hit;
-             Vector3 fwd = gameObject.transform.TransformDirection (Vector3.up);
+             Vector3 direcao = gameObject.transform.TransformDirection (Vector3.up);
              Vector3 pos = transform.position;
 
              if(gerenScript.corridaIniciada == true)
              {
-                 if (Physics.Raycast (pos, fwd, out hit, maxRayDistance, layerMask.value))
+                 if (Physics.Raycast (pos, direcao, out hit, maxRayDistance, layerMask.value))
                  {
                      // The root is used so that a hit on any child collider counts as the car.
                      target = hit.collider.gameObject.transform.root;
@@ -65,7 +65,7 @@ public class Sensor : MonoBehaviour
              // first frame over the sensor records its speed.
              if(gerenScript.corridaSozinhoIniciada == true)
              {
-                 if (Physics.Raycast (pos, fwd, out hit, maxRayDistance, layerMask.value))
+                 if (Physics.Raycast (pos, direcao, out hit, maxRayDistance, layerMask.value))
                  {
                      target = hit.collider.gameObject.transform.root;
 
