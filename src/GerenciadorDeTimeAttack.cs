@@ -154,8 +154,8 @@ public class GerenciadorDeTimeAttack : MonoBehaviour {
 
 	    // Update is called once per frame
 	    void  Update (){
-	        // The else branch runs on every frame where the button is not pressed or no vehicle is
-	        // entered, not only when the button is pressed on foot.
+	        // The else branch belongs to the inner if: it runs only when the shown button is pressed
+	        // with no vehicle entered.
 	        if(botaoMostrado && CrossPlatformInput.GetButtonDown("CorridaSolo")) if((((UserInterface)MeuPlayer.GetComponent(typeof(UserInterface))).VeiculoQueEntrei != null)) {
 	            carro = ((UserInterface)MeuPlayer.GetComponent(typeof(UserInterface))).VeiculoQueEntrei;
 	            Invoke("ChecaSeSaiu", 0.5f);
