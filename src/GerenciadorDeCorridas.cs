@@ -69,8 +69,6 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 		}
 	
 	void Update () {
-		bool allreadyset = true;
-
 
 		if (CrossPlatformInput.GetButtonDown ("CorrerSozinho") && criadorCorrida != null) {
 
@@ -83,7 +81,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 			corridaSozinhoIniciada = true;
 			sensores.gameObject.SetActive (true);
 
-			if(criadorCorrida.networkView.isMine == allreadyset){
+			if(criadorCorrida.networkView.isMine){
 				ShowVaiUI();
 			}
 			
@@ -91,12 +89,12 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 
 		}
 
-		if (corridaSozinhoAcontecendo == allreadyset && veiculo1 != null) {
+		if (corridaSozinhoAcontecendo && veiculo1 != null) {
 
 			if (tempoVeiculo1 > 60){
 				veiculo1Correndo = false;
 
-				if(criadorCorrida && criadorCorrida.networkView.isMine == allreadyset) {
+				if(criadorCorrida && criadorCorrida.networkView.isMine) {
 					ShowRaceMensagem("Você não completou a puxada!");
 				}
 
@@ -111,12 +109,12 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 			else {
 				tempoVeiculo1 += Time.deltaTime;
 			}
-			if (veiculo1Completou == allreadyset){
+			if (veiculo1Completou){
 
 				marcadorTempo1.GetComponent<TextMesh>().text = tempoVeiculo1.ToString("F2");
 				marcadorVelocidade1.GetComponent<TextMesh>().text = velocidadeVeiculo1.ToString("F2");
 
-				if(criadorCorrida.networkView.isMine == allreadyset) {
+				if(criadorCorrida.networkView.isMine) {
 					MostraTempoVelocidade1();
 				}
 
@@ -137,9 +135,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 		if (CrossPlatformInput.GetButtonDown("MenuCorrida") && MeuPlayer && MeuPlayer.networkView.isMine && ((UserInterface) MeuPlayer.GetComponent(typeof(UserInterface))).VeiculoQueEntrei != null) {
 			
 			if(!corridaIniciada && !corridaPraIniciar && criadorCorrida == null){
-				NetworkViewID tempCriador = new NetworkViewID();
-				tempCriador = MeuPlayer.networkView.viewID;
-				networkView.RPC("SetCriador", RPCMode.All, tempCriador);
+				networkView.RPC("SetCriador", RPCMode.All, MeuPlayer.networkView.viewID);
 				ShowRaceMensagem("Aguardando oponente");
 				checkAtivado = true;
 				CheckPertoIcone();
@@ -155,27 +151,23 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 		}
 		
 		if(criadorCorrida && veiculo1 == null  && !veiculo1Set) {
-			NetworkViewID tempVeiculo1 = new NetworkViewID();
-			tempVeiculo1 = criadorCorrida.transform.root.networkView.viewID;
-			networkView.RPC("SetVeiculo1", RPCMode.All, tempVeiculo1);
+			networkView.RPC("SetVeiculo1", RPCMode.All, criadorCorrida.transform.root.networkView.viewID);
 		}
 		
 		if(oponente && veiculo2 == null  && !veiculo2Set) {
 			veiculo2 = ((UserInterface) oponente.GetComponent(typeof(UserInterface))).VeiculoQueEntrei;
-			NetworkViewID tempVeiculo2 = new NetworkViewID();
-			tempVeiculo2 = oponente.transform.root.networkView.viewID;
-			networkView.RPC("SetVeiculo2", RPCMode.All, tempVeiculo2);
+			networkView.RPC("SetVeiculo2", RPCMode.All, oponente.transform.root.networkView.viewID);
 			AmareloAlinhadoDireita();
 		}
 		
-		if(criadorCorrida && veiculo1 && veiculo2 && oponente && corridaPraIniciar == allreadyset && allset == allreadyset){
+		if(criadorCorrida && veiculo1 && veiculo2 && oponente && corridaPraIniciar && allset){
 			sensores.gameObject.SetActive (true);
 			allset = false;
 			
-			if(criadorCorrida.networkView.isMine == allreadyset) {
+			if(criadorCorrida.networkView.isMine) {
 				ShowVaiUI();
 			}
-			if(oponente.networkView.isMine == allreadyset) {
+			if(oponente.networkView.isMine) {
 				ShowVaiUI();
 			}
 			IniciarSinaleira();
@@ -183,7 +175,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 		}
 
 		if (criadorCorrida) {
-			if(!checkAtivado && criadorCorrida.networkView.isMine == allreadyset) {
+			if(!checkAtivado && criadorCorrida.networkView.isMine) {
 				checkAtivado = true;
 				CheckPertoIcone();
 			}
@@ -198,8 +190,8 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 			}
 		}
 			if (oponente) {
-				if (oponente.networkView.isMine == allreadyset) {
-					if(corridaPraIniciar == allreadyset && !checkAtivado) {
+				if (oponente.networkView.isMine) {
+					if(corridaPraIniciar && !checkAtivado) {
 						checkAtivado = true;
 						CheckPertoIcone();
 					}
@@ -215,7 +207,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 				}
 			}
 		}
-		if (corridaIniciada == allreadyset) {
+		if (corridaIniciada) {
 
 			if (veiculo1Correndo) {
 				if (criadorCorrida.networkView.isMine && criadorCorrida == MeuPlayer && ((UserInterface) MeuPlayer.GetComponent(typeof(UserInterface))).VeiculoQueEntrei == null) {
@@ -227,7 +219,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 				if (tempoVeiculo1 > 60){
 					veiculo1Correndo = false;
 		
-					if(criadorCorrida.networkView.isMine == allreadyset) {
+					if(criadorCorrida.networkView.isMine) {
 						ShowRaceMensagem("Você não completou a puxada!");
 						tempoVeiculo1 = 0;
 					}
@@ -249,7 +241,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 				if (tempoVeiculo2 > 60){
 					veiculo2Correndo = false;
 					
-					if(oponente.networkView.isMine == allreadyset) {
+					if(oponente.networkView.isMine) {
 						ShowRaceMensagem("Você não completou a puxada!");
 						tempoVeiculo2 = 0;
 					}
@@ -303,7 +295,6 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 	}
 		
 	public void PlayerToPoint () {
-		bool allreadyset = true;
 		if(MeuPlayer) {
 			float dist = Vector3.Distance(MeuPlayer.transform.position, transform.position);
 
@@ -313,7 +304,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 				botaoMostrado = true;
 
 			}else if(dist >= 7 || criadorCorrida != null){
-				if(botaoMostrado == allreadyset) {
+				if(botaoMostrado) {
 					botaoMenuCorrida.guiTexture.enabled = false;
 					botaoMenuCorrida.SetActive(false);
 					botaoMostrado = false;
@@ -327,7 +318,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 					
 				}
 			}else if(dist > 7 || oponente != null){
-				if(botaoCorrerSozinho.activeInHierarchy == allreadyset) {
+				if(botaoCorrerSozinho.activeInHierarchy) {
 					botaoCorrerSozinho.SetActive(false);
 					botaoCorrerSozinho.guiTexture.enabled = false;
 					
@@ -526,15 +517,14 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 	}
 
 	public void CheckPertoIcone(){
-		bool allreadyset = true;
 		if(!corridaIniciada && corridaSozinhoAcontecendo == false){
-			if(criadorCorrida == MeuPlayer && criadorCorrida.networkView.isMine == allreadyset){
+			if(criadorCorrida == MeuPlayer && criadorCorrida.networkView.isMine){
 				float dist = Vector3.Distance(criadorCorrida.transform.position, transform.position);
 				
 				if (dist > 7){
 					networkView.RPC("EncerrarLane1", RPCMode.All);
 					ShowRaceMensagem("Você Deixou a Largada!");
-					if (corridaSozinhoIniciada == allreadyset ) {
+					if (corridaSozinhoIniciada) {
 						corridaSozinhoIniciada = false;
 						
 					}
@@ -542,7 +532,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 					CancelInvoke("CheckPertoIcone");
 				}
 			}
-			if(oponente == MeuPlayer && oponente.networkView.isMine == allreadyset){
+			if(oponente == MeuPlayer && oponente.networkView.isMine){
 				float dist = Vector3.Distance(oponente.transform.position, oponentPosRef.transform.position);
 				
 				if (dist > 7){
@@ -553,7 +543,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 				}
 			}
 		}
-		if (checkAtivado == allreadyset) {
+		if (checkAtivado) {
 			Invoke("CheckPertoIcone", 0.5f);
 		}
 	}
@@ -575,14 +565,12 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 
 	// Funcao pra alinhar todos os amarelos
 	public void AmareloAlinhar() {
-		Component[] lights = null;
-		lights = amarelosInicial.GetComponentsInChildren(typeof(Light));
+		Component[] lights = amarelosInicial.GetComponentsInChildren(typeof(Light));
 		foreach (Light l in lights) { l.enabled = true;	}
 	}
 	// Funcao pra apagar todos os amarelos
 	public void ApagaAmareloInicial() {
-		Component[] lights = null;
-		lights = amarelosInicial.GetComponentsInChildren(typeof(Light));
+		Component[] lights = amarelosInicial.GetComponentsInChildren(typeof(Light));
 		foreach (Light l in lights) { l.enabled = false;
 		}
 	}
@@ -604,14 +592,12 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 	}
 	public void IniciarSinaleira () {
 		ApagaAmareloInicial();
-		Component[] lights = null;
-		lights = amarelos3.GetComponentsInChildren(typeof(Light));
+		Component[] lights = amarelos3.GetComponentsInChildren(typeof(Light));
 		foreach (Light l in lights) { l.enabled = true; 
 		} Invoke("SegundoAmarelo", 1);
 	}
 	public void SegundoAmarelo () {
-		Component[] lights = null;
-		lights = amarelos3.GetComponentsInChildren(typeof(Light));
+		Component[] lights = amarelos3.GetComponentsInChildren(typeof(Light));
 		foreach (Light l in lights) { l.enabled = false; 
 		}
 		lights = amarelos4.GetComponentsInChildren(typeof(Light));
@@ -620,8 +606,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 		Invoke("TerceiroAmarelo", 1);
 	}
 	public void TerceiroAmarelo () {
-		Component[] lights = null;
-		lights = amarelos4.GetComponentsInChildren(typeof(Light));
+		Component[] lights = amarelos4.GetComponentsInChildren(typeof(Light));
 		foreach (Light l in lights) { l.enabled = false; 
 		}
 		lights = amarelos5.GetComponentsInChildren(typeof(Light));
@@ -629,8 +614,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 		} Invoke("LuzVerde", 1);
 	}
 	public void LuzVerde () {
-		Component[] lights = null;
-		lights = amarelos5.GetComponentsInChildren(typeof(Light));
+		Component[] lights = amarelos5.GetComponentsInChildren(typeof(Light));
 		foreach (Light l in lights) { l.enabled = false; 
 		}lights = verde.GetComponentsInChildren(typeof(Light));
 		foreach (Light l in lights) { l.enabled = true; } 
@@ -640,8 +624,7 @@ public class GerenciadorDeCorridas : MonoBehaviour {
 
 	}
 	public void ApagarLuzVerde () {
-		Component[] lights = null;
-		lights = verde.GetComponentsInChildren(typeof(Light));
+		Component[] lights = verde.GetComponentsInChildren(typeof(Light));
 		foreach (Light l in lights) { l.enabled = false; }
 		
 	}

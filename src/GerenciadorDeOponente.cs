@@ -34,11 +34,9 @@ public class GerenciadorDeOponente : MonoBehaviour
 
     public virtual void AceitarCorrida()
     {
-        NetworkViewID meuNetID = new NetworkViewID();
         if (MeuPlayer.networkView.isMine)
         {
-            meuNetID = MeuPlayer.networkView.viewID;
-            GetComponent<NetworkView>().RPC("MandarOponente", RPCMode.All, meuNetID);
+            GetComponent<NetworkView>().RPC("MandarOponente", RPCMode.All, MeuPlayer.networkView.viewID);
         }
     }
 
@@ -67,14 +65,10 @@ public class GerenciadorDeOponente : MonoBehaviour
     public virtual void MandarOponente(NetworkViewID OponenteID)
     {
         NetworkView OponenteView = NetworkView.Find(OponenteID);
-        ((GerenciadorDeCorridas)gerenciadorDeCorridas.GetComponent(typeof(GerenciadorDeCorridas))).oponente = ((Component)OponenteView).gameObject;
+        ((GerenciadorDeCorridas)gerenciadorDeCorridas.GetComponent(typeof(GerenciadorDeCorridas))).oponente = OponenteView.gameObject;
         ((GerenciadorDeCorridas)gerenciadorDeCorridas.GetComponent(typeof(GerenciadorDeCorridas))).corridaPraIniciar = true;
         ((GerenciadorDeCorridas)gerenciadorDeCorridas.GetComponent(typeof(GerenciadorDeCorridas))).allset = true;
-        ((Component)this).gameObject.SetActive(false);
-    }
-
-    public virtual void Main()
-    {
+        gameObject.SetActive(false);
     }
 
     public GerenciadorDeOponente()

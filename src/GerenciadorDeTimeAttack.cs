@@ -52,8 +52,7 @@ public class GerenciadorDeTimeAttack : MonoBehaviour {
 	                indicadoresCorrida.SetActive(false);
 	                // Timeout puts every checkpoint back on for the next attempt and clears
 	                // progress without any prize.
-	                int i = default(int);
-	                i = 0;
+	                int i = 0;
 	                while ((i < checkPoints.Length)){
 	                    checkPoints[i].SetActive(true);
 	                    i++;
@@ -155,8 +154,8 @@ public class GerenciadorDeTimeAttack : MonoBehaviour {
 
 	    // Update is called once per frame
 	    void  Update (){
-	        // The else branch runs on every frame where the button is not pressed or no vehicle is
-	        // entered, not only when the button is pressed on foot.
+	        // The else branch belongs to the inner if: it runs only when the shown button is pressed
+	        // with no vehicle entered.
 	        if(botaoMostrado && CrossPlatformInput.GetButtonDown("CorridaSolo")) if((((UserInterface)MeuPlayer.GetComponent(typeof(UserInterface))).VeiculoQueEntrei != null)) {
 	            carro = ((UserInterface)MeuPlayer.GetComponent(typeof(UserInterface))).VeiculoQueEntrei;
 	            Invoke("ChecaSeSaiu", 0.5f);
@@ -240,7 +239,7 @@ public class GerenciadorDeTimeAttack : MonoBehaviour {
 	    /// rechecks every 1.5 s for the object's whole life.
 	    /// </summary>
 	    public virtual void  CheckPos (){
-	        if((bool)(MeuPlayer)) {
+	        if(MeuPlayer) {
 	            float distancia = Vector3.Distance(MeuPlayer.transform.position, transform.position);
 	            if((distancia < 4) && !correndo && !prepararCorrida) {
 	                if(!(botaoMostrado)) MostrarBotao();
@@ -264,8 +263,7 @@ public class GerenciadorDeTimeAttack : MonoBehaviour {
 	    /// </summary>
 	    public virtual void  SumirInfo (){
 	        infoNaTela.guiText.text = string.Empty;
-	        int i = default(int);
-	        i = 0;
+	        int i = 0;
 	        while ((i < trofeis.Length)){
 	            trofeis[i].guiTexture.enabled = false;
 	            i++;
@@ -275,9 +273,4 @@ public class GerenciadorDeTimeAttack : MonoBehaviour {
 	    public virtual void  SumirMensagem (){
 	        mensagemCorrida.guiText.text = string.Empty;
 	    }
-
-
-			public void Main(){
-				
-			}
 	}
