@@ -143,44 +143,44 @@ public class EspecificoUno : MonoBehaviour
 
 	public virtual void SairCorMostruario()
 	{
-			if (pinturaInstalada == 99)
-			{
-				// No paint installed, so the captured original paint goes back on.
-				panelsMaterials = ((Renderer)panels[0].GetComponent(typeof(MeshRenderer))).materials;
-				panelsMaterials[0] = pinturaOriginalMaterial;
-				((Renderer)panels[0].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
+		if (pinturaInstalada == 99)
+		{
+			// No paint installed, so the captured original paint goes back on.
+			panelsMaterials = ((Renderer)panels[0].GetComponent(typeof(MeshRenderer))).materials;
+			panelsMaterials[0] = pinturaOriginalMaterial;
+			((Renderer)panels[0].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
 
-				panelsMaterials = ((Renderer)panels[1].GetComponent(typeof(MeshRenderer))).materials;
-				panelsMaterials[0] = pinturaOriginalMaterial;
-				panelsMaterials[2] = pinturaOriginalMaterial;
-				panelsMaterials[4] = pinturaOriginalMaterial;
-				panelsMaterials[14] = pinturaOriginalMaterial;
-				panelsMaterials[18] = pinturaOriginalMaterial;
-				((Renderer)panels[1].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
+			panelsMaterials = ((Renderer)panels[1].GetComponent(typeof(MeshRenderer))).materials;
+			panelsMaterials[0] = pinturaOriginalMaterial;
+			panelsMaterials[2] = pinturaOriginalMaterial;
+			panelsMaterials[4] = pinturaOriginalMaterial;
+			panelsMaterials[14] = pinturaOriginalMaterial;
+			panelsMaterials[18] = pinturaOriginalMaterial;
+			((Renderer)panels[1].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
 
-				panelsMaterials = ((Renderer)panels[2].GetComponent(typeof(MeshRenderer))).materials;
-				panelsMaterials[0] = pinturaOriginalMaterial;
-				((Renderer)panels[2].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-			}
-			else
-			{
-				panelsMaterials = ((Renderer)panels[0].GetComponent(typeof(MeshRenderer))).materials;
-				// pinturaInstalada must be a valid index into cores whenever it is not 99.
-				panelsMaterials[0] = cores[pinturaInstalada];
-				((Renderer)panels[0].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
+			panelsMaterials = ((Renderer)panels[2].GetComponent(typeof(MeshRenderer))).materials;
+			panelsMaterials[0] = pinturaOriginalMaterial;
+			((Renderer)panels[2].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
+		}
+		else
+		{
+			panelsMaterials = ((Renderer)panels[0].GetComponent(typeof(MeshRenderer))).materials;
+			// pinturaInstalada must be a valid index into cores whenever it is not 99.
+			panelsMaterials[0] = cores[pinturaInstalada];
+			((Renderer)panels[0].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
 
-				panelsMaterials = ((Renderer)panels[1].GetComponent(typeof(MeshRenderer))).materials;
-				panelsMaterials[0] = cores[pinturaInstalada];
-				panelsMaterials[2] = cores[pinturaInstalada];
-				panelsMaterials[4] = cores[pinturaInstalada];
-				panelsMaterials[14] = cores[pinturaInstalada];
-				panelsMaterials[18] = cores[pinturaInstalada];
-				((Renderer)panels[1].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
+			panelsMaterials = ((Renderer)panels[1].GetComponent(typeof(MeshRenderer))).materials;
+			panelsMaterials[0] = cores[pinturaInstalada];
+			panelsMaterials[2] = cores[pinturaInstalada];
+			panelsMaterials[4] = cores[pinturaInstalada];
+			panelsMaterials[14] = cores[pinturaInstalada];
+			panelsMaterials[18] = cores[pinturaInstalada];
+			((Renderer)panels[1].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
 
-				panelsMaterials = ((Renderer)panels[2].GetComponent(typeof(MeshRenderer))).materials;
-				panelsMaterials[0] = cores[pinturaInstalada];
-				((Renderer)panels[2].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
-			}
+			panelsMaterials = ((Renderer)panels[2].GetComponent(typeof(MeshRenderer))).materials;
+			panelsMaterials[0] = cores[pinturaInstalada];
+			((Renderer)panels[2].GetComponent(typeof(MeshRenderer))).materials = panelsMaterials;
+		}
 	}
 
 	public virtual void ForcaVidroEscuro()
