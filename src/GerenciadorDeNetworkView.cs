@@ -69,8 +69,4 @@ public class GerenciadorDeNetworkView : MonoBehaviour
     {
         Network.RemoveRPCs(triggerNetID);
     }
-
-    public GerenciadorDeNetworkView()
-    {
-    }
 }
