@@ -70,8 +70,4 @@ public class GerenciadorDeOponente : MonoBehaviour
         ((GerenciadorDeCorridas)gerenciadorDeCorridas.GetComponent(typeof(GerenciadorDeCorridas))).allset = true;
         gameObject.SetActive(false);
     }
-
-    public GerenciadorDeOponente()
-    {
-    }
 }
