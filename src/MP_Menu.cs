@@ -156,12 +156,11 @@ public class MP_Menu : MonoBehaviour {
         // itself replaced.
         if(loadMenu && !menuLoading){
             menuLoading = true;
-            GameObject[] obj = FindObjectsOfType(typeof(GameObject)) as GameObject[];
-            int length = obj.Length;
-            for (int i = 0; i < length; i++) {
+            GameObject[] objetos = FindObjectsOfType(typeof(GameObject)) as GameObject[];
+            for (int i = 0; i < objetos.Length; i++) {
                 // SeguraErro is spared so its message survives into the start scene, where
                 // MostrarErro reads it.
-                if(obj[i].name != "SeguraErro") Destroy(obj[i].gameObject);
+                if(objetos[i].name != "SeguraErro") Destroy(objetos[i]);
             }
             Application.LoadLevel("Cena Inicial");
         }
@@ -169,24 +168,22 @@ public class MP_Menu : MonoBehaviour {
 
     public virtual void MostrarErro()
     {
-        int length;
-        GameObject[] obj = FindObjectsOfType(typeof(GameObject)) as GameObject[];
-        length = obj.Length;
-        for (int i = 0; i < length; i++)
+        GameObject[] objetos = FindObjectsOfType(typeof(GameObject)) as GameObject[];
+        for (int i = 0; i < objetos.Length; i++)
         {
-            if (obj[i].name == "SeguraErro")
+            if (objetos[i].name == "SeguraErro")
             {
                 // Shows a non-empty message for five seconds; an empty holder is destroyed
                 // instead.
-                if ((obj[i].GetComponent(typeof(SeguraErroServidor)) as SeguraErroServidor).mensagemErro != string.Empty)
+                if ((objetos[i].GetComponent(typeof(SeguraErroServidor)) as SeguraErroServidor).mensagemErro != string.Empty)
                 {
                     erroServidor = GameObject.Find("ErroServidor");
-                    (erroServidor.GetComponent(typeof(Text)) as Text).text = (obj[i].GetComponent(typeof(SeguraErroServidor)) as SeguraErroServidor).mensagemErro;
+                    (erroServidor.GetComponent(typeof(Text)) as Text).text = (objetos[i].GetComponent(typeof(SeguraErroServidor)) as SeguraErroServidor).mensagemErro;
                     Invoke("LimparMensagemErro", 5.0f);
                 } 
                 else
                 {
-                    Destroy(obj[i]);
+                    Destroy(objetos[i]);
                 }
             }
         }
@@ -195,10 +192,10 @@ public class MP_Menu : MonoBehaviour {
     public virtual void Desconectar(){
         if (Network.isServer) MasterServer.UnregisterHost();
         Network.Disconnect();
-        GameObject[] obj = FindObjectsOfType(typeof(GameObject)) as GameObject[];
-        for (int i = 0; i < obj.Length; i++) {
+        GameObject[] objetos = FindObjectsOfType(typeof(GameObject)) as GameObject[];
+        for (int i = 0; i < objetos.Length; i++) {
             // Destroys every object, including this one, before returning to the start scene.
-            Destroy(obj[i].gameObject);
+            Destroy(objetos[i]);
         }
         Application.LoadLevel("Cena Inicial");
     }
